@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// An empty component; both methods do nothing.
+/// </summary>
+[System.Serializable]
+public class Converter : MonoBehaviour 
+{
+void Start () {
+
+}
+
+void Update () {
+
+}
+}

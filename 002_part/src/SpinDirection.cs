@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Axis an object spins around.
+/// </summary>
+[Serializable]
+public enum SpinDirection {
+	X,
+	Y,
+	Z
+}

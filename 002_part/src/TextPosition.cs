@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Anchors for placing text.
+/// </summary>
+[System.Serializable]
+public enum TextPosition{
+	Center,
+	TopLeft,
+	CentLeft
+}

@@ -1,0 +1,561 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Holds the chosen language and a shared key-to-text table for the current language. Everything is
+/// static, so the state is shared across all scenes.
+/// </summary>
+[Serializable]
+public class Translator : MonoBehaviour
+{
+	[NonSerialized]
+	public static CurrentLanguage LanguageState = CurrentLanguage.English;
+
+	[NonSerialized]
+	public static System.Collections.Hashtable myHashtable = new System.Collections.Hashtable();
+
+	[NonSerialized]
+	public static bool SetLanguageInOptions;
+
+	[NonSerialized]
+	public static string[] TextArray;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	/// <summary>
+	/// Saves the language code and reloads text without changing scene. An enum value not listed
+	/// here keeps the previous LanguageState but still saves and reloads.
+	/// </summary>
+	public static void SetCurrentLangWithoutLoad(CurrentLanguage SellectedLang)
+	{
+		CurrentLanguage val = SellectedLang;
+		if (val == CurrentLanguage.English)
+		{
+			saveLoadSettings.currentSettingsData.language = "Eng";
+			LanguageState = CurrentLanguage.English;
+		}
+		else if (val == CurrentLanguage.French)
+		{
+			saveLoadSettings.currentSettingsData.language = "Fra";
+			LanguageState = CurrentLanguage.French;
+		}
+		else if (val == CurrentLanguage.Italian)
+		{
+			saveLoadSettings.currentSettingsData.language = "Iti";
+			LanguageState = CurrentLanguage.Italian;
+		}
+		else if (val == CurrentLanguage.German)
+		{
+			saveLoadSettings.currentSettingsData.language = "Ger";
+			LanguageState = CurrentLanguage.German;
+		}
+		else if (val == CurrentLanguage.Russian)
+		{
+			saveLoadSettings.currentSettingsData.language = "Rus";
+			LanguageState = CurrentLanguage.Russian;
+		}
+		else if (val == CurrentLanguage.Spanish)
+		{
+			saveLoadSettings.currentSettingsData.language = "Spa";
+			LanguageState = CurrentLanguage.Spanish;
+		}
+		saveLoadSettings.Serialize();
+		LoadIntoMemoryText();
+	}
+
+	/// <summary>
+	/// Like SetCurrentLangWithoutLoad, then changes scene. It returns to OptionsMenu when
+	/// SetLanguageInOptions was set; the flag is cleared so the next call goes to SplashScreens.
+	/// </summary>
+	public static void SetCurrentLang(CurrentLanguage SellectedLang)
+	{
+		bool flag = true;
+		CurrentLanguage val = SellectedLang;
+		if (val == CurrentLanguage.English)
+		{
+			saveLoadSettings.currentSettingsData.language = "Eng";
+			LanguageState = CurrentLanguage.English;
+		}
+		else if (val == CurrentLanguage.French)
+		{
+			saveLoadSettings.currentSettingsData.language = "Fra";
+			LanguageState = CurrentLanguage.French;
+		}
+		else if (val == CurrentLanguage.Italian)
+		{
+			saveLoadSettings.currentSettingsData.language = "Iti";
+			LanguageState = CurrentLanguage.Italian;
+		}
+		else if (val == CurrentLanguage.German)
+		{
+			saveLoadSettings.currentSettingsData.language = "Ger";
+			LanguageState = CurrentLanguage.German;
+		}
+		else if (val == CurrentLanguage.Russian)
+		{
+			saveLoadSettings.currentSettingsData.language = "Rus";
+			LanguageState = CurrentLanguage.Russian;
+		}
+		else if (val == CurrentLanguage.Spanish)
+		{
+			saveLoadSettings.currentSettingsData.language = "Spa";
+			LanguageState = CurrentLanguage.Spanish;
+		}
+		saveLoadSettings.Serialize();
+		if (SetLanguageInOptions == flag)
+		{
+			SetLanguageInOptions = false;
+			LoadIntoMemoryText();
+			Application.LoadLevel("OptionsMenu");
+			return;
+		}
+		LoadIntoMemoryText();
+		Application.LoadLevel("SplashScreens");
+	}
+
+	/// <summary>
+	/// Applies the saved language code. An empty or unknown code falls back to English and opens
+	/// the language picker instead of the splash screens.
+	/// </summary>
+	public static void GetCurrentLang()
+	{
+		if (saveLoadSettings.currentSettingsData.language == "Eng")
+		{
+			LanguageState = CurrentLanguage.English;
+			LoadIntoMemoryText();
+			Application.LoadLevel("SplashScreens");
+		}
+		else if (saveLoadSettings.currentSettingsData.language == "Fra")
+		{
+			LanguageState = CurrentLanguage.French;
+			LoadIntoMemoryText();
+			Application.LoadLevel("SplashScreens");
+		}
+		else if (saveLoadSettings.currentSettingsData.language == "Iti")
+		{
+			LanguageState = CurrentLanguage.Italian;
+			LoadIntoMemoryText();
+			Application.LoadLevel("SplashScreens");
+		}
+		else if (saveLoadSettings.currentSettingsData.language == "Ger")
+		{
+			LanguageState = CurrentLanguage.German;
+			LoadIntoMemoryText();
+			Application.LoadLevel("SplashScreens");
+		}
+		else if (saveLoadSettings.currentSettingsData.language == "Rus")
+		{
+			LanguageState = CurrentLanguage.Russian;
+			LoadIntoMemoryText();
+			Application.LoadLevel("SplashScreens");
+		}
+		else if (saveLoadSettings.currentSettingsData.language == "Spa")
+		{
+			LanguageState = CurrentLanguage.Spanish;
+			LoadIntoMemoryText();
+			Application.LoadLevel("SplashScreens");
+		}
+		else
+		{
+			LanguageState = CurrentLanguage.English;
+			LoadIntoMemoryText();
+			if (GlobalVars.BuildDevice() == buildDevices.Mobile)
+			{
+				// Must be set before the load so Mobile Menu opens on the language page.
+				MobileMenuManager.loadMenu = "Language";
+				Application.LoadLevel("Mobile Menu");
+			}
+			else
+			{
+				Application.LoadLevel("Language");
+			}
+		}
+	}
+
+	/// <summary>
+	/// 0-43 gives Luxeuil, 44-172 gives Amiens, and 173 and above gives Rheims.
+	/// </summary>
+	public static string GetMissionBase(int MissionNbr)
+	{
+		return (MissionNbr < 44) ? "Luxeuil" : ((MissionNbr < 173) ? "Amiens" : "Rheims");
+	}
+
+	/// <summary>
+	/// Builds a key such as "#MechSkill5" from SkillType 2 and Value 5. Only Values 1-8 are looked
+	/// up, and an unknown SkillType returns null.
+	/// </summary>
+	public static string GetSkillRankName(int SkillType, int Value)
+	{
+		return (Value <= 8 && Value >= 1) ? ((SkillType == 0) ? GetText(RuntimeServices.op_Addition("#FlyingSkill", Value.ToString())) : ((SkillType == 1) ? GetText(RuntimeServices.op_Addition("#StaminaSkill", Value.ToString())) : ((SkillType == 2) ? GetText(RuntimeServices.op_Addition("#MechSkill", Value.ToString())) : ((SkillType == 3) ? GetText(RuntimeServices.op_Addition("#ShootingSkill", Value.ToString())) : null)))) : "OUR";
+	}
+
+	/// <summary>
+	/// Picks a random day from the current mission's date to the next mission's date, inclusive.
+	/// Table dates are "day/month/year", so 5/6 to 9/6 gives five candidates.
+	/// </summary>
+	public static string GetRandomDate()
+	{
+		string[] array = GetText(RuntimeServices.op_Addition("Dat", SaveLoadData.currentSaveData.MissionUpto.ToString())).Split('/');
+		string text = array[0];
+		string text2 = array[1];
+		string[] array2 = GetText(RuntimeServices.op_Addition("Dat", (SaveLoadData.currentSaveData.MissionUpto + 1).ToString())).Split('/');
+		string text3 = array2[0];
+		string text4 = array2[1];
+		UnityScript.Lang.Array array3 = new UnityScript.Lang.Array();
+		if (text2 == text4)
+		{
+			int num = int.Parse(text);
+			int num2 = int.Parse(text3);
+			MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(text2, "|"), text4));
+			for (int i = num; i <= num2; i++)
+			{
+				array3.Push(ReturnFormatedDate(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(i.ToString(), "/"), text2), "/"), array[2])));
+			}
+		}
+		// Across a month change it takes the rest of the first month, then day 1 up to the next
+		// date's day. For example, 27/2 to 2/3 gives 27, 28, 1 and 2. Month lengths are fixed,
+		// with February always 28.
+		if (text2 != text4)
+		{
+			int num3 = int.Parse(text);
+			int num4 = 0;
+			if (text2 == "1")
+			{
+				num4 = 31;
+			}
+			if (text2 == "2")
+			{
+				num4 = 28;
+			}
+			if (text2 == "3")
+			{
+				num4 = 31;
+			}
+			if (text2 == "4")
+			{
+				num4 = 30;
+			}
+			if (text2 == "5")
+			{
+				num4 = 31;
+			}
+			if (text2 == "6")
+			{
+				num4 = 30;
+			}
+			if (text2 == "7")
+			{
+				num4 = 31;
+			}
+			if (text2 == "8")
+			{
+				num4 = 31;
+			}
+			if (text2 == "9")
+			{
+				num4 = 30;
+			}
+			if (text2 == "10")
+			{
+				num4 = 31;
+			}
+			if (text2 == "11")
+			{
+				num4 = 30;
+			}
+			if (text2 == "12")
+			{
+				num4 = 31;
+			}
+			for (int j = num3; j <= num4; j++)
+			{
+				array3.Push(ReturnFormatedDate(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(j.ToString(), "/"), text2), "/"), array[2])));
+			}
+			int num5 = int.Parse(text3);
+			for (int k = 1; k <= num5; k++)
+			{
+				array3.Push(ReturnFormatedDate(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(k.ToString(), "/"), text4), "/"), array2[2])));
+			}
+		}
+		// The integer Random.Range excludes its upper bound, so every collected date can be
+		// chosen.
+		return (string)array3[UnityEngine.Random.Range(0, array3.length)];
+	}
+
+	public static string GetDate(int MissionNo)
+	{
+		return ReturnFormatedDate(GetText(RuntimeServices.op_Addition("Dat", MissionNo.ToString())));
+	}
+
+	/// <summary>
+	/// Turns "14/7/1917" into "14", the localized July name, and "1917". A month outside 1-12
+	/// leaves the name empty, and a non-numeric day makes int.Parse throw.
+	/// </summary>
+	public static string ReturnFormatedDate(string UnformatedText)
+	{
+		string[] array = UnformatedText.Split('/');
+		string text = string.Empty;
+		string empty = string.Empty;
+		text = ((int.Parse(array[0]) <= 9) ? array[0].ToString() : array[0].ToString());
+		if (array[1] == "1")
+		{
+			empty = GetText("#January");
+		}
+		if (array[1] == "2")
+		{
+			empty = GetText("#February");
+		}
+		if (array[1] == "3")
+		{
+			empty = GetText("#March");
+		}
+		if (array[1] == "4")
+		{
+			empty = GetText("#April");
+		}
+		if (array[1] == "5")
+		{
+			empty = GetText("#May");
+		}
+		if (array[1] == "6")
+		{
+			empty = GetText("#June");
+		}
+		if (array[1] == "7")
+		{
+			empty = GetText("#July");
+		}
+		if (array[1] == "8")
+		{
+			empty = GetText("#August");
+		}
+		if (array[1] == "9")
+		{
+			empty = GetText("#September");
+		}
+		if (array[1] == "10")
+		{
+			empty = GetText("#October");
+		}
+		if (array[1] == "11")
+		{
+			empty = GetText("#November");
+		}
+		if (array[1] == "12")
+		{
+			empty = GetText("#December");
+		}
+		return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, " "), empty), " "), array[2]);
+	}
+
+	public static string Translate(string TranslationItem)
+	{
+		return (TranslationItem == "0") ? GetText("#SecLuit") : ((TranslationItem == "1") ? GetText("#Luit") : "Null");
+	}
+
+	public static string GetStrafeTarg(string RequestedTarg)
+	{
+		return (RequestedTarg == "INFANTRY") ? GetText("#Infantry")
+			: (RequestedTarg == "TRUCK") ? GetText("#Truck")
+			: (RequestedTarg == "TRUCK_MEDIC" || RequestedTarg == "MEDIC_TRUCK") ? GetText("#TruckMedic")
+			: (RequestedTarg == "TRUCK_ARTILLERY") ? GetText("#TruckArt")
+			: (RequestedTarg == "TRAIN") ? GetText("#TRAIN")
+			: (RequestedTarg == "TRAIN_ARTILLERY") ? GetText("#TRAINArt")
+			: (RequestedTarg == "TRAIN_CARRAGE") ? GetText("#TRAINCar")
+			: (RequestedTarg == "BUILDING") ? GetText("#Tent")
+			: (RequestedTarg == "BUILDING_MEDIC" || RequestedTarg == "MEDIC_BUILDING") ? GetText("MEDIC_BUILDING")
+			: (RequestedTarg == "FODDER") ? GetText("#Supplies")
+			: (RequestedTarg == "SHIP" || RequestedTarg == "BATTLE_SHIP") ? GetText("#Supplies")
+			: (RequestedTarg == "SUBMARINE") ? GetText("#BombTarg22")
+			: (RequestedTarg == "ARTILLERY" || RequestedTarg == "AA_TURRET") ? GetText("#Artillary")
+			: (RequestedTarg == "BOMBING_AIRCRAFT" || RequestedTarg == "STATIC_PLANE" || RequestedTarg == "DYNAMIC_PLANE" || RequestedTarg == "AIR_ATTACKERS") ? GetText("#BOMBING_AIRCRAFT")
+			: null;
+	}
+
+	/// <summary>
+	/// Below 13, 13-27, 28-33, 34-66 (#Maj) and 67 or more each map to a different rank key.
+	/// </summary>
+	public static string TranslateRank(int ValueIn)
+	{
+		return (ValueIn < 13) ? GetText("#SecLuit") : ((ValueIn < 28) ? GetText("#Luit") : ((ValueIn < 34) ? GetText("#Capt") : ((ValueIn >= 67) ? GetText("#Leui") : GetText("#Maj"))));
+	}
+
+	public static string PersonState(int StateReq)
+	{
+		return (StateReq == 0) ? GetText("#Ok") : ((StateReq == 1) ? GetText("#KIA") : ((StateReq == 2) ? GetText("#Ditch") : ((StateReq == 11) ? GetText("#SDown") : "Null")));
+	}
+
+	/// <summary>
+	/// A missing key returns a visible marker containing the key rather than null, so gaps show up
+	/// on screen.
+	/// </summary>
+	public static string GetText(string HashFind)
+	{
+		string text = myHashtable[HashFind] as string;
+		return (text != null) ? text : RuntimeServices.op_Addition("MISSINGNO - ", HashFind);
+	}
+
+	/// <summary>
+	/// Each line is a key followed by six language columns. The column read is LanguageState + 1,
+	/// so the enum order must match the column order. Lines with any other field count, including
+	/// blank ones, are logged and skipped.
+	/// </summary>
+	public static void LoadIntoMemoryText()
+	{
+		TextAsset textAsset = (TextAsset)Resources.Load("Translations");
+		string text = textAsset.text;
+		string[] array = text.Split('\n');
+		for (int i = 0; i < array.Length; i++)
+		{
+			string[] array2 = array[i].Split('|');
+			if (array2.Length == 7)
+			{
+				// Rows with an empty key are ignored so they cannot create a "" entry.
+				if (array2[0] != string.Empty)
+				{
+					myHashtable[array2[0]] = array2[(int)LanguageState + 1];
+				}
+			}
+			else
+			{
+				MonoBehaviour.print("ERROR AT " + i + " - " + array2.Length);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Integer Random.Range excludes its maximum, so the variants chosen are 0-10, 0-3 and 0-1. An
+	/// unlisted ending returns "ERROR".
+	/// </summary>
+	public static string GetMissionEnding(EndingTypes EndingType)
+	{
+		int num = 0;
+		string result;
+		if (EndingType == EndingTypes.DogLostNoneWin)
+		{
+			num = UnityEngine.Random.Range(0, 11);
+			result = GetText(RuntimeServices.op_Addition("#DogUnconVic", num.ToString()));
+		}
+		else if (EndingType == EndingTypes.DogAllWingmenDead)
+		{
+			num = UnityEngine.Random.Range(0, 4);
+			result = GetText(RuntimeServices.op_Addition("#DogVicLosses", num.ToString()));
+		}
+		else if (EndingType == EndingTypes.DogShotNoneWin)
+		{
+			result = GetText("#DogVicLosses0");
+		}
+		else if (EndingType == EndingTypes.DogFailure)
+		{
+			result = GetText("#DogFaill");
+		}
+		else if (EndingType == EndingTypes.DogKilledAlly)
+		{
+			num = UnityEngine.Random.Range(0, 2);
+			result = GetText(RuntimeServices.op_Addition("#DogRepp", num.ToString()));
+		}
+		else if (EndingType == EndingTypes.DogShotDown)
+		{
+			result = GetText("#DogShotDown");
+		}
+		else if (EndingType == EndingTypes.DogDitch)
+		{
+			num = UnityEngine.Random.Range(0, 2);
+			result = GetText(RuntimeServices.op_Addition("#DogDitch", num.ToString()));
+		}
+		else
+		{
+			result = ((EndingType == EndingTypes.StrafeVic) ? GetText("#StrafeVic") : ((EndingType == EndingTypes.StrafeVicHD) ? GetText("#StrafeVicHD") : ((EndingType == EndingTypes.StrafeFail) ? GetText("#StrafeFail") : ((EndingType == EndingTypes.StrafeShotDown) ? GetText("#StrafeShotDown") : ((EndingType == EndingTypes.BombVic) ? GetText("#BombVic") : ((EndingType == EndingTypes.BombFail) ? GetText("#BombFail") : ((EndingType != EndingTypes.BombShot) ? "ERROR" : GetText("#BombShot"))))))));
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Reads the table directly, so a missing key yields null here instead of the MISSINGNO marker.
+	/// </summary>
+	public static string GetRandomMissionEndMsg(int EndConditions)
+	{
+		int num = 0;
+		MonoBehaviour.print(EndConditions);
+		string result;
+		if (EndConditions == 1)
+		{
+			result = (myHashtable["#GunJam"] as string);
+		}
+		else if (EndConditions == 2)
+		{
+			// Range(0, 3) yields only 0-2.
+			num = UnityEngine.Random.Range(0, 3);
+			if (num == 0)
+			{
+				result = (myHashtable["#Death01"] as string);
+			}
+			else if (num == 1)
+			{
+				result = (myHashtable["#Death02"] as string);
+			}
+			else if (num == 2)
+			{
+				result = (myHashtable["#Death03"] as string);
+			}
+			else if (num == 3)
+			{
+				result = (myHashtable["#Death04"] as string);
+			}
+			else
+			{
+				result = "Null";
+			}
+		}
+		else if (EndConditions == 3)
+		{
+			num = UnityEngine.Random.Range(0, 2);
+			if (num == 0)
+			{
+				result = (myHashtable["#Ditch01"] as string);
+			}
+			else if (num == 1)
+			{
+				result = (myHashtable["#Ditch02"] as string);
+			}
+			else if (num == 2)
+			{
+				result = (myHashtable["#Ditch03"] as string);
+			}
+			else
+			{
+				result = "Null";
+			}
+		}
+		else if (EndConditions == 4)
+		{
+			result = (myHashtable["#MissionFail"] as string);
+		}
+		else if (EndConditions == 5)
+		{
+			result = (myHashtable["#DogfightVictoryWithLosses"] as string);
+		}
+		else if (EndConditions == 6)
+		{
+			result = (myHashtable["#DogfightVictoryWithoutLosses"] as string);
+		}
+		else if (EndConditions == 7)
+		{
+			MonoBehaviour.print(myHashtable["#WasShotDown"] as string);
+			result = (myHashtable["#WasShotDown"] as string);
+		}
+		else
+		{
+			result = "Null";
+		}
+		return result;
+	}
+}
