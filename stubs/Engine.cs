@@ -48,11 +48,12 @@ namespace UnityEngine
 		public static bool isEditor { get { return false; } }
 		public static bool isPlaying { get { return true; } }
 
+		// <ApplicationData>/<company>/<product>, as the player keeps it; XDG_CONFIG_HOME moves it.
 		public static string persistentDataPath
 		{
 			get
 			{
-				string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "UnityGame");
+				string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "DefaultCompany", "Game");
 				Directory.CreateDirectory(path);
 				return path;
 			}
@@ -145,6 +146,7 @@ namespace UnityEngine
 		public TextAsset(string text) { content = text; }
 		public string text { get { return content; } }
 		public byte[] bytes { get { return Encoding.UTF8.GetBytes(content); } }
+		public override string ToString() { return content; }
 	}
 
 	// Only text assets are shipped (Resources/<path>.txt or .xml beside the assemblies); art,

@@ -289,8 +289,8 @@ public class GameSettingsLoader : MonoBehaviour
     /// </summary>
     void ExportSettings()
     {
-        // Joined with a backslash, so the path assumes Windows separators.
-        string fullFilePath = System.IO.Directory.GetCurrentDirectory() + "\\" + filePath;
+        // Joined with a forward slash, which Windows accepts as well.
+        string fullFilePath = System.IO.Directory.GetCurrentDirectory() + "/" + filePath;
         Debug.Log(fullFilePath);
         // When the file is missing, nothing is written and settings are reported as not loaded.
         if(File.Exists(fullFilePath))
@@ -310,7 +310,7 @@ public class GameSettingsLoader : MonoBehaviour
     /// </summary>
     void ImportSettings()
     {
-        string fullFilePath = System.IO.Directory.GetCurrentDirectory() + "\\" + filePath;   
+        string fullFilePath = System.IO.Directory.GetCurrentDirectory() + "/" + filePath;   
         Debug.Log("Loaded settings file path: " + fullFilePath);
         // The message names settings.txt, while the file actually read is the one in filePath.
         Debug.Log("To stops these settings delete the settings.txt file!");

@@ -59,7 +59,7 @@ public class AddPilotHandle : MobileMenuHandle
 		base.EndMenu ();
 	}
 	
-	public override void Update ()
+	public virtual void Update ()
 	{
 	}
 	
@@ -92,7 +92,7 @@ public class AddPilotHandle : MobileMenuHandle
 	/// Recomputes the pool from every slider's points rather than tracking deltas, so out-of-range
 	/// indexes are ignored.
 	/// </summary>
-	public override void SkillBarMoved (int barIndex )
+	public virtual void SkillBarMoved (int barIndex )
 	{
 		if(barIndex < skillSliders.Length)
 		{
@@ -128,7 +128,7 @@ public class AddPilotHandle : MobileMenuHandle
 		}
 	}
 	
-	public override void ResetBars()
+	public virtual void ResetBars()
 	{
 		for(int i = 0; i < skillSliders.Length; i ++)
 		{
@@ -137,7 +137,7 @@ public class AddPilotHandle : MobileMenuHandle
 		}
 	}
 	
-	public override void UpdateRemainingPointsText ()
+	public virtual void UpdateRemainingPointsText ()
 	{
 		if(pointsTextMesh!=null)
 			pointsTextMesh.text = Translator.GetText(pointsText) + " " + remainingPoints.ToString();

@@ -13,7 +13,7 @@ public class Balloon : DestructableObject {
     public bool UpDown;
     
 	// Use this for initialization
-	public override void Start ()
+	public virtual void Start ()
     {
         if (BalloonTutorial == false)
             Health = 40;
@@ -37,7 +37,7 @@ public class Balloon : DestructableObject {
 	}
 	
 	// Update is called once per frame
-	public override void Update () {
+	public virtual void Update () {
 
         // A GlobalSpeed of zero freezes balloons entirely, including an explosion or kill already
         // in progress.
@@ -111,7 +111,7 @@ public class Balloon : DestructableObject {
         
         }
 	}
-    public override void BalloonFloating()
+    public virtual void BalloonFloating()
     {
         //Flaoting UP and DOWN
         float x;
@@ -138,7 +138,7 @@ public class Balloon : DestructableObject {
             UpDown = true;
         }
     }
-    public override void Killed()
+    public virtual void Killed()
     {
         if (!(DogfightController.TutorialMission))
         {

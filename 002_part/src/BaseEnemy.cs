@@ -108,7 +108,7 @@ public class BaseEnemy : MonoBehaviour
 	}
 
 	
-	protected virtual void DeathActions()
+	public virtual void DeathActions()
 	{
 		// Guard so that further hits after death do not score or splash again.
 		if (deadActionsDone == true)

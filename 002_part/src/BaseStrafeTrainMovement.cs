@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using BulletMLLib;
-
 public class BaseStrafeTrainMovement : MonoBehaviour
 {
 	/// <summary>

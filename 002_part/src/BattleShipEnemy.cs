@@ -21,7 +21,7 @@ public class BattleShipEnemy : BaseEnemy {
 	/// The first hit explodes the side struck; later hits explode the other side once, so each
 	/// point explodes at most once.
 	/// </summary>
-	public override void  TakeDamage ( int damage  ,   bool forward  ){
+	public virtual void  TakeDamage ( int damage  ,   bool forward  ){
 		TakeDamage(damage);
 		if(forward){
 			if(forwardHit){

@@ -24,7 +24,7 @@ public class BindingOnScreenButtonAction : BaseAction
 	/// Clears all shared on-screen inputs so a held state from a previous scene cannot carry over.
 	/// Every instance does this, whatever its buttonType.
 	/// </summary>
-	public override void Start()
+	public virtual void Start()
 	{
 		BindingTest.onScreenValue = Vector2.zero;
 		BindingTest.onScreenShoot = false;
@@ -36,7 +36,7 @@ public class BindingOnScreenButtonAction : BaseAction
 	/// Shooting is forced off while the dogfight is stopped or the game is not in play, so a held
 	/// button cannot fire then. Bomb and pause are not cleared.
 	/// </summary>
-	public override void Update()
+	public virtual void Update()
 	{
 		if(Application.loadedLevelName == "DogfightSceneMobile")
 			if(DogfightController.GlobalSpeed == 0)

@@ -217,7 +217,7 @@ public class BindingTest : MonoBehaviour
 	{
 		// Prime and secondary arrays are walked with the same index, so the secondary array must
 		// be at least as long as the primary.
-		for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)(object)saveLoadSettings.currentSettingsData.newkeyBindingsPrime); i++)
+		for (int i = 0; i < UnityScript.Lang.Extensions.get_length((System.Array)(object)saveLoadSettings.currentSettingsData.newkeyBindingsPrime); i++)
 		{
 			saveLoadSettings.currentSettingsData.newkeyBindingsPrime[i].inputTypeUsed = inputType.unset;
 			saveLoadSettings.currentSettingsData.newkeyBindingsSec[i].inputTypeUsed = inputType.unset;
@@ -999,7 +999,7 @@ public class BindingTest : MonoBehaviour
 		string result = string.Empty;
 		bool flag2 = false;
 		// Every name is checked; the flag is never cleared once a match is found.
-		for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)(object)CurrentInputs); i++)
+		for (int i = 0; i < UnityScript.Lang.Extensions.get_length((System.Array)(object)CurrentInputs); i++)
 		{
 			if (CurrentInputs[i].Contains("XBOX") || CurrentInputs[i].Contains("360"))
 			{
@@ -1266,7 +1266,7 @@ public class BindingTest : MonoBehaviour
 			MonoBehaviour.print((object)"TWAS NULL");
 			return false;
 		}
-		for (int i = 0; i < UnityScript.Lang.Extensions.get_length((Array)(object)CurrentInputs); i++)
+		for (int i = 0; i < UnityScript.Lang.Extensions.get_length((System.Array)(object)CurrentInputs); i++)
 		{
 			if (CurrentInputs[i].Contains("XBOX") || CurrentInputs[i].Contains("360"))
 			{

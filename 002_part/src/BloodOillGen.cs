@@ -37,8 +37,8 @@ audio.volume = saveLoadSettings.currentSettingsData.volumeSFX * saveLoadSettings
 
 	AudioObject.Play();
 
-	// On iPhone only the sound plays and no drops are made.
-	if(GlobalVars.BuildDevice() == buildDevices.iPhone)
+	// On mobile (the iPhone build) only the sound plays and no drops are made.
+	if(GlobalVars.BuildDevice() == buildDevices.Mobile)
 	{
 	GenSplatt = false;
 	}

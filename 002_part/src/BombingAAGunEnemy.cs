@@ -23,7 +23,7 @@ public class BombingAAGunEnemy : BaseEnemy
 	/// The deadActionsDone guard keeps the death prefabs and the switch from firing twice when more
 	/// damage arrives after death.
 	/// </summary>
-	protected override void  DeathActions (){
+	public override void  DeathActions (){
 		if(deadActionsDone){
 			return;
 		}

@@ -19,7 +19,7 @@ public class BombingTrainEnemy : BaseEnemy
 		}
 	}
 	
-	protected override void DeathActions()
+	public override void DeathActions()
 	{
 		if(deadActionsDone)return;
 		

@@ -39,7 +39,7 @@ public class CasultiesMenuHandle : MobileMenuHandle
 	/// <summary>
 	/// True when there is at least one casualty name or arrival; index 0 must be non-null.
 	/// </summary>
-	public override	bool GetNewArrivalsAndCaulties ()
+	public virtual	bool GetNewArrivalsAndCaulties ()
 	{
 		currentCasulties = CasualtiesStatics.GetCasualtiesList();
 		currentNewArrivals = CasualtiesStatics.GetNewList();

@@ -12,7 +12,7 @@ public class ChangeMobileMenuAction : BaseAction
 	/// <summary>
 	/// Falls back to the first MobileMenuManager in the scene when none is assigned.
 	/// </summary>
-	public override void OnEnable()
+	public virtual void OnEnable()
 	{
 		if(menuManger == null)
 		{

@@ -24,7 +24,7 @@ public class CrouchSoldierEnemy : BaseEnemy
 	}
 	
 	
-	protected override void DeathActions()
+	public override void DeathActions()
 	{
 		if (deadActionsDone == true)
 			return;

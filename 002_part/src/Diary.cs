@@ -15,6 +15,21 @@ public class Diary : MonoBehaviour
     [System.NonSerialized]
     public static UnityScript.Lang.Array SellectedPilots = new UnityScript.Lang.Array();
 
+	// loads the mission line for missionNo from "Missions", the way GetDogfightInfo reads it, into
+	// both classes, so the diary, the briefing and the level all see the same mission; a dogfight
+	// (type 0) also picks its wingmen
+	public static void LoadMissionEntry(int missionNo)
+	{
+		GetDogfightInfo.LoadLevelDetails(missionNo);
+		CurrentMissionStuff = GetDogfightInfo.CurrentMissionStuff;
+		CurrentMissionID = missionNo;
+
+		if(GetMissionType() == 0)
+			AssignMissionTeam();
+		else
+			PilotsInMission = "";
+	}
+
 	// formats the entire text window for diary page
 	public static string FormatedDiaryText()
 	{

@@ -64,16 +64,16 @@ public class DiaryMenuHandle : MobileMenuHandle
 	/// The first press leaves the logo, later presses step pages, and past the last page the next
 	/// menu opens.
 	/// </summary>
-	public override void DiaryContinue ()
+	public virtual void DiaryContinue ()
 	{
 		if(onDiaryLogo)
 		{
-			menuManger.StartCallBackFade(SwitchDiaryToDiaryPage);
+			menuManger.StartCallBackFade(new Action(SwitchDiaryToDiaryPage));
 		}else{
 			currentDiaryPage ++;
 			if(currentDiaryPage < pageStrings.Count)
 			{
-				menuManger.StartCallBackFade(SwitchDiaryContent);
+				menuManger.StartCallBackFade(new Action(SwitchDiaryContent));
 			}else
 			{
 				if(nextMenu.Length >0 && menuManger !=null)

@@ -11,6 +11,7 @@ public class FlapStatus : MonoBehaviour
 	/// 0 is the middle position, 1 is up and 2 is down. Any other value sets x to 0 instantly.
 	/// </summary>
 	public int NotorUporDown = 0;
+	public static class WingFlapStatus { public const int NONE = 0, UPP = 1, DOWN = 2; }
 	public float MidRotation;
 	public float UpRotation = 20;
 	/// <summary>

@@ -62,11 +62,11 @@ public class FlatbedTurretAngleController : MonoBehaviour
 		GetPlayer();
 		
 		// Medium keeps minGunSpeed/maxGunSpeed as they are; only easy and hard replace them.
-		if( SaveLoadData.currentSaveData.Difficulty == DifficultyType.EASY )
+		if( SaveLoadData.currentSaveData.Difficulty == (int)GameDifficulty.EASY )
 		{
 			this.minGunSpeed = this.easyMinGunSpeed;
 			this.maxGunSpeed = this.easyMaxGunSpeed;
-		} else if( SaveLoadData.currentSaveData.Difficulty == DifficultyType.HARD )
+		} else if( SaveLoadData.currentSaveData.Difficulty == (int)GameDifficulty.HARD )
 		{
 			this.minGunSpeed = this.hardMinGunSpeed;
 			this.maxGunSpeed = this.hardMaxGunSpeed;

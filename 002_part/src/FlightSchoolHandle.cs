@@ -47,7 +47,7 @@ public class FlightSchoolHandle : MobileMenuHandle
 		/// Modes are checked in a fixed order, so if several flags are set, delete wins over view,
 		/// training and join.
 		/// </summary>
-		public override void PilotSelected(int pilotID)
+		public virtual void PilotSelected(int pilotID)
 		{
 				if ( deletePilotSelecter == null || viewPilotSelecter == null || beginTrainingSelecter == null || joinSquadrenSelecter == null)
 				{

@@ -180,8 +180,8 @@ public class GameManager : MonoBehaviour {
 			{
 				// The pause menu calls back into this manager. Resuming goes through
 				// PauseFlipSwitch and quitting goes through QuitGame.
-				pauseMenuController.ClosePauseMenu = PauseFlipSwitch;
-				pauseMenuController.EndLevel = QuitGame;
+				pauseMenuController.ClosePauseMenu = new System.Action(PauseFlipSwitch);
+				pauseMenuController.EndLevel = new System.Action(QuitGame);
 			}
 
 			pauseMenuTrans.gameObject.SetActive(false);

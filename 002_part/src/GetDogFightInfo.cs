@@ -20,28 +20,28 @@ public class GetDogfightInfo : MonoBehaviour
 
     /// <summary>
     /// Reads the character at position 1 of the mission line. Digits 0 to 6 map in order, 9 also
-    /// gives DefendBase, and any other character or no loaded line gives Investigate.
+    /// gives LastMission, and any other character or no loaded line gives DestroyAllEnemies.
     /// </summary>
     public static ObjectiveType GetMissionType() //This gets the specific mission objectives from missions.txt and returns Objectivetype.
     {
         return (CurrentMissionStuff != null
             ? (CurrentMissionStuff[1].ToString() == "0"
-               ? ObjectiveType.Investigate
+               ? ObjectiveType.DestroyAllEnemies
                : (CurrentMissionStuff[1].ToString() == "1"
-                  ? ObjectiveType.Survival
+                  ? ObjectiveType.DestroyEnemyBalloon
                   : (CurrentMissionStuff[1].ToString() == "2"
-                     ? ObjectiveType.Escort
+                     ? ObjectiveType.StopEnemyGettingPast
                      : (CurrentMissionStuff[1].ToString() == "3"
-                        ? ObjectiveType.Bombing
+                        ? ObjectiveType.StopEnemyBomberGettingPast
                         : (CurrentMissionStuff[1].ToString() == "4"
-                           ? ObjectiveType.FirstToX
+                           ? ObjectiveType.DefendBomber
                            : (CurrentMissionStuff[1].ToString() == "5"
-                              ? ObjectiveType.League
+                              ? ObjectiveType.DefendBalloon
                               : (CurrentMissionStuff[1].ToString() == "6"
-                                 ? ObjectiveType.DefendBase
+                                 ? ObjectiveType.LastMission
                                  : (CurrentMissionStuff[1].ToString() == "9"
-                                    ? ObjectiveType.DefendBase
-                                    : ObjectiveType.Investigate
+                                    ? ObjectiveType.LastMission
+                                    : ObjectiveType.DestroyAllEnemies
                                     )
                                  )
                               )
@@ -50,7 +50,7 @@ public class GetDogfightInfo : MonoBehaviour
                      )
                   )
                )
-            : ObjectiveType.Investigate
+            : ObjectiveType.DestroyAllEnemies
             );
     }
     /// <summary>

@@ -7,7 +7,7 @@ using UnityEngine;
 public class HideBounceArrowAction : BaseAction {
 	public MobileArrowBounce	arrow;
 	
-	public override void Start () {
+	public virtual void Start () {
 		if(arrow == null)
 			arrow = FindObjectOfType<MobileArrowBounce>();
 	}

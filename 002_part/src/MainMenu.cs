@@ -158,7 +158,7 @@ public class MainMenu : MainMenuparent
     /// Runs every frame. The menu state is applied before the name list is refreshed, so both
     /// follow the current save data.
     /// </summary>
-    public override void Update()
+    public virtual void Update()
     {
         DebugShowLoadData = SaveLoadData.currentSaveData;
         MenuStateSet();
@@ -175,7 +175,7 @@ public class MainMenu : MainMenuparent
     /// Save data is fetched before the tutorial, options and progress are loaded, because those
     /// steps read the current save. FreePoints starts at the full pool for a new pilot.
     /// </summary>
-    public override void Start()
+    public virtual void Start()
     {
         GlobalVars.BuildDevice();
         MonoBehaviour.print(GlobalVars.PlayerSellected);
@@ -226,7 +226,7 @@ public class MainMenu : MainMenuparent
     /// <summary>
     /// true quits the application. false returns to menu state 0.
     /// </summary>
-    public override void QuitorBack(bool QuitorNot)
+    public virtual void QuitorBack(bool QuitorNot)
     {
         bool flag = true;
         if (QuitorNot == flag)
@@ -270,7 +270,7 @@ public class MainMenu : MainMenuparent
     /// The options scene is chosen by build device: PC gets the desktop scene and every other
     /// device gets the iPad layout.
     /// </summary>
-    public override void OptionsHit()
+    public virtual void OptionsHit()
     {
         if (GlobalVars.BuildDevice() == buildDevices.PC)
             Application.LoadLevel("OptionsMenu");
@@ -282,7 +282,7 @@ public class MainMenu : MainMenuparent
     /// A pending delete (mode 1) or view (mode 2) is drawn only after a pilot is picked, that is,
     /// once Selected is no longer 999.
     /// </summary>
-    public override void ShowCorrectButtons()
+    public virtual void ShowCorrectButtons()
     {
         MainMenu mainMenu = this;
         if (Selected == 999)
@@ -569,7 +569,7 @@ public class MainMenu : MainMenuparent
     /// <summary>
     /// Puts the add-pilot flow back to its start: no name, no points spent, and the full pool free.
     /// </summary>
-    public override void CancelPilotNewbuttion()
+    public virtual void CancelPilotNewbuttion()
     {
         NewPilotState = 0;
         MenuState = 0;
@@ -587,7 +587,7 @@ public class MainMenu : MainMenuparent
     /// <summary>
     /// Takes the name from the input field. Stat entry shows this stored copy.
     /// </summary>
-    public override void AcceptNameButtion()
+    public virtual void AcceptNameButtion()
     {
         NewPilotState = 2;
         EnteredName = NameInputField.HoldString;
@@ -596,7 +596,7 @@ public class MainMenu : MainMenuparent
     /// <summary>
     /// Only the first four skill sliders are read. A missing slider leaves its skill at 0.
     /// </summary>
-    public override void DoneAddPilotButtion()
+    public virtual void DoneAddPilotButtion()
     {
         bool flag = true;
         int[] array = new int[4];
@@ -633,7 +633,7 @@ public class MainMenu : MainMenuparent
     /// NamesArray and GotWingsIcons need at least 10 entries. A wings icon shows only for a pilot
     /// whose mission count is not 999.
     /// </summary>
-    public override void AssignGUINames()
+    public virtual void AssignGUINames()
     {
         var characters = CharRec.HowManyCharacters();
         // A count of 999 means there are no pilots, so all ten slots are hidden.
@@ -676,7 +676,7 @@ public class MainMenu : MainMenuparent
     /// In delete or view mode, a pilot press only records the selection. The matching screen is
     /// drawn by ShowCorrectButtons.
     /// </summary>
-    public override void PilotButtonDown(int PilotButtonHit)
+    public virtual void PilotButtonDown(int PilotButtonHit)
     {
         if (ButtonSellected == 1 || ButtonSellected == 2) Selected = PilotButtonHit;
         // Only a pilot with missions (count not 999) can join. The choice is kept in PlayerPrefs
@@ -770,20 +770,20 @@ public class MainMenu : MainMenuparent
     /// <summary>
     /// Returns from the record view with no selection and no pending mode.
     /// </summary>
-    public override void BackfromView()
+    public virtual void BackfromView()
     {
         MenuState = 0;
         Selected = 999;
         ButtonSellected = 0;
     }
 
-    public override void AddPilotButtonFunc()
+    public virtual void AddPilotButtonFunc()
     {
         MenuState = 1;
         SetUpSkillBars();
     }
 
-    public override void DeletePilotButtonFunc()
+    public virtual void DeletePilotButtonFunc()
     {
         ButtonSellected = 1;
         menuController.SetSpecificButtonAsActive(trainingSquadronSellect);
@@ -793,7 +793,7 @@ public class MainMenu : MainMenuparent
     /// Ignored while a delete is pending, so a delete already in progress is not turned into a
     /// view.
     /// </summary>
-    public override void ViewPilotButtonFunc()
+    public virtual void ViewPilotButtonFunc()
     {
         if (ButtonSellected != 1)
         {
@@ -805,7 +805,7 @@ public class MainMenu : MainMenuparent
     /// <summary>
     /// Ignored while a delete is pending, like the view button.
     /// </summary>
-    public override void TrainingButtonFunk()
+    public virtual void TrainingButtonFunk()
     {
         if (ButtonSellected != 1)
         {
@@ -814,7 +814,7 @@ public class MainMenu : MainMenuparent
         }
     }
 
-    public override void JoinSquadButtonFunk()
+    public virtual void JoinSquadButtonFunk()
     {
         ButtonSellected = 4;
         menuController.SetSpecificButtonAsActive(trainingSquadronSellect);
@@ -823,13 +823,13 @@ public class MainMenu : MainMenuparent
     /// <summary>
     /// PlayerSellected 999 means no pilot. MainMenuState 1 switches to the other button set.
     /// </summary>
-    public override void QuitButtonFunk()
+    public virtual void QuitButtonFunk()
     {
         GlobalVars.PlayerSellected = 999;
         GlobalVars.MainMenuState = 1;
     }
 
-    public override void CancelButtonFunk()
+    public virtual void CancelButtonFunk()
     {
         ButtonSellected = 0;
     }
@@ -838,7 +838,7 @@ public class MainMenu : MainMenuparent
     /// Both answers clear the selection and the mode. Only yes removes the pilot and saves the
     /// roster.
     /// </summary>
-    public override void AreYouSureDelete(bool YesNoDel)
+    public virtual void AreYouSureDelete(bool YesNoDel)
     {
         bool flag = true;
         if (YesNoDel == flag)
@@ -861,7 +861,7 @@ public class MainMenu : MainMenuparent
     /// <summary>
     /// Cancel is hidden while the yes/no choice is shown, so the prompt must be answered.
     /// </summary>
-    public override void YesorNoDelete()
+    public virtual void YesorNoDelete()
     {
         YesNoButtionTrans.gameObject.SetActive(true);
         CancelButton.gameObject.SetActive(false);

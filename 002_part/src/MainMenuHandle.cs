@@ -14,7 +14,7 @@ public class MainMenuHandle : MobileMenuHandle {
 		base.StartMenu();
 		
 		if(buttonFunctionCaller != null)
-			buttonFunctionCaller.functionToCall = DonePressed;
+			buttonFunctionCaller.functionToCall = new System.Action(DonePressed);
 			
 		// Returning to the main menu always clears the tutorial mission flag.
 		DogfightController.TutorialMission = false;
@@ -28,7 +28,7 @@ public class MainMenuHandle : MobileMenuHandle {
 	/// <summary>
 	/// Top 10 takes priority, then the newspaper, otherwise the roster.
 	/// </summary>
-	public override void DonePressed () {
+	public virtual void DonePressed () {
 		if(topTenHandle != null && topTenHandle.ShouldShowTop10(SaveLoadData.currentSaveData.MissionUpto) != -1)
 			menuManager.ChangeMenu(topTenName);
 		else

@@ -2,6 +2,7 @@
 public class MedalGet : UnityEngine.MonoBehaviour {
 	[System.NonSerialized]
 	static public int MedalGotType = 0;
+	public static class MedalGotTypes { public const int none = 0; }
 	public System.Single TimerTillDone	= 0.0f;
 	public System.String backerMedalText	= "";
 	public System.String militaryCrossText	= "";

@@ -19,7 +19,7 @@ public class MedalScreenHandle : MobileMenuHandle {
 		base.StartMenu();
 		
 		if(buttonFunctionCaller != null)
-			buttonFunctionCaller.functionToCall = DonePressed;
+			buttonFunctionCaller.functionToCall = new System.Action(DonePressed);
 		
 		if(medalManager != null) {
 			medalManager.SetupHand();
@@ -34,7 +34,7 @@ public class MedalScreenHandle : MobileMenuHandle {
 	/// <summary>
 	/// Top 10 takes priority; both remaining branches open the newspaper menu.
 	/// </summary>
-	public override void DonePressed () {
+	public virtual void DonePressed () {
 		if(menuManager != null)
 		if(topTenHandle != null && topTenHandle.ShouldShowTop10(SaveLoadData.currentSaveData.MissionUpto) != -1)
 			menuManager.ChangeMenu(topTenName);

@@ -24,6 +24,20 @@ public class MissionBriefing : UnityEngine.MonoBehaviour {
 	{
 		UnityEngine.Application.LoadLevel("MainMenu");
 	}
+	/// <summary>
+	/// Goes on to the current mission's level, picked by the type at the start of its mission line:
+	/// 2 strafing, 1 bombing, otherwise a dogfight.
+	/// </summary>
+	virtual public void ContinueButton()
+	{
+		int missionType = Diary.GetMissionType();
+		if(missionType == 2)
+			LoadingScript.LoadLevel("StrafeTest");
+		else if(missionType == 1)
+			LoadingScript.LoadLevel("Bombing");
+		else
+			LoadingScript.LoadLevel("DogfightPrefabTest");
+	}
 	virtual public void OnGUI()
 	{
 	}

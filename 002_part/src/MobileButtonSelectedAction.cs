@@ -22,7 +22,7 @@ public class MobileButtonSelectedAction : BaseAction
 		selected = true;
 	}
 	
-	public override void ClearSelection()
+	public virtual void ClearSelection()
 	{
 		SetTexture( deselectedTexure);
 		selected = false;

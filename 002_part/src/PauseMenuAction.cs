@@ -22,7 +22,7 @@ public class PauseMenuAction : BaseAction {
         MuteSFX
     }
 
-	public override void Start () {
+	public virtual void Start () {
 		if(state == PauseMenuButton.SellectTarget){
 			// Start sets each toggle's tick mark from saved state so it is right when the menu
 			// opens.

@@ -26,7 +26,7 @@ public class PilotButtonAction : BaseAction
 		/// Everything is laid out around the button's centre, e.g. with width 400 the select icon
 		/// is at x = -200 + 55 = -145 and the name at -200 + 110 = -90.
 		/// </summary>
-		public	override void SetUpButton(string pilotName, float buttonWidth, float buttonHeight, bool wingsObtained )
+		public	virtual void SetUpButton(string pilotName, float buttonWidth, float buttonHeight, bool wingsObtained )
 		{
 				if ( pilotNameMesh != null)
 				{

@@ -104,7 +104,7 @@ public class PlanePathFollowerManager : BaseEnemy
 
 	}
 
-    public override void OnDrawGizmos()
+    public virtual void OnDrawGizmos()
     {
         Gizmos.color = Color.blue;
         for (int i = 0; i < showPoints.Count; i++)
@@ -330,7 +330,7 @@ public class PlanePathFollowerManager : BaseEnemy
 
     }
    
-    public override void UpdateAngle(Vector3 targetPoint, float targetTurnSpeed)
+    public virtual void UpdateAngle(Vector3 targetPoint, float targetTurnSpeed)
     {
         float angleToWorld =  CalculateAngle.CalclulateAngleDeg(target.transform.localPosition, target.transform.localPosition + target.transform.forward, targetPoint);
         
@@ -371,7 +371,7 @@ public class PlanePathFollowerManager : BaseEnemy
     }
 
 	// auto-assign the path nodes based on the order of the child objects placed in editor
-	public override void UpdateEditor()
+	public virtual void UpdateEditor()
 	{
 		SingleSoldierNode[] nodes = gameObject.GetComponentsInChildren<SingleSoldierNode>();
 		if (nodes != null)
@@ -417,7 +417,7 @@ public class PlanePathFollowerManager : BaseEnemy
     //on the left point of the bottom line of the pyramid, going up is going along the line until the point at 0.5 which is stright up in the center, then 
     //for 0.5 - 1  you are going right across the pryamid from the number '3' on the left to that far right of the pryamid then back to 0.4 along the other
     //number 3 line.
-    public override CasteljauPoint CasteljauBezier(List<Vector3> points, float t)
+    public virtual CasteljauPoint CasteljauBezier(List<Vector3> points, float t)
     {
         // With fewer than two points, a default CasteljauPoint is returned, with zero vectors.
         if (points.Count < 2)

@@ -10,7 +10,7 @@ public class RevertButtons : BaseAction
 		Load,
 		Continue
 	}
-	public w RevertSaveScript;
+	public ReProMandScript RevertSaveScript;
 	public ButtonTypes ButtonType;
 	/// <summary>
 	/// Load reverts the save and Continue keeps it; RevertSaveScript must be set.

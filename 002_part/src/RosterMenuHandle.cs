@@ -21,6 +21,13 @@ public class RosterMenuHandle : MobileMenuHandle {
   		public int rankInt;
   	};
   	
+  	public int maxInRoster;
+  	public float listStep;
+  	public GameObject roterPilotPrefab;
+  	public Transform pilotListRoot;
+  	public float currentPos;
+  	public List<GameObject> currentPilots;
+  	
   	public RosterMenuHandle()
 	{
 		// Up to 11 squadron pilots are shown, with rows spaced 60 units apart vertically.

@@ -1,14 +1,5 @@
 using UnityEngine;
 
-using BulletMLLib;
-
-public enum SpinDirection
-{
-	X,
-	Y,
-	Z
-};
-
 public class RotateObjectAtSetSpeed : MonoBehaviour
 {
 	public SpinDirection spinAxis = SpinDirection.X;

@@ -94,7 +94,7 @@ public class ScrollerActionCaller : BaseCaller
 	}
 	
 	//--------------------------------------------------------------
-	public override void Start ()
+	public virtual void Start ()
 	{
 		currentInactiiveTime = 0;
 		scrollFinishedCalled = false;
@@ -212,7 +212,7 @@ public class ScrollerActionCaller : BaseCaller
 	}
 	
 	//--------------------------------------------------------------
-	public override void Update()
+	public virtual void Update()
 	{
 		if(currentTouchID != -1)
 			return;
@@ -328,7 +328,7 @@ public class ScrollerActionCaller : BaseCaller
 	}
 	
 	//--------------------------------------------------------------
-	public override void CalculateVisualBounds()
+	public virtual void CalculateVisualBounds()
 	{
 		if(target == null || scrollCamera == null)
 			return;
@@ -443,7 +443,7 @@ public class ScrollerActionCaller : BaseCaller
 	}
 	
 	//--------------------------------------------------------------
-	public override object SetScrollPositionFromPercent(float percent, bool setY)
+	public virtual object SetScrollPositionFromPercent(float percent, bool setY)
 	{
 		if(ScrollAreaTopRight == null || ScrollAreaBottomLeft == null || contentTopRight == null || contentBottomLeft == null || target == null)
 			return null;

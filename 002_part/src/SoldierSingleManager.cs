@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-using BulletMLLib;
-
 /// <summary>
 /// Runs in edit mode as well, so Start and Update also fire in the editor and must cope with
 /// missing nodes, prefab or player.
@@ -352,7 +350,7 @@ public class SoldierSingleManager : BaseEnemy
 	}
 
 	// Turns the soldier to face, and reports the amount that still needs to be turned towards the target
-	public override float UpdateAngle(Vector3 targetPoint, float targetTurnSpeed)
+	public virtual float UpdateAngle(Vector3 targetPoint, float targetTurnSpeed)
     {
 		// grab the position of the soldier object
 		Vector3 tempPos = soldier.transform.localPosition;
@@ -399,7 +397,7 @@ public class SoldierSingleManager : BaseEnemy
 	}
 
 	// Turns the soldier to face, and reports the amount that still needs to be turned towards the designated heading
-	public override float UpdateAngleWorldSpace(Vector3 targetPoint, float targetTurnSpeed)
+	public virtual float UpdateAngleWorldSpace(Vector3 targetPoint, float targetTurnSpeed)
     {
 		// grab the position of the soldier object
 		Vector3 tempPos = soldier.transform.position;
@@ -445,7 +443,7 @@ public class SoldierSingleManager : BaseEnemy
 	/// Renames and renumbers the child nodes in path order and links each to the next, the last
 	/// back to the first, closing the loop.
 	/// </summary>
-	public override void UpdateEditor()
+	public virtual void UpdateEditor()
 	{
 		// You have to do this after load or before build
 		SingleSoldierNode[] foundNodes = gameObject.GetComponentsInChildren<SingleSoldierNode>();
@@ -483,7 +481,7 @@ public class SoldierSingleManager : BaseEnemy
 	/// Looks first at the game manager's player transform, then searches the scene for the player
 	/// control, which is slower.
 	/// </summary>
-	public override void GetPlayer()
+	public virtual void GetPlayer()
 	{
 		if(playerPos == null)
 		{
@@ -518,7 +516,7 @@ public class SoldierSingleManager : BaseEnemy
 	}
 
     // Gizmos do draw the points or other field of view things
-    public override void OnDrawGizmos()
+    public virtual void OnDrawGizmos()
 	{
 		Gizmos.color = Color.yellow;
 		Gizmos.DrawSphere(transform.position, 0.4f);

@@ -15,7 +15,7 @@ public class SpecificPlaneController : PlaneScript
 	private float MovementSpeed;
 	private float[] RotationRange;
 	
-   public override void Start ()
+   public virtual void Start ()
    {
 		// Skills run first because they set Health and the turn rates used from the first Update
 		// onward.
@@ -129,7 +129,7 @@ public class SpecificPlaneController : PlaneScript
 	}
 	
 	
-	public override void Update()
+	public virtual void Update()
 	{
 		sinceLastHit += Time.deltaTime;
 		
@@ -171,7 +171,7 @@ public class SpecificPlaneController : PlaneScript
 	
 	
 	
-	public override void CheckCollisions()
+	public virtual void CheckCollisions()
 	{
 		ColliderScript colliderScript = null;
 		colliderScript = (ColliderScript)
@@ -192,7 +192,7 @@ public class SpecificPlaneController : PlaneScript
 	
 	
 	
-	public override void SetSkills()
+	public virtual void SetSkills()
 	{
 		RotationRange = new float[2];
 	

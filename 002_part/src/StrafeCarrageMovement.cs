@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using BulletMLLib;
-
 public class StrafeCarrageMovement : BaseStrafeTrainMovement
 {
 	// Update is called once per frame

@@ -11,7 +11,7 @@ public class StrafeGrainScreenContinueAction : BaseAction {
 		
 	}
 	
-	public override void Start()
+	public virtual void Start()
 	{
 		gameManager = GameManager.GetInstance() as GameManager;
 	}
@@ -20,7 +20,7 @@ public class StrafeGrainScreenContinueAction : BaseAction {
 	/// OK or shoot, pressed this frame, continues the screen and then spawns objectCreator. This
 	/// runs on every frame the press is read.
 	/// </summary>
-	public override void Update()
+	public virtual void Update()
 	{	
 		if(BindingTest.ButtonDownGet(InputRequest.MenuNavOk)    ||    BindingTest.ButtonDownGet(InputRequest.SHOOT))
 		{

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using BulletMLLib;
-
 public class StrafeLoadedTrainManager : MonoBehaviour
 {
 	// The semi random prefabs that spawn in to make this random train

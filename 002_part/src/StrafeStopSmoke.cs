@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using BulletMLLib;
-
 public class StrafeStopSmoke : MonoBehaviour
 {
 	/// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using BulletMLLib;
-
 [System.Serializable]
 public class TrainStrct
 {

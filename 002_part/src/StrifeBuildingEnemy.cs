@@ -38,7 +38,7 @@ public class StrifeBuildingEnemy : BaseEnemy
 			DeathActions();
 	}
 	
-	protected override void DeathActions()
+	public override void DeathActions()
 	{
 		if (deadActionsDone == true)
 			return;

@@ -13,7 +13,7 @@ public class SwitchTexureAction : BaseAction
 		thisSwitchName = string.Empty;
 	}
 	
-	public override void Start()
+	public virtual void Start()
 	{
 		GetTarget();
 	}
@@ -36,7 +36,7 @@ public class SwitchTexureAction : BaseAction
 	/// <summary>
 	/// Keeps an assigned renderer. It only looks one up when the field is empty.
 	/// </summary>
-	public override void GetTarget()
+	public virtual void GetTarget()
 	{
 		if(target == null)
 			target = gameObject.GetComponent<Renderer>();

@@ -5,7 +5,7 @@ public class TacticalImageButtonAction : BaseAction {
     private GameManager mnger;
 
     // Update is called once per frame
-    public override void Update()
+    public virtual void Update()
     {
 
         if (mnger == null)

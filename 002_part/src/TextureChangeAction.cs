@@ -20,7 +20,7 @@ public class TextureChangeAction : BaseAction {
 	/// Captures the target scale each time the object is enabled. An unset target leaves the zero
 	/// vector.
 	/// </summary>
-	public override void OnEnable()
+	public virtual void OnEnable()
 	{
 		GetOriginalScale();
 	}

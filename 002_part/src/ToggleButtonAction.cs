@@ -22,13 +22,13 @@ public class ToggleButtonAction : BaseAction
 		SetSelected();
 	}
 	
-	public override void SetToggle(bool selected)
+	public virtual void SetToggle(bool selected)
 	{
 		toggledOn = selected;
 		SetSelected();
 	}
 	
-	public override bool GetToggle()
+	public virtual bool GetToggle()
 	{
 		return toggledOn;
 	}

@@ -394,6 +394,48 @@ public class Translator : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Briefing text for the current mission's main objective. A strafing mission (its line starts
+	/// with '2') names its primary target, which the briefing has just read from the level's
+	/// StrafingInfo file; any other mission reads "Obj" plus the mission number.
+	/// </summary>
+	public static string GetCurrentObjective()
+	{
+		if (Diary.CurrentMissionStuff[0] == '2')
+		{
+			return ScoreCalcStrafing.GetPrimary();
+		}
+		return GetText("Obj" + Diary.CurrentMissionID);
+	}
+
+	/// <summary>
+	/// Like GetCurrentObjective for the secondary objectives: a strafing mission lists its secondary
+	/// targets, one a line; any other mission reads "Sub" plus the mission number.
+	/// </summary>
+	public static string GetCurrentSubObjective()
+	{
+		if (Diary.CurrentMissionStuff[0] == '2')
+		{
+			return ScoreCalcStrafing.GetSecondryNames();
+		}
+		return GetText("Sub" + Diary.CurrentMissionID);
+	}
+
+	/// <summary>
+	/// The wingmen flying this mission with the player, rank and name, one a line; empty when the
+	/// player flies alone.
+	/// </summary>
+	public static string GetMembersJoining()
+	{
+		string members = string.Empty;
+		for (int i = 0; i < Diary.HowManyAllyPilots(); i++)
+		{
+			int pilot = int.Parse(Diary.GetAllyFromPossInList(i));
+			members = members + SquadronRec.GenerateSpecificRank(pilot) + " " + SquadronRec.GetSpecificName(pilot) + "\n";
+		}
+		return members;
+	}
+
+	/// <summary>
 	/// A missing key returns a visible marker containing the key rather than null, so gaps show up
 	/// on screen.
 	/// </summary>

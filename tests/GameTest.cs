@@ -1,0 +1,53 @@
+// Test base: every test runs the game alone, with its files in a fresh folder (XDG_CONFIG_HOME)
+// and the engine stand-in reset.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest : IDisposable
+{
+	protected readonly string DataHome;
+
+	protected GameTest()
+	{
+		DataHome = Path.Combine(Path.GetTempPath(), "gametest-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(DataHome);
+		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", DataHome);
+		Host.Reset();
+	}
+
+	public void Dispose()
+	{
+		Host.Reset();
+		try { Directory.Delete(DataHome, true); } catch (IOException) { }
+	}
+
+	protected static void Frames(int count, float seconds = 1f / 30f)
+	{
+		for (int i = 0; i < count; i++) Host.Frame(seconds);
+	}
+
+	// The boot scene: a GameObject holding LaunchStartOfGame, frames until it hands on.
+	protected static string Boot()
+	{
+		new GameObject("Boot").AddComponent<LaunchStartOfGame>();
+		for (int i = 0; i < 10 && Application.loadedLevelName == ""; i++) Host.Frame(1f / 30f);
+		return Application.loadedLevelName;
+	}
+
+	protected static T Make<T>(string name = null) where T : Component
+	{
+		return new GameObject(name ?? typeof(T).Name).AddComponent<T>();
+	}
+
+	protected string SaveFolder { get { return Application.persistentDataPath; } }
+
+	protected static void AssertNoScriptErrors()
+	{
+		foreach (string line in Host.Log)
+			Assert.False(line.StartsWith("Exception:"), line);
+	}
+}
