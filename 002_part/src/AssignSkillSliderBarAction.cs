@@ -13,7 +13,7 @@ public class AssignSkillSliderBarAction : BaseAction
 
     private int pointLimit = 0;
 	
-	virtual public void  OnAction()
+	override public void  OnAction()
     {
         if (slider == null)
             return;

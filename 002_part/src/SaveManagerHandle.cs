@@ -229,15 +229,17 @@ public class SaveManagerHandle : MobileMenuHandle
 	private void ConfirmNewGame()
 	{
 		// A fresh account is built, saved and then read back, so the loaded data matches what was
-		// written.
+		// written. The fetch points the save at this slot (the slot list leaves it at the last
+		// one), and a first save takes the new-game settings.
 		SaveLoadData.currentSaveSlot = currentTartgetSlot;
+		SaveLoadData.FetchCurrentData();
 		SaveLoadData.currentSaveData = new SaveAccount();
-		SaveLoadData.currentSaveData.Difficulty = currentDifficulty;
+		SaveLoadData.currentSaveData.Difficulty = SaveLoadData.NewGameDifficulty = currentDifficulty;
 		if ((UnityEngine.Object)targetsEnabledTick != (UnityEngine.Object)null)
 		{
 			// The tick's visible state is the stored option; activeInHierarchy is also false while
 			// a parent is hidden.
-			SaveLoadData.currentSaveData.Targets = targetsEnabledTick.activeInHierarchy;
+			SaveLoadData.currentSaveData.Targets = SaveLoadData.NewGameTargets = targetsEnabledTick.activeInHierarchy;
 		}
 		SaveLoadData.currentSaveData.TutorialProgress = 0;
 		SaveLoadData.SaveCurrentData();

@@ -1,0 +1,161 @@
+// Job 4: save slots, new game, load, delete. PC: SaveSlot + SaveMenuAction; mobile:
+// SaveManagerHandle + SaveSlotItem on the mobile menu.
+using System.IO;
+using UnityEngine;
+using Xunit;
+using Task = SaveMenuAction.SaveMenuTasks;
+
+public class Job04SaveSlotTests : MenuSceneTest
+{
+	static SaveSlot SaveMenuScene()
+	{
+		SaveSlot menu = Wired<SaveSlot>();
+		Frames(1);
+		return menu;
+	}
+
+	static void Click(SaveSlot menu, Task task, int slot = 0)
+	{
+		SaveMenuAction button = Make<SaveMenuAction>();
+		button.MenuTarg = menu;
+		button.saveMenuTask = task;
+		button.slotifTrue = slot;
+		button.OnAction();
+		Frames(1);
+	}
+
+	static string FirstRosterName()
+	{
+		return ((TextAsset)Resources.Load("BaseRoster")).text.Split('|')[0];
+	}
+
+	[Fact]
+	public void PcNewGameIsWrittenByTheMainMenuThenLoadedAndDeleted()
+	{
+		StartOn(RuntimePlatform.WindowsPlayer);
+		SaveSlot slots = SaveMenuScene();
+		Assert.Equal("New Game", slots.SlotText[2].text);
+		Assert.False(slots.HideDeleteBrns[2].gameObject.activeSelf);
+
+		Click(slots, Task.Load, 2);
+		Assert.True(slots.NewGame.gameObject.activeSelf);
+		Click(slots, Task.DiffRight);
+		Assert.Equal("Hard", slots.DifficutlyText.text);
+		Click(slots, Task.Target);
+		Assert.False(slots.TickBox.gameObject.activeSelf);
+		Click(slots, Task.OkNew);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+
+		AddPilotPc(MainMenuScene(), "Ada", 40);
+		string file = SlotFile(2);
+		Assert.Contains("<Difficulty>2</Difficulty>", file);
+		Assert.Contains("<Targets>false</Targets>", file);
+		Assert.Contains("<string>" + FirstRosterName() + "</string>", file);
+
+		Application.LoadLevel("SaveMenu");
+		slots = SaveMenuScene();
+		Assert.StartsWith("Save slot - 3 - ", slots.SlotText[2].text);
+		Assert.True(slots.HideDeleteBrns[2].gameObject.activeSelf);
+		Click(slots, Task.Load, 2);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal(2, SaveLoadData.currentSaveSlot);
+
+		// Deleting an empty slot (the player's slip) leaves it as it was; then slot 3 goes.
+		foreach (int slot in new[] { 0, 2 })
+		{
+			Application.LoadLevel("SaveMenu");
+			slots = SaveMenuScene();
+			Click(slots, Task.Delete, slot);
+			Assert.True(slots.DeleteMenu.gameObject.activeSelf);
+			Click(slots, Task.DeleteYes);
+			Assert.Equal("SaveMenu", Application.loadedLevelName);
+		}
+		slots = SaveMenuScene();
+		Assert.Equal("New Game", slots.SlotText[0].text);
+		Assert.Equal("New Game", slots.SlotText[2].text);
+		Assert.Equal("", SlotFile(2));
+		AssertNoScriptErrors();
+	}
+
+	// The mobile save page: a row prefab per slot (name, delete button, select and delete
+	// actions), the new-game and delete-confirm panels with their yes/no callbacks.
+	[Fact]
+	public void MobileNewGameIsWrittenLoadedAndDeleted()
+	{
+		StartOn(RuntimePlatform.Android);
+		MobileMenuManager manager = Make<MobileMenuManager>();
+		SaveManagerHandle saves = Wired<SaveManagerHandle>();
+		saves.menuName = MobileMenuManager.loadMenu = "Save Menu";
+		saves.menuManager = manager;
+		saves.easyHashTag = "#Diff1";
+		saves.mediumHashTag = "#Diff2";
+		saves.hardHashTag = "#Diff3";
+		saves.harderCallback = Make<DelegateCallerAction>();
+		saves.deleteYesNoCallBack = Make<MobileYesNoCallBack>();
+		saves.newGameYesNoCallBack = Make<MobileYesNoCallBack>();
+		saves.targetsEnabledTick.transform.parent = saves.newGameRoot.transform;
+		SaveSlotItem row = Wired<SaveSlotItem>();
+		row.gameObject.AddComponent<MobileSetlectSaveSlotAction>().thisSlotItem = row;
+		row.gameObject.AddComponent<MobileDeleteSaveSlotAction>().thisSlotItem = row;
+		saves.saveSlotItemPrefab = row.gameObject;
+		FlightSchoolHandle school = Wired<FlightSchoolHandle>();
+		school.menuName = "Flight School";
+		manager.menuHandlers.Add(saves);
+		manager.menuHandlers.Add(school);
+		Frames(40);
+
+		SaveSlotItem[] rows = saves.saveSlotListRoot.GetComponentsInChildren<SaveSlotItem>(true);
+		Assert.Equal("New Game", rows[3].slotNameText.text);
+		Assert.False(rows[3].deleteButton.activeSelf);
+		rows[3].GetComponent<MobileSetlectSaveSlotAction>().OnAction();
+		Assert.True(saves.newGameRoot.activeSelf);
+		saves.harderCallback.OnAction();
+		Assert.Equal("Hard", saves.difficultyText.text);
+		SetEnabledAction tick = Make<SetEnabledAction>();
+		tick.target = saves.targetsEnabledTick;
+		tick.toggleEnabled = true;
+		tick.OnAction();
+		Answer(saves.newGameYesNoCallBack, true);
+		string file = SlotFile(3);
+		Assert.Contains("<Difficulty>2</Difficulty>", file);
+		Assert.Contains("<Targets>true</Targets>", file);
+		Assert.Contains("<string>" + FirstRosterName() + "</string>", file);
+		Frames(70);
+		Assert.True(school.rootObject.activeSelf);
+
+		Assert.True(manager.ChangeMenu("Save Menu"));
+		Frames(70);
+		rows = saves.saveSlotListRoot.GetComponentsInChildren<SaveSlotItem>(true);
+		Assert.StartsWith("Save slot - 4 - ", rows[3].slotNameText.text);
+		SaveLoadData.currentSaveSlot = 0;
+		rows[3].GetComponent<MobileSetlectSaveSlotAction>().OnAction();
+		Assert.Equal(3, SaveLoadData.currentSaveSlot);
+		Assert.Equal(2, SaveLoadData.currentSaveData.Difficulty);
+		Frames(70);
+		Assert.True(school.rootObject.activeSelf);
+
+		Assert.True(manager.ChangeMenu("Save Menu"));
+		Frames(70);
+		foreach (int slot in new[] { 0, 3 })
+		{
+			rows = saves.saveSlotListRoot.GetComponentsInChildren<SaveSlotItem>(true);
+			rows[slot].GetComponent<MobileDeleteSaveSlotAction>().OnAction();
+			Assert.True(saves.confirmDeleteRoot.activeSelf);
+			Answer(saves.deleteYesNoCallBack, true);
+			Frames(1);
+		}
+		rows = saves.saveSlotListRoot.GetComponentsInChildren<SaveSlotItem>(true);
+		Assert.Equal(5, rows.Length);
+		Assert.Equal("New Game", rows[3].slotNameText.text);
+		Assert.Equal("", SlotFile(3));
+		AssertNoScriptErrors();
+	}
+
+	static void Answer(MobileYesNoCallBack box, bool yes)
+	{
+		MobileYesNoCallBackAction button = Make<MobileYesNoCallBackAction>();
+		button.callBackManager = box;
+		button.isYesButton = yes;
+		button.OnAction();
+	}
+}
