@@ -7,8 +7,9 @@ using UnityEngine;
 
 public abstract class MenuSceneTest : GameTest
 {
-	// Boots on the given platform (the device is worked out once a session, so that is reset)
-	// and points the save slots at this test's folder, as the splash screens do.
+	// Boots on the given platform (the device is worked out once a session, so that is reset),
+	// points the save slots at this test's folder, as the splash screens do, and leaves the
+	// tutorial at the main menu, as the save menu does.
 	protected static void StartOn(RuntimePlatform platform)
 	{
 		typeof(GlobalVars).GetField("deviceBeenCalculated", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
@@ -19,6 +20,7 @@ public abstract class MenuSceneTest : GameTest
 		SaveLoadData.NewGameDifficulty = 1;
 		SaveLoadData.NewGameTargets = true;
 		GlobalVars.MainMenuState = 0;
+		Training.TutorialMenuOpen = MenuOpen.MainMenu;
 	}
 
 	protected static string SlotFile(int slot)
