@@ -158,4 +158,93 @@ public class Job04SaveSlotTests : MenuSceneTest
 		button.isYesButton = yes;
 		button.OnAction();
 	}
+
+	static string SlotPath(string name, int slot)
+	{
+		return GetSteamPathManager.GetSavePath() + name + slot + ".xml";
+	}
+
+	static void WriteSlot(int slot, SaveAccount save)
+	{
+		SaveLoadData.Serialize(SlotPath("SF", slot), save, typeof(SaveAccount));
+	}
+
+	// CheckForUsedSlot: a readable slot is labelled with its number, date and progress out of
+	// 247 missions and marked used; an empty or unreadable file is "New Game" and unused.
+	[Fact]
+	public void SlotLabelsAndStatus()
+	{
+		StartOn(RuntimePlatform.WindowsPlayer);
+		WriteSlot(1, new SaveAccount { MissionUpto = 123, LastSaveDate = "1/2/1917" });
+		File.WriteAllText(SlotPath("SF", 3), "<SaveAccountCollection><MissionUpto>x");
+		string[] labels = SaveLoadData.CheckForUsedSlot();
+		Assert.Equal(new[] { "New Game", "Save slot - 2 - 1/2/1917 - 49.8%", "New Game", "New Game", "New Game" }, labels);
+		Assert.Equal(new[] { false, true, false, false, false }, SaveLoadData.SlotStatus);
+	}
+
+	// ClearSaveSlot empties the slot and removes its backup, and touches no other slot.
+	[Fact]
+	public void ClearingASlotEmptiesItAndDropsItsBackup()
+	{
+		StartOn(RuntimePlatform.WindowsPlayer);
+		WriteSlot(1, new SaveAccount());
+		WriteSlot(2, new SaveAccount());
+		File.Copy(SlotPath("SF", 2), SlotPath("SFRVT", 2));
+		SaveLoadData.ClearSaveSlot(2);
+		Assert.Equal("", SlotFile(2));
+		Assert.False(File.Exists(SlotPath("SFRVT", 2)));
+		Assert.NotEqual("", SlotFile(1));
+	}
+
+	// The first save of a slot writes a fresh account with the new-game settings and every
+	// BaseRoster name; a later save adds the names again only once 10 or fewer are left.
+	[Fact]
+	public void FirstSaveWritesTheNewGameSettingsAndTheRosterNames()
+	{
+		StartOn(RuntimePlatform.WindowsPlayer);
+		int names = ((TextAsset)Resources.Load("BaseRoster")).text.Split('|').Length;
+		SaveLoadData.currentSaveSlot = 4;
+		SaveLoadData.NewGameDifficulty = 0;
+		SaveLoadData.NewGameTargets = false;
+		SaveLoadData.FetchCurrentData();
+		SaveLoadData.SaveCurrentData();
+		SaveAccount saved = SavedSlot(4);
+		Assert.Equal(0, saved.Difficulty);
+		Assert.False(saved.Targets);
+		Assert.Equal(names, saved.AvaliableTeamNames.Count);
+
+		SaveLoadData.FetchCurrentData();
+		SaveLoadData.SaveCurrentData();
+		Assert.Equal(names, SavedSlot(4).AvaliableTeamNames.Count);
+		SaveLoadData.currentSaveData.AvaliableTeamNames.RemoveRange(0, names - 10);
+		SaveLoadData.SaveCurrentData();
+		Assert.Equal(10 + names, SavedSlot(4).AvaliableTeamNames.Count);
+	}
+
+	// The new-game difficulty steps round: Easy left to Hard, Hard right to Easy (PC and mobile).
+	[Fact]
+	public void DifficultyWrapsRound()
+	{
+		StartOn(RuntimePlatform.WindowsPlayer);
+		SaveSlot pc = SaveMenuScene();
+		pc.NewDifficulty = 0;
+		Click(pc, Task.DiffLeft);
+		Assert.Equal(2, pc.NewDifficulty);
+		Assert.Equal("Hard", pc.DifficutlyText.text);
+		Click(pc, Task.DiffRight);
+		Assert.Equal("Easy", pc.DifficutlyText.text);
+
+		SaveManagerHandle mobile = Wired<SaveManagerHandle>();
+		mobile.easyHashTag = "#Diff1";
+		mobile.hardHashTag = "#Diff3";
+		mobile.harderCallback = Make<DelegateCallerAction>();
+		mobile.easierCallback = Make<DelegateCallerAction>();
+		mobile.saveSlotItemPrefab = null;
+		mobile.StartMenu();
+		mobile.easierCallback.OnAction();
+		mobile.easierCallback.OnAction();
+		Assert.Equal("Hard", mobile.difficultyText.text);
+		mobile.harderCallback.OnAction();
+		Assert.Equal("Easy", mobile.difficultyText.text);
+	}
 }
