@@ -141,7 +141,7 @@ public class Job15to17AfterMissionTests : GameTest
 		done.OnAction();
 		Settle();
 		Assert.Equal("Roster", Showing(manager));
-		Assert.Contains(SaveLoadData.currentSaveData.DeadRosterMembersAndPlayers, d => d.name == lost);
+		Assert.Contains(ReadSlot().DeadRosterMembersAndPlayers, d => d.name == lost);
 		AssertNoScriptErrors();
 	}
 
@@ -329,11 +329,16 @@ public class Job15to17AfterMissionTests : GameTest
 	[InlineData("failed", 0, 2, "ZenraviaScenes", false)]
 	[InlineData("failed medal", 0, 1, "MedalScene", false)]
 	[InlineData("promoted", 0, 0, "ZenraviaScenes", false)]
+	[InlineData("backer", 0, 0, "MedalScene", false)]
 	[InlineData("", 0, 4, "RosterMenu", false)]
 	public void PcNextSceneAfterCasualties(string outcome, int reprimands, int streak, string level, bool funeral)
 	{
 		NewSlot(6);
+		string lost = SquadronRec.GetSpecificName(1);
+		CasualtiesStatics.SetLostPilot(1);
 		Character pilot = SaveLoadData.currentSaveData.characters[0];
+		if (outcome == "backer") CharRec.AddKillsSpecific(0, 10, 0, 0, 0);
+		GlobalVars.ExtraMedal = outcome == "backer"; // as a backer build's boot sets it
 		pilot.repromands = reprimands;
 		pilot.FailedMissionsInARow = streak;
 		if (outcome.Contains("died")) CasualtiesStatics.PlayerAlsoDied();
@@ -350,6 +355,7 @@ public class Job15to17AfterMissionTests : GameTest
 		if (removed) Assert.Equal(funeral, FuneralScript.FuneralNotDismissal);
 		Assert.Equal(removed, !SaveLoadData.currentSaveData.characters.Contains(pilot));
 		if (!removed) Assert.Equal(outcome.Contains("failed") ? streak + 1 : 0, pilot.FailedMissionsInARow);
+		Assert.Contains(SaveLoadData.currentSaveData.DeadRosterMembersAndPlayers, d => d.name == lost);
 		AssertNoScriptErrors();
 	}
 

@@ -226,6 +226,7 @@ public class Casualties : MonoBehaviour
                     else if (CharRec.RequestKIllCount(GlobalVars.PlayerSellected) >= 10 && GlobalVars.ExtraMedal == someVariable && (!SaveLoadData.currentSaveData.characters[GlobalVars.PlayerSellected].hiddenBonousMedalforBackers))
                     {
                         SaveLoadData.currentSaveData.characters[GlobalVars.PlayerSellected].hiddenBonousMedalforBackers = true;
+                        CasualtiesStatics.AcceptAndSet();
                         print("Got backer medal");
                         MedalGet.MedalGotType = 10;
                         SaveIfSurvived();

@@ -48,8 +48,7 @@ public class CasultiesContinueAction : BaseAction
 				menuManager.ChangeMenu(medalMenuName);
 			}else{
 				CasualtiesStatics.AcceptAndSet();
-				// Here AcceptAndSet runs before the top-ten and newspaper checks, and no save
-				// follows on this path.
+				SaveLoadData.SaveCurrentData();
 				if(topTenHandle !=null && topTenHandle.ShouldShowTop10(SaveLoadData.currentSaveData.MissionUpto)!=-1)
 				{
 					menuManager.ChangeMenu(topTenName);
