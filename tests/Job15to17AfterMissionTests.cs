@@ -91,20 +91,24 @@ public class Job15to17AfterMissionTests : GameTest
 	{
 		NewSlot(4);
 		UnityEngine.Random.seed = 15;
-		string lost = SquadronRec.GetSpecificName(2);
+		int[] lostIds = { 2, 5, 7, 8 };
+		string[] lost = lostIds.Select(SquadronRec.GetSpecificName).ToArray();
 		Diary.PilotsInMission = "2";
-		CasualtiesStatics.SetLostPilot(2);
+		foreach (int id in lostIds) CasualtiesStatics.SetLostPilot(id);
 		Casualties scene = CasualtiesScene();
 		Frames(1);
-		Assert.Equal(lost, scene.DeathNames[0].text);
+		Assert.Equal(lost, scene.DeathNames.Take(4).Select(t => t.text));
 		Assert.Contains(scene.DeathStatus[0].text, Dates(8, 13, "May").Select(d => "Killed " + d));
-
+		Assert.All(scene.DeathStatus.Skip(1).Take(3), t => Assert.Contains(t.text, Dates(8, 13, "May").Select(d => "Killed " + d).Append("Wounded")));
+		string[] arrived = scene.NewNames.Select(t => t.text).Where(n => n != "").ToArray();
+		Assert.InRange(arrived.Length, 2, 3);
 		Host.PressButton("");
 		Frames(1);
 		Assert.Equal("RosterMenu", Application.loadedLevelName);
 		SaveAccount saved = ReadSlot();
 		Assert.Equal(5, saved.MissionUpto);
-		Assert.Contains(saved.DeadRosterMembersAndPlayers, d => d.name == lost);
+		Assert.Equal(lost, saved.DeadRosterMembersAndPlayers.Select(d => d.name));
+		Assert.Equal(10 - 4 + arrived.Length, saved.RosterMembers.Count);
 		Assert.Equal(5, ReadSlot("SFRVT0").MissionUpto);
 		AssertNoScriptErrors();
 	}
@@ -392,6 +396,33 @@ public class Job15to17AfterMissionTests : GameTest
 		Settle();
 		next.OnAction();
 		Assert.Equal(page, Showing(manager));
+		AssertNoScriptErrors();
+	}
+
+	// Mobile flight log: a failure lengthens the streak, a success ends it; three in a row call the officer.
+	[Theory]
+	[InlineData(true, 2, "Zenravia")]
+	[InlineData(true, 1, "Roster")]
+	[InlineData(false, 4, "Roster")]
+	public void MobileFlightLogKeepsTheFailedStreak(bool failed, int streak, string page)
+	{
+		NewSlot(3);
+		SaveLoadData.currentSaveData.characters[0].FailedMissionsInARow = streak;
+		SaveLoadData.SaveCurrentData();
+		ZenraviaScenes.NewFailedMiss = failed;
+		MobileMenuManager manager = MobileMenu("Flight Log");
+		FlightLogContinueAction next = Make<FlightLogContinueAction>();
+		next.menuManager = manager;
+		next.flightLogHandler = Page<FlightLogMenuHandle>(manager, "Flight Log");
+		Page<MobileMenuHandle>(manager, "Zenravia");
+		Page<MobileMenuHandle>(manager, "Roster");
+		next.zenraviaMenuName = "Zenravia"; next.rosterMenuName = "Roster";
+		Settle();
+		next.OnAction();
+		Assert.Equal(page, Showing(manager));
+		SaveAccount saved = ReadSlot();
+		Assert.Equal(4, saved.MissionUpto);
+		Assert.Equal(failed ? streak + 1 : 0, saved.characters[0].FailedMissionsInARow);
 		AssertNoScriptErrors();
 	}
 
