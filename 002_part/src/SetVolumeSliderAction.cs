@@ -20,8 +20,8 @@ public class SetVolumeSliderAction : BaseAction
 	}
 
 	/// <summary>
-	/// Stores the slider value scaled to 0 to 100 in the shared settings. For example, 0.6 is saved
-	/// as 60.
+	/// Stores the slider value (0 to 1) in the shared settings, the scale the volume bars and the
+	/// players read.
 	/// </summary>
 	public override void OnAction()
 	{
@@ -31,15 +31,15 @@ public class SetVolumeSliderAction : BaseAction
 			switch(barType)
 			{
 				case SoundBarType.MAIN:
-					saveLoadSettings.currentSettingsData.volumeMaster =(float)(100 * slider.GetSliderValue());
+					saveLoadSettings.currentSettingsData.volumeMaster =(float)(slider.GetSliderValue());
 
 					break;
 				case SoundBarType.BACKGROUND:
-					saveLoadSettings.currentSettingsData.volumeMusic =(float)(100 * slider.GetSliderValue());
+					saveLoadSettings.currentSettingsData.volumeMusic =(float)(slider.GetSliderValue());
 
 					break;
 				case SoundBarType.SFX:
-					saveLoadSettings.currentSettingsData.volumeSFX =(float)(100 * slider.GetSliderValue());
+					saveLoadSettings.currentSettingsData.volumeSFX =(float)(slider.GetSliderValue());
 
 					break;
 			}
