@@ -22,6 +22,7 @@ public abstract class MenuJobTest : GameTest, IDisposable
 		BindingTest.settingnewKey = BindingTest.FrameAfter = BindingTest.iggnoreMouse = false;
 		BindingTest.SettingKey = Vector2.zero;
 		GlobalVars.ColorsAvaliable = 2;
+		GlobalVars.steamOverlayVisible = false;
 		MobileMenuManager.loadMenu = "Flight School";
 		SaveLoadData.currentSaveData = new SaveAccount();
 		SaveLoadData.currentSaveSlot = 0;
@@ -79,6 +80,15 @@ public abstract class MenuJobTest : GameTest, IDisposable
 		button.OnAction();
 		UnityEngine.Object.Destroy(button.gameObject);
 		Frames(1);
+	}
+
+	// A game already saved in the slot, as the save menu leaves it.
+	protected static string SavedGame(int slot)
+	{
+		SaveLoadData.currentSaveSlot = slot;
+		SaveLoadData.FetchCurrentData();
+		SaveLoadData.SaveCurrentData();
+		return SaveLoadData.SaveDataLocation;
 	}
 
 	protected static string Config() { return File.ReadAllText(Path.Combine(saveLoadSettings.SaveFolder, "Config.xml")); }

@@ -6,15 +6,6 @@ using Choice = OptionsMenuAction.MenuChoice;
 
 public class Job05OptionsTests : MenuJobTest
 {
-	// A game already saved in the slot, as the save menu leaves it.
-	static string SavedGame(int slot)
-	{
-		SaveLoadData.currentSaveSlot = slot;
-		SaveLoadData.FetchCurrentData();
-		SaveLoadData.SaveCurrentData();
-		return SaveLoadData.SaveDataLocation;
-	}
-
 	static SaveAccount Slot(string path) { return SaveLoadData.DeserializeFunc(path, typeof(SaveAccount)); }
 
 	static SettingsData SavedSettings()
