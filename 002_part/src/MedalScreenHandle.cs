@@ -32,9 +32,11 @@ public class MedalScreenHandle : MobileMenuHandle {
 	}
 	
 	/// <summary>
-	/// Top 10 takes priority; both remaining branches open the newspaper menu.
+	/// Top 10 takes priority, then the newspaper, then the roster. The medal type is cleared, as
+	/// the PC medal scene does when it leaves.
 	/// </summary>
 	public virtual void DonePressed () {
+		MedalGet.MedalGotType = 0;
 		if(menuManager != null)
 		if(topTenHandle != null && topTenHandle.ShouldShowTop10(SaveLoadData.currentSaveData.MissionUpto) != -1)
 			menuManager.ChangeMenu(topTenName);
@@ -42,6 +44,6 @@ public class MedalScreenHandle : MobileMenuHandle {
 			if(newspaperHandle != null && newspaperHandle.GetIfNewspaperNext(SaveLoadData.currentSaveData.MissionUpto))
 				menuManager.ChangeMenu(newspaperName);
 			else
-				menuManager.ChangeMenu(newspaperName);
+				menuManager.ChangeMenu(rosterMenuName);
 	}
 }
