@@ -64,12 +64,12 @@ public class Job18MedalTests : GameTest
 		medalPage.rosterMenuName = "Roster";
 		medalPage.buttonFunctionCaller = J7.Button();
 
-		Frames(4);
+		J7.Settle();
 		Assert.Equal("Military Cross", hand.medalNameText.text);
-		Assert.Equal(CurrntState.FORWARD, hand.currntState);
+		Assert.Equal(CurrntState.PLACING, hand.currntState);
 
 		medalPage.buttonFunctionCaller.OnAction();
-		Frames(4);
+		J7.Settle();
 		Assert.Equal(next, J7.Current(menus));
 		Assert.Equal(0, MedalGet.MedalGotType);
 		AssertNoScriptErrors();

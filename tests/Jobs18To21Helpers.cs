@@ -62,6 +62,12 @@ static class J7
 		return new GameObject("Button").AddComponent<DelegateCallerAction>();
 	}
 
+	// Frames enough for a page change to fade out, switch and fade in.
+	public static void Settle()
+	{
+		for (int i = 0; i < 5; i++) Host.Frame(0.2f);
+	}
+
 	public static string Current(MobileMenuManager manager)
 	{
 		return manager.menuHistory[manager.menuHistory.Count - 1];
