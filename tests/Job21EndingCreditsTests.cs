@@ -1,0 +1,127 @@
+// Job 21: the ending and the credits. PC: the last mission's newspaper into the "End" scene
+// (AlternateEndingController), the loading scene, then "Credits" (Credits); the mission-50 stop
+// (lvl50Trigg) and its thanks screen (Lvl50ThanksMenu); mobile: the credits page (CreditsHandle
+// with CreditsFadeIn).
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class Job21EndingCreditsTests : GameTest
+{
+	static Credits CreditsWithColumns(GameObject on)
+	{
+		Credits credits = on.AddComponent<Credits>();
+		credits.BackersListText = J7.Text("Left");
+		credits.BackersListText2 = J7.Text("Right");
+		return credits;
+	}
+
+	// The Backers lines dealt alternately: the first, third, ... left; the second, fourth, ... right.
+	static void AssertColumns(Credits credits)
+	{
+		string[] lines = (Resources.Load("Backers") as TextAsset).text.Split('\n');
+		Assert.True(lines.Length > 2);
+		Assert.Equal(string.Concat(lines.Where((l, i) => i % 2 == 0).Select(l => l + "\n")), credits.BackersListText.text);
+		Assert.Equal(string.Concat(lines.Where((l, i) => i % 2 == 1).Select(l => l + "\n")), credits.BackersListText2.text);
+	}
+
+	[Fact]
+	public void LastMissionEndsInTheCreditsWithTheBackersInTwoColumns()
+	{
+		Boot();
+		J7.Slot(49, 40);
+		// The last mission won, as DogfightController hands on.
+		NewsPaperScript.LastMission = true;
+		NewsPaperScript.NewsPaperState = NewsPState.LastMishorrible;
+		Application.LoadLevel("Newspaper");
+		NewsPaperScript paper = Make<NewsPaperScript>();
+		paper.TextObject = J7.Text();
+		Frames(1);
+		Assert.Equal(Translator.GetText("#News07").Replace("*", "\n"), paper.TextObject.text);
+		Host.PressButton("");
+		Frames(1);
+		Assert.Equal("End", Application.loadedLevelName);
+
+		AlternateEndingController ending = Make<AlternateEndingController>();
+		ending.targetText = J7.Text();
+		Frames(3);
+		ControllSettings ok = saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputRequest.MenuNavOk];
+		Host.SetKey(ok.keyIfKey, true);
+		Frames(1);
+		Host.SetKey(ok.keyIfKey, false);
+		Assert.Equal("End", Application.loadedLevelName);
+		Frames(3, 0.5f);
+		Assert.Equal("Loading", Application.loadedLevelName);
+		Make<LoadingScript>().LoadingText = J7.Text();
+		Frames(1);
+		Assert.Equal("Credits", Application.loadedLevelName);
+
+		Credits credits = CreditsWithColumns(new GameObject("Credits"));
+		Frames(20);
+		AssertColumns(credits);
+		AssertNoScriptErrors();
+	}
+
+	// Mission 50 stops the game: the count goes back to 0 and the thanks screen clears the slot.
+	[Theory]
+	[InlineData(49, false)]
+	[InlineData(50, true)]
+	public void MissionFiftyStopAndThanksScreen(int mission, bool stop)
+	{
+		Boot();
+		J7.Slot(mission, 0);
+		Make<lvl50Trigg>();
+		Frames(1);
+		Assert.Equal(stop, Application.loadedLevelName == "Thank you for playing");
+		Assert.Equal(stop ? 0 : mission, SaveLoadData.currentSaveData.MissionUpto);
+		if (!stop) return;
+
+		Make<Lvl50ThanksMenu>();
+		Host.PressButton("");
+		Frames(1);
+		Assert.Equal("Thank you for playing", Application.loadedLevelName);
+		Frames(1, 0.5f);
+		Host.PressButton("");
+		Frames(1);
+		Assert.Equal("SaveMenu", Application.loadedLevelName);
+		Assert.Equal(0, new FileInfo(SaveLoadData.SaveDataLocation).Length);
+		Assert.Equal("New Game", SaveLoadData.CheckForUsedSlot()[0]);
+		AssertNoScriptErrors();
+	}
+
+	// The last mission's newspaper ends the game: its Done opens the credits page.
+	[Fact]
+	public void MobileLastNewspaperOpensTheCreditsPage()
+	{
+		Boot();
+		J7.Slot(49, 0);
+		NewspaperMenuHandle news = J7.Page<NewspaperMenuHandle>("Newspaper");
+		news.newspaperNumbers = new[] { new NewspaperMenuHandle.NewspaperNumbers { missionNumber = 49, newspaperNumber = 6f, gameOver = true } };
+		news.rosterMenuName = "Roster";
+		news.endGameMenuName = "Credits";
+		news.buttonFunctionCaller = J7.Button();
+		CreditsHandle page = J7.Page<CreditsHandle>("Credits");
+		CreditsFadeIn fade = Make<CreditsFadeIn>();
+		fade.fadeTime = 0.2f;
+		fade.memoryWaitTime = 0.2f;
+		fade.lovingMemoryObject = new GameObject("In Loving Memory");
+		fade.creditsRoot = new GameObject("Credits Root");
+		fade.creditsManager = new GameObject("Credits Manager");
+		fade.creditsManager.SetActive(false);
+		Credits credits = CreditsWithColumns(fade.creditsManager);
+		page.creditsManager = fade;
+		news.menuManager = J7.Pages(news, J7.Page<MobileMenuHandle>("Roster"), page);
+		// The page before asks, as the flight log's continue does.
+		Assert.True(news.GetIfNewspaperNext(49));
+		J7.Settle();
+
+		news.buttonFunctionCaller.OnAction();
+		J7.Settle();
+		Assert.Equal("Credits", J7.Current(news.menuManager));
+		Assert.False(fade.lovingMemoryObject.activeSelf);
+		Frames(20);
+		AssertColumns(credits);
+		AssertNoScriptErrors();
+	}
+}
