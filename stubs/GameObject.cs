@@ -83,10 +83,12 @@ namespace UnityEngine
 			return null;
 		}
 
+		// By class name, as GetComponent(Type) finds a script of a class derived from it too.
 		public Component GetComponent(string type)
 		{
 			foreach (Component c in components)
-				if (c.GetType().Name == type && !c.destroyed) return c;
+				for (Type t = c.GetType(); t != null && !c.destroyed; t = t.BaseType)
+					if (t.Name == type) return c;
 			return null;
 		}
 

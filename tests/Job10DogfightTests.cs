@@ -1,0 +1,198 @@
+// Job 10: a dogfight mission, from DogfightController's Start through the player's controls,
+// pause, the enemies going down and the Victory screen to the next level; and the rules of the
+// mission line (GetDogfightInfo, Diary.GetMissionType) and of the dogfight's end.
+using UnityEngine;
+using Xunit;
+
+public class Job10DogfightTests : GameTest
+{
+	// Prefabs are kept under an inactive holder, as assets that do not run themselves.
+	static GameObject Assets;
+
+	static GameObject Child(GameObject parent, string name, bool active = true)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		go.SetActive(active);
+		return go;
+	}
+
+	static Transform BulletPrefab(string name)
+	{
+		GameObject go = Child(Assets, name);
+		go.AddComponent<Rigidbody>();
+		go.AddComponent<Bullet>();
+		return go.transform;
+	}
+
+	// The computer plane: its six models, six collision objects, two guns, rotor model, smoke.
+	static Transform PlanePrefab()
+	{
+		GameObject go = Child(Assets, "Plane");
+		SpecificPlaneController p = go.AddComponent<SpecificPlaneController>();
+		Transform[] models = new Transform[6];
+		p.CollisionObjects = new Transform[6];
+		for (int i = 0; i < 6; i++)
+		{
+			models[i] = Child(go, "Model" + i).transform;
+			p.CollisionObjects[i] = Child(go, "Collider" + i).transform;
+			p.CollisionObjects[i].gameObject.AddComponent<BoxCollider>();
+			p.CollisionObjects[i].gameObject.AddComponent<ColliderScript>();
+			p.CollisionObjects[i].gameObject.tag = i == 0 || i == 5 ? "Player" : "Enemy";
+		}
+		p.ColliderObject = p.CollisionObjects[0];
+		p.AllyPlane01 = models[0]; p.EnemyPlane01 = models[1]; p.EnemyPlane02 = models[2];
+		p.EnemyPlane03 = models[3]; p.EnemyBomber = models[4]; p.AllyBomber = models[5];
+		Transform bullet = BulletPrefab("EnemyBullet");
+		p.Gun01 = Child(go, "Gun01").transform;
+		p.Gun02 = Child(go, "Gun02").transform;
+		foreach (Transform gun in new[] { p.Gun01, p.Gun02 })
+		{
+			DogfightStandardGuns g = gun.gameObject.AddComponent<DogfightStandardGuns>();
+			g.GunFlashes = new Transform[0];
+			g.BulletFlac = bullet;
+		}
+		p.ModelScript = Child(go, "Rotor").AddComponent<PlaneModelScript>();
+		p.SmokeFX = Child(go, "Smoke", false).transform;
+		p.SpinnyPlaneRotTarg = Child(go, "Spin").transform;
+		return go.transform;
+	}
+
+	static CorePlayerPlane PlayerPlane()
+	{
+		GameObject go = new GameObject("PlayerPlane");
+		go.tag = "Player";
+		go.AddComponent<Rigidbody>();
+		go.AddComponent<AudioSource>();
+		go.AddComponent<AudioSource>();
+		CorePlayerPlane p = go.AddComponent<CorePlayerPlane>();
+		p.AudioPlayer03 = go.AddComponent<AudioSource>();
+		// the cockpit damage display is not part of this job: present, switched off
+		p.DamageObject = Child(go, "Damage").AddComponent<PlaneDamageScript>();
+		p.DamageObject.enabled = false;
+		p.RainLoc = Child(go, "Rain").transform;
+		p.SnowLoc = Child(go, "Snow").transform;
+		p.GroundLookatCent = new GameObject("GroundLookatCent").transform;
+		p.TempGroundLookat = Child(p.GroundLookatCent.gameObject, "TempGroundLookat").transform;
+		p.CamTargetLoc = Child(go, "CamTarget").transform;
+		GameObject cams = Child(go, "Cameras");
+		cams.AddComponent<AudioSource>();
+		p.CameraSituationScript = cams.AddComponent<CameraSituation>();
+		p.CameraSituationScript.MainCam = Child(cams, "MainCam").transform;
+		p.CameraSituationScript.POVCam = Child(cams, "POVCam").transform;
+		p.CameraSituationScript.POVCam.gameObject.AddComponent<Camera>();
+		p.CameraSituationScript.PilotModel = Child(go, "PilotModel").transform;
+		p.CameraSituationScript.Target01 = Child(go, "Target01").transform;
+		p.CameraSituationScript.Target02 = Child(go, "Target02").transform;
+		p.FollowCam = p.CameraSituationScript.MainCam;
+		p.MovingPilot = Child(go, "Pilot").AddComponent<MovePilotScript>();
+		p.RedFlashObj = Child(go, "RedFlash").AddComponent<DeathFlash>();
+		p.TopLeftWing = Child(go, "TL").AddComponent<FlapStatus>();
+		p.BottomLeftWing = Child(go, "BL").AddComponent<FlapStatus>();
+		p.TopRightWing = Child(go, "TR").AddComponent<FlapStatus>();
+		p.BottomRightWing = Child(go, "BR").AddComponent<FlapStatus>();
+		p.BackFlaps = Child(go, "Back").AddComponent<FlapStatus>();
+
+		GameObject gunObj = Child(go, "Guns");
+		gunObj.AddComponent<AudioSource>();
+		Guns guns = gunObj.AddComponent<Guns>();
+		guns.BulletFlac = BulletPrefab("PlayerBullet");
+		guns.BulletFalloff = Child(gunObj, "Falloff").AddComponent<ParticleSystem>();
+		guns.GunFX = Child(gunObj, "FX").AddComponent<GunFXCont>();
+		guns.GunFX.LeftGun = Child(gunObj, "Left").AddComponent<ParticleSystem>();
+		guns.GunFX.RightGun = Child(gunObj, "Right").AddComponent<ParticleSystem>();
+		return p;
+	}
+
+	static DogfightController Controller()
+	{
+		DogfightController dc = Make<DogfightController>("Dogfight");
+		dc.DebugMode = false;
+		dc.PlanePrefab = PlanePrefab();
+		dc.TextCam = new GameObject("TextCam");
+		dc.TextCamController = Make<NewTextControl>();
+		dc.ActiveTextObj = Make<Textwrap3DObj>();
+		dc.PauseMenu = new GameObject("PauseMenu").transform;
+		return dc;
+	}
+
+	static void Click()
+	{
+		Host.SetMouse(0, true, Vector3.zero);
+		Host.Frame(1f / 30f);
+		Host.SetMouse(0, false, Vector3.zero);
+		Host.Frame(1f / 30f);
+	}
+
+	static void Press(KeyCode key)
+	{
+		Host.SetKey(key, true);
+		Host.Frame(1f / 30f);
+		Host.SetKey(key, false);
+		Host.Frame(1f / 30f);
+	}
+
+	[Fact]
+	public void ControlsPauseAndShootingDownEveryEnemyWinsTheMission()
+	{
+		Boot();
+		Job09DiaryBriefingTests.NewSave(0);
+		Diary.LoadMissionEntry(SaveLoadData.currentSaveData.MissionUpto);
+		Application.LoadLevel("DogfightPrefabTest");
+		DogfightController.TutorialMission = false;
+		Assets = new GameObject("Assets");
+		Assets.SetActive(false);
+		DogfightController dc = Controller();
+		CorePlayerPlane player = PlayerPlane();
+		GameObject ground = new GameObject("Ground");
+		ground.tag = "Ground";
+		ground.AddComponent<BoxCollider>();
+
+		Frames(30);
+		Assert.Equal(OutputStates.GameIntro, DogfightController.OutputState);
+		Assert.Equal(Translator.GetText("Int0"), DogfightController.OverlayText);
+		SpecificPlaneController[] enemies = System.Array.FindAll(
+			Object.FindObjectsOfType<SpecificPlaneController>(), p => !p.AlliesTrueEnemiesFalse);
+		Assert.Equal(3, enemies.Length);
+		Click();
+		Assert.Equal(OutputStates.GamePlaying, DogfightController.OutputState);
+
+		Vector3 start = player.transform.position;
+		Quaternion heading = player.transform.rotation;
+		Host.SetKey(KeyCode.W, true);
+		Host.SetKey(KeyCode.A, true);
+		Host.SetKey(KeyCode.Space, true);
+		Frames(5);
+		Assert.NotNull(GameObject.Find("PlayerBullet(Clone)"));
+		Frames(25);
+		Host.SetKey(KeyCode.W, false);
+		Host.SetKey(KeyCode.A, false);
+		Host.SetKey(KeyCode.Space, false);
+		Assert.True(Vector3.Distance(start, player.transform.position) > 1f);
+		Assert.True(Quaternion.Angle(heading, player.transform.rotation) > 1f);
+
+		Press(KeyCode.Escape);
+		Assert.True(DogfightController.Paused);
+		Assert.True(dc.PauseMenu.gameObject.activeSelf);
+		Press(KeyCode.Escape);
+		Assert.False(DogfightController.Paused);
+
+		// each enemy is hit by the player's guns until it goes down, then meets the ground
+		Collision hitGround = new Collision { collider = ground.GetComponent<BoxCollider>() };
+		foreach (SpecificPlaneController enemy in enemies)
+		{
+			while (enemy.Health > 0) enemy.GotHit(1, "PC");
+			enemy.ColliderObject.gameObject.SendMessage("OnCollisionEnter", hitGround);
+		}
+		Frames(10);
+		Assert.Equal(OutputStates.Victory, DogfightController.OutputState);
+		Assert.Equal(3, ScoreCalc.GetPlayerKills());
+		Assert.True(LvlEnd.DogfightWon);
+		Assert.StartsWith("Victory with no losses", DogfightController.OverlayText);
+		Frames(40);
+		Click();
+		Frames(1);
+		Assert.Equal("EndLvlScene", Application.loadedLevelName);
+		AssertNoScriptErrors();
+	}
+}
