@@ -195,4 +195,89 @@ public class Job10DogfightTests : GameTest
 		Assert.Equal("EndLvlScene", Application.loadedLevelName);
 		AssertNoScriptErrors();
 	}
+
+	// The mission line: character 1 is the objective; 13 to 16 the enemy anti-air, enemy
+	// balloons, ally anti-air and ally balloons, one digit each.
+	[Theory]
+	[InlineData("00000000000001234", ObjectiveType.DestroyAllEnemies, 1, 2, 3, 4)]
+	[InlineData("01000000000000000", ObjectiveType.DestroyEnemyBalloon, 0, 0, 0, 0)]
+	[InlineData("02000000000009081", ObjectiveType.StopEnemyGettingPast, 9, 0, 8, 1)]
+	[InlineData("03000000000000010", ObjectiveType.StopEnemyBomberGettingPast, 0, 0, 1, 0)]
+	[InlineData("04000000000000000", ObjectiveType.DefendBomber, 0, 0, 0, 0)]
+	[InlineData("05000000000000100", ObjectiveType.DefendBalloon, 0, 1, 0, 0)]
+	[InlineData("06000000000000000", ObjectiveType.LastMission, 0, 0, 0, 0)]
+	[InlineData("09000000000000000", ObjectiveType.LastMission, 0, 0, 0, 0)]
+	[InlineData("07000000000000000", ObjectiveType.DestroyAllEnemies, 0, 0, 0, 0)]
+	public void MissionLineGivesObjectiveAntiAirAndBalloons(string line, ObjectiveType type, int enemyAA, int enemyBalloons, int allyAA, int allyBalloons)
+	{
+		GetDogfightInfo.CurrentMissionStuff = line;
+		Assert.Equal(type, GetDogfightInfo.GetMissionType());
+		Assert.Equal(enemyAA, GetDogfightInfo.GetAntiAirNumbers(false));
+		Assert.Equal(enemyBalloons, GetDogfightInfo.GetBalloons(false));
+		Assert.Equal(allyAA, GetDogfightInfo.GetAntiAirNumbers(true));
+		Assert.Equal(allyBalloons, GetDogfightInfo.GetBalloons(true));
+		GetDogfightInfo.CurrentMissionStuff = null;
+		Assert.Equal(ObjectiveType.DestroyAllEnemies, GetDogfightInfo.GetMissionType());
+	}
+
+	// Character 0 is the kind of mission the briefing continues into; any other counts as a dogfight.
+	[Theory]
+	[InlineData('0', "DogfightPrefabTest")]
+	[InlineData('1', "Bombing")]
+	[InlineData('2', "StrafeTest")]
+	[InlineData('7', "DogfightPrefabTest")]
+	public void BriefingContinuesIntoTheMissionOfItsType(char kind, string level)
+	{
+		Diary.CurrentMissionStuff = kind + "0000000000000000";
+		Make<MissionBriefing>().ContinueButton();
+		Assert.Equal(level, LoadingScript.TargetLVL);
+		Assert.Equal("Loading", Application.loadedLevelName);
+	}
+
+	static void Enemies(params string[] names)
+	{
+		DogfightController.haveSetTargetsEnemy = true;
+		DogfightController.CurrentTargetsEnemy = new System.Collections.Generic.List<CurrentTarget>();
+		foreach (string name in names)
+			DogfightController.CurrentTargetsEnemy.Add(new CurrentTarget { targetName = name, locationTransform = new GameObject(name).transform });
+	}
+
+	// The end of a dogfight: which enemies left still hold off Victory, and which late events an
+	// ending screen lets through.
+	[Fact]
+	public void DogfightEndsOnlyOnTheTargetsThatCountAndAnEndingHoldsAgainstLateEvents()
+	{
+		DogfightController dc = new GameObject("Dogfight").AddComponent<DogfightController>();
+		dc.DebugMode = false;
+		DogfightController.TutorialMission = false;
+
+		DogfightController.OutputState = OutputStates.GamePlaying;
+		Enemies("Plane(Clone)", "Big Gun Dog Fight(Clone)");
+		dc.ElliminateAllMode();
+		Assert.Equal(OutputStates.GamePlaying, DogfightController.OutputState);
+		Enemies("Big Gun Dog Fight(Clone)", "DeadDestructable");
+		dc.ElliminateAllMode();
+		Assert.Equal(OutputStates.Victory, DogfightController.OutputState);
+
+		DogfightController.OutputState = OutputStates.GamePlaying;
+		Enemies("Balloon(Clone)", "Plane(Clone)");
+		dc.BalloonBusting();
+		Assert.Equal(OutputStates.GamePlaying, DogfightController.OutputState);
+		Enemies("Plane(Clone)");
+		dc.BalloonBusting();
+		Assert.Equal(OutputStates.Victory, DogfightController.OutputState);
+
+		DogfightController.ShotDown();
+		DogfightController.DitchedPlane();
+		DogfightController.GunsJammed(true);
+		DogfightController.FailledObjective();
+		DogfightController.OutOfMap();
+		Assert.Equal(OutputStates.AboutToTurn, DogfightController.OutputState);
+		DogfightController.OutputState = OutputStates.Victory;
+		DogfightController.PlayerKilled();
+		Assert.Equal(OutputStates.Dead, DogfightController.OutputState);
+		DogfightController.OutputState = OutputStates.GamePlaying;
+		DogfightController.FailledObjective();
+		Assert.Equal(OutputStates.Failure, DogfightController.OutputState);
+	}
 }
