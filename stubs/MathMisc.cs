@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's smaller value types: Rect, Matrix4x4, Random, Bounds, Ray, Resolution, LayerMask, AnimationCurve, Touch, TouchPhase (Unity engine is not available here).
+// Stand-in for UnityEngine's smaller value types: Rect, Matrix4x4, Random, Bounds, Ray, Resolution, LayerMask, AnimationCurve, Keyframe, Touch, TouchPhase (Unity engine is not available here).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -321,12 +321,31 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>A curve set up in the editor. No keys are ever set here, so it evaluates to 0.</summary>
+    /// <summary>One key of a curve: a value at a time.</summary>
+    public struct Keyframe
+    {
+        public Keyframe(float time, float value) { this.time = time; this.value = value; }
+        public float time { get; set; }
+        public float value { get; set; }
+    }
+
+    /// <summary>A curve set up in the editor (a test sets the keys the scene would): 0 with no
+    /// keys, linear between keys, held at the first and last values.</summary>
     public class AnimationCurve
     {
-        public AnimationCurve() { }
+        public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
 
-        public float Evaluate(float time) => 0f;
+        public Keyframe[] keys { get; set; }
+
+        public float Evaluate(float time)
+        {
+            if (keys == null || keys.Length == 0) return 0f;
+            if (time <= keys[0].time) return keys[0].value;
+            for (int i = 1; i < keys.Length; i++)
+                if (time < keys[i].time)
+                    return Mathf.Lerp(keys[i - 1].value, keys[i].value, (time - keys[i - 1].time) / (keys[i].time - keys[i - 1].time));
+            return keys[keys.Length - 1].value;
+        }
     }
 
     /// <summary>The stage a touch is in.</summary>

@@ -82,27 +82,6 @@ public class LevelBlockManager : MonoBehaviour {
 		return instance;
 	}
 
-	/// <summary>
-	/// Builds each piece LevelLoad has handed over, once, from its Resources prefab at the piece's
-	/// position, rotation and scale.
-	/// </summary>
-	public void Update()
-	{
-		foreach(GameLayoutItem item in itemData)
-		{
-			if(item.created)
-				continue;
-			item.created = true;
-
-			GameObject prefab = Resources.Load(item.itemIdentifierResouce, typeof(GameObject)) as GameObject;
-			if(prefab != null)
-			{
-				GameObject block = Instantiate(prefab, item.position, item.rotation) as GameObject;
-				block.transform.localScale = item.scale;
-			}
-		}
-	}
-
 	public void SetTrainInTrainManager(List<GameObject> trainObjects, Vector3 trainStartPos)
 	{
 		trainBitsList = trainObjects;
@@ -126,7 +105,7 @@ public class LevelBlockManager : MonoBehaviour {
 		public Quaternion rotation = new Quaternion();
 		public List<SoldirePointItem> soldierNodes = new List<SoldirePointItem>();
 		/// <summary>
-		/// Set once the piece has been built in the level.
+		/// Set by StrafeLoadTruckManager once it has built the truck.
 		/// </summary>
 		public bool created = false;
 	}

@@ -1,0 +1,176 @@
+// Jobs 11 and 12: the strafing and the bombing mission, from the scene's components (level
+// loader, game manager, player plane, fader, grain screen) through the end of the level.
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class Job11And12StrafeBombTests : GameTest
+{
+	// The strafing/bombing scene as it is wired in the editor. Objects are wired inactive and
+	// switched on with the game manager first, as the scene loads them.
+	sealed class Scene
+	{
+		public GameManager Manager;
+		public LevelBlockManager Level;
+		public StrafePlayerControl Player;
+		public StrafeGunControl Gun;
+		public FilgrainController Grain;
+		public Transform[] Corners;
+	}
+
+	static T Add<T>(GameObject go) where T : Component { return go.AddComponent<T>(); }
+
+	static GameObject Off(string name, Vector3 pos, Transform parent = null)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		go.transform.parent = parent;
+		go.transform.position = pos;
+		return go;
+	}
+
+	static Scene Build(bool bombing, GameObject bombPrefab = null, float half = 10f)
+	{
+		Scene s = new Scene();
+		GameObject camObj = Off("Main Camera", new Vector3(0, 50, 0));
+		camObj.transform.rotation = Quaternion.Euler(90, 0, 0);
+		Camera cam = Add<Camera>(camObj);
+
+		GameObject levelObj = Off("Level", Vector3.zero);
+		s.Level = Add<LevelBlockManager>(levelObj);
+		s.Level.mainCam = cam;
+		Add<LevelNameRetriever>(levelObj);
+		Add<LevelLoad>(levelObj);
+		Add<LevelMenuInitialiser>(levelObj).blockManager = s.Level;
+
+		GameObject faderObj = Off("Fader", Vector3.zero);
+		FadeManager fader = Add<FadeManager>(faderObj);
+		fader.targetRenderer = Add<MeshRenderer>(faderObj);
+		fader.curve = new AnimationCurve();
+
+		GameObject grainObj = Off("Grain", Vector3.zero);
+		s.Grain = Add<FilgrainController>(grainObj);
+		s.Grain.overlayText = Add<TextMesh>(Off("Text", Vector3.zero, grainObj.transform));
+
+		GameObject playerObj = Off("Player", Vector3.zero);
+		PlayerDamageManager damage = Add<PlayerDamageManager>(playerObj);
+		s.Player = Add<StrafePlayerControl>(playerObj);
+		s.Player.mainCam = cam;
+		s.Player.engineSoundManager = Add<PlayerEngineSoundManager>(playerObj);
+		s.Player.planeAngleParent = Off("Angle", Vector3.zero, playerObj.transform).transform;
+		GameObject gunObj = Off("Gun", Vector3.zero, playerObj.transform);
+		s.Gun = Add<StrafeGunControl>(gunObj);
+		s.Gun.gunPoint1 = Off("Gun1", Vector3.zero, gunObj.transform).transform;
+		s.Gun.gunPoint2 = Off("Gun2", Vector3.zero, gunObj.transform).transform;
+		s.Player.gunController = s.Gun;
+		s.Player.playerDamage = damage;
+		s.Corners = new Transform[4];
+		float[,] xz = { { -half, half }, { half, half }, { half, -half }, { -half, -half } };
+		for (int i = 0; i < 4; i++)
+			s.Corners[i] = Off("Corner" + i, new Vector3(xz[i, 0], 0, xz[i, 1])).transform;
+		s.Player.safeFlightAreaCorners = s.Corners;
+		if (bombPrefab != null)
+		{
+			s.Player.bombPrefab = bombPrefab;
+			s.Player.bombingLocations = new[] { Off("BombPoint", Vector3.zero, playerObj.transform).transform };
+		}
+
+		GameObject introObj = Off("Intro", Vector3.zero);
+		PlayerIntroMovement intro = Add<PlayerIntroMovement>(introObj);
+		intro.target = playerObj.transform;
+		intro.targetAngle = s.Player.planeAngleParent;
+		intro.travelPoints = new[] { Off("P0", new Vector3(0, 0, -10)).transform, Off("P1", Vector3.zero).transform };
+
+		GameObject gmObj = Off("Game Manager", Vector3.zero);
+		s.Manager = Add<GameManager>(gmObj);
+		s.Manager.bombingMission = bombing;
+		s.Manager.screenFader = fader;
+		s.Manager.playerIntro = intro;
+		s.Manager.playerDamage = damage;
+		s.Manager.playerController = s.Player;
+		s.Manager.playerTrans = playerObj.transform;
+		s.Manager.landEdgeForward = Off("EdgeF", new Vector3(0, 0, 100)).transform;
+		s.Manager.landEdgeBack = Off("EdgeB", Vector3.zero).transform;
+		if (bombing)
+		{
+			GameObject target = Off("TargetImage", Vector3.zero);
+			s.Manager.bombingMissionTarget = Add<MeshRenderer>(target);
+			// The target image's material in the scene carries its picture.
+			s.Manager.bombingMissionTarget.material.mainTexture = new Texture2D();
+			s.Manager.bombingMissionTargetText = Add<TextMesh>(Off("TargetText", Vector3.zero, target.transform));
+		}
+
+		foreach (GameObject go in new[] { camObj, levelObj, faderObj, grainObj, gmObj, playerObj, introObj })
+			go.SetActive(true);
+		foreach (Transform t in s.Corners) t.gameObject.SetActive(true);
+		return s;
+	}
+
+	// The briefing has loaded the mission line and a pilot plays it.
+	static void Mission(int missionNo)
+	{
+		SaveLoadData.currentSaveData = new SaveAccount();
+		SaveLoadData.currentSaveData.characters.Add(new Character { name = "Pilot" });
+		GlobalVars.PlayerSellected = 0;
+		ZenraviaScenes.TutorialEngaged = false;
+		Diary.LoadMissionEntry(missionNo);
+	}
+
+	static void RunUntil(System.Func<bool> done, int maxFrames = 2000, float dt = 1f / 30f)
+	{
+		for (int i = 0; i < maxFrames && !done(); i++) Host.Frame(dt);
+		Assert.True(done());
+	}
+
+	[Fact]
+	public void StrafingLevelLoadsScrollsFlysFiresScoresAndEnds()
+	{
+		Boot();
+		Mission(2);
+		ScoreCalcStrafing.SetPrimary(EnemyTypes.TRUCK); // as the briefing does from StrafingInfo1
+		Scene s = Build(false);
+		Assert.Equal("StrafeMission1", s.Level.levelPath);
+		Assert.Equal(LevelLayoutData.EnemyTypes.TRUCK, s.Level.strafePrimaryTarget);
+		Assert.Equal(1, s.Level.weatherIndex); // MORNING
+		Assert.True(s.Level.dusty);
+		Assert.Equal(60f, s.Level.gameEndPos.z);
+		Frames(2);
+		Assert.Equal(GameState.FLICK_SCREEN, s.Manager.gameState);
+		Assert.Equal(Translator.GetText("Int2"), s.Grain.overlayText.text);
+		Assert.Equal(2, ScoreCalcStrafing.GetTotalInt(EnemyTypes.TRUCK));
+
+		Add<StrafeGrainScreenContinueAction>(new GameObject("Continue")).OnAction();
+		RunUntil(() => s.Manager.gameState == GameState.GAME);
+		int handed = s.Level.itemData.Count;
+		float offset = s.Level.blockOffset.z;
+		Vector3 start = s.Player.transform.position;
+		Host.SetKey(KeyCode.W, true);
+		Host.SetKey(KeyCode.Space, true);
+		Frames(60);
+		Host.SetKey(KeyCode.W, false);
+		Assert.True(s.Level.blockOffset.z < offset);
+		Assert.True(s.Level.itemData.Count > handed);
+		Assert.True(s.Player.transform.position.z > start.z);
+		Assert.True(s.Gun.fireGun);
+		Assert.NotNull(s.Gun.transform.Find("SoundPlaying"));
+
+		// Two trucks shot: the damage call the gun's hit hands on.
+		for (int i = 0; i < 2; i++)
+		{
+			GameObject truck = new GameObject("Truck");
+			StrifeBuildingEnemy enemy = Add<StrifeBuildingEnemy>(truck);
+			enemy.strafeEnemyType = EnemyTypes.TRUCK;
+			EnemyDamageReciver rec = Add<EnemyDamageReciver>(truck);
+			Frames(1);
+			rec.TakeDamage(enemy.health, truck.transform.position);
+		}
+		Assert.Equal(2, ScoreCalcStrafing.GetHitsInt(EnemyTypes.TRUCK));
+		Host.SetKey(KeyCode.Space, false);
+
+		RunUntil(() => s.Manager.gameState == GameState.LOADING);
+		Assert.Equal(Translator.GetMissionEnding(EndingTypes.StrafeVic), s.Grain.overlayText.text);
+		s.Manager.FlickScreenContinue();
+		Assert.Equal("EndLvlScene", Application.loadedLevelName);
+		AssertNoScriptErrors();
+	}
+}
