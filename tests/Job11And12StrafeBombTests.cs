@@ -29,7 +29,7 @@ public class Job11And12StrafeBombTests : GameTest
 		return go;
 	}
 
-	static Scene Build(bool bombing, GameObject bombPrefab = null, float half = 10f)
+	static Scene Build(bool bombing, float half = 10f)
 	{
 		Scene s = new Scene();
 		GameObject camObj = Off("Main Camera", new Vector3(0, 50, 0));
@@ -69,17 +69,12 @@ public class Job11And12StrafeBombTests : GameTest
 		for (int i = 0; i < 4; i++)
 			s.Corners[i] = Off("Corner" + i, new Vector3(xz[i, 0], 0, xz[i, 1])).transform;
 		s.Player.safeFlightAreaCorners = s.Corners;
-		if (bombPrefab != null)
-		{
-			s.Player.bombPrefab = bombPrefab;
-			s.Player.bombingLocations = new[] { Off("BombPoint", Vector3.zero, playerObj.transform).transform };
-		}
 
 		GameObject introObj = Off("Intro", Vector3.zero);
 		PlayerIntroMovement intro = Add<PlayerIntroMovement>(introObj);
 		intro.target = playerObj.transform;
 		intro.targetAngle = s.Player.planeAngleParent;
-		intro.travelPoints = new[] { Off("P0", new Vector3(0, 0, -10)).transform, Off("P1", Vector3.zero).transform };
+		intro.travelPoints = new[] { Off("P0", new Vector3(0, 10, -10)).transform, Off("P1", new Vector3(0, 10, 0)).transform };
 
 		GameObject gmObj = Off("Game Manager", Vector3.zero);
 		s.Manager = Add<GameManager>(gmObj);
@@ -169,6 +164,76 @@ public class Job11And12StrafeBombTests : GameTest
 
 		RunUntil(() => s.Manager.gameState == GameState.LOADING);
 		Assert.Equal(Translator.GetMissionEnding(EndingTypes.StrafeVic), s.Grain.overlayText.text);
+		s.Manager.FlickScreenContinue();
+		Assert.Equal("EndLvlScene", Application.loadedLevelName);
+		NoScriptErrorsButMissingSounds();
+	}
+
+	// A bomb target of the level: a building tagged BombTarget at the position the level file
+	// names it at.
+	static Collider Target(Vector3 pos)
+	{
+		GameObject go = new GameObject("Target");
+		go.tag = "BombTarget";
+		go.transform.position = pos;
+		Add<StrifeBuildingEnemy>(go);
+		Add<EnemyDamageReciver>(go);
+		return Add<BoxCollider>(go);
+	}
+
+	[Fact]
+	public void BombingTargetScreenContinuesBombsFallLandOnTargetsAndTheLevelEnds()
+	{
+		Boot();
+		Mission(4);
+		Scene s = Build(true);
+		// The bomb prefab: its fall curve as set in the editor, 0 to 1 over the fall.
+		GameObject bomb = new GameObject("Bomb");
+		bomb.transform.position = new Vector3(0, -100, 0);
+		Add<Rigidbody>(bomb);
+		BombDropControl drop = Add<BombDropControl>(bomb);
+		BombCollisionEvent hit = Add<BombCollisionEvent>(bomb);
+		drop.fallCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
+		drop.collisionHandeler = hit;
+		hit.bombDropcontroller = drop;
+		s.Player.bombPrefab = bomb;
+		s.Player.bombingLocations = new[] { new GameObject("Bay1").transform, new GameObject("Bay2").transform };
+		foreach (Transform bay in s.Player.bombingLocations) bay.parent = s.Player.transform;
+		Collider[] targets = { Target(new Vector3(-6, 0, 20)), Target(new Vector3(6, 0, 30)) };
+
+		Frames(2);
+		Assert.Equal(GameState.WAIT, s.Manager.gameState);
+		Assert.Equal(Translator.GetText("Int4"), s.Grain.overlayText.text);
+		Add<StrafeGrainScreenContinueAction>(new GameObject("Continue")).OnAction();
+		Assert.Equal(GameState.WAIT, s.Manager.gameState);
+		Add<TacticalImageButtonAction>(new GameObject("TargetOk")).OnAction();
+		Assert.Equal(GameState.INTRO, s.Manager.gameState);
+		RunUntil(() => s.Manager.gameState == GameState.GAME);
+		Assert.Equal(2, ScoreCalcBombing.startingNumberOfBombs);
+
+		foreach (Collider target in targets)
+		{
+			Host.SetKey(KeyCode.E, true);
+			Frames(1);
+			Host.SetKey(KeyCode.E, false);
+			BombDropControl falling = null;
+			foreach (BombDropControl b in Object.FindObjectsOfType<BombDropControl>())
+				if (b.transform.parent == null && b.gameObject != bomb) falling = b;
+			Assert.NotNull(falling);
+			Assert.True(falling.transform.position.y > 5f);
+			Frames(70);
+			Assert.Equal(0f, falling.transform.position.y, 3);
+			// Its landing on the target: the collision the engine hands to the bomb.
+			ContactPoint contact = new ContactPoint { point = target.transform.position };
+			falling.SendMessage("OnCollisionEnter", new Collision { collider = target, contacts = new[] { contact } });
+			Frames(1);
+			Assert.False(falling);
+		}
+		Assert.True(ScoreCalcBombing.WonOrNot());
+		Assert.Equal("2 / 2", ScoreCalcBombing.GetHitRatio());
+
+		RunUntil(() => s.Manager.gameState == GameState.LOADING);
+		Assert.Equal(Translator.GetMissionEnding(EndingTypes.BombVic), s.Grain.overlayText.text);
 		s.Manager.FlickScreenContinue();
 		Assert.Equal("EndLvlScene", Application.loadedLevelName);
 		NoScriptErrorsButMissingSounds();
