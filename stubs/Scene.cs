@@ -40,7 +40,12 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			foreach (GameObject go in objects.ToArray()) go.destroyed = true;
+			foreach (GameObject go in objects.ToArray())
+			{
+				// Its components go with it, so a static kept by a script reads as destroyed.
+				foreach (Component c in go.components) c.destroyed = true;
+				go.destroyed = true;
+			}
 			objects.Clear();
 			destroyQueue.Clear();
 			levelUnload = null;

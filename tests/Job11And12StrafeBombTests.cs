@@ -239,6 +239,123 @@ public class Job11And12StrafeBombTests : GameTest
 		NoScriptErrorsButMissingSounds();
 	}
 
+	// A layout with pieces at z 0, 5 and 30, in the weather given.
+	static LevelBlockManager LoadLayout(string weather)
+	{
+		string xml = "<GameLayoutData><itemData>"
+			+ "<GameLayoutItem><position><x>0</x><y>0</y><z>0</z></position></GameLayoutItem>"
+			+ "<GameLayoutItem><position><x>0</x><y>0</y><z>5</z></position></GameLayoutItem>"
+			+ "<GameLayoutItem><position><x>0</x><y>0</y><z>30</z></position></GameLayoutItem>"
+			+ "</itemData><weather>" + weather + "</weather></GameLayoutData>";
+		GameObject go = Off("Level", Vector3.zero);
+		LevelBlockManager level = Add<LevelBlockManager>(go);
+		Add<LevelLoad>(go).rawText = new TextAsset(xml);
+		go.SetActive(true);
+		return level;
+	}
+
+	[Fact]
+	public void LevelLoadHandsPiecesOverAsTheyComeInRangeAndMapsTheWeather()
+	{
+		LevelBlockManager level = LoadLayout("DAY_TIME");
+		Assert.Single(level.itemData);
+		level.blockOffset.z = -2.5f;
+		Frames(1);
+		Assert.Single(level.itemData);
+		level.blockOffset.z = -3.5f;
+		Frames(1);
+		Assert.Equal(new[] { 0f, 5f }, level.itemData.ConvertAll(i => i.position.z));
+		level.blockOffset.z = -40f;
+		Frames(1);
+		Assert.Equal(3, level.itemData.Count);
+		Assert.Equal(0, level.weatherIndex);
+		Assert.Equal(1, LoadLayout("MORNING").weatherIndex);
+		Assert.Equal(2, LoadLayout("FOG").weatherIndex);
+	}
+
+	[Theory]
+	[InlineData(3, 0, false)] // half the primary targets is not enough
+	[InlineData(4, 0, true)]
+	[InlineData(9, 0, true)]  // kills past the total are dropped
+	[InlineData(6, 1, false)] // a red cross hit fails the mission
+	public void StrafingPassesOnMoreThanHalfThePrimaryTargetsAndNoRedCross(int kills, int medics, bool success)
+	{
+		ScoreCalcStrafing.Reset();
+		ScoreCalcStrafing.SetPrimary(EnemyTypes.TRUCK);
+		ScoreCalcStrafing.SetupLevel(EnemyTypes.TRUCK, 6);
+		ScoreCalcStrafing.SetupLevel(EnemyTypes.TRUCK_MEDIC, 1);
+		for (int i = 0; i < kills; i++) ScoreCalcStrafing.AddKill(EnemyTypes.TRUCK);
+		for (int i = 0; i < medics; i++) ScoreCalcStrafing.AddKill(EnemyTypes.TRUCK_MEDIC);
+		Assert.Equal(System.Math.Min(kills, 6) + " / 6", ScoreCalcStrafing.GetPrimaryRatio());
+		Assert.Equal(success, ScoreCalcStrafing.Success());
+	}
+
+	[Theory]
+	[InlineData(new[] { BombingEnemyTypes.BUILDING }, new[] { BombingEnemyName.HANGER }, false, "1 / 1")]
+	[InlineData(new[] { BombingEnemyTypes.BUILDING, BombingEnemyTypes.NA }, new[] { BombingEnemyName.HANGER, BombingEnemyName.HANGER }, true, "2 / 2")]
+	[InlineData(new[] { BombingEnemyTypes.NA, BombingEnemyTypes.TRUCK }, new[] { BombingEnemyName.NA, BombingEnemyName.NA }, false, "1 / 2")]
+	[InlineData(new[] { BombingEnemyTypes.MEDIC_TRUCK, BombingEnemyTypes.BUILDING, BombingEnemyTypes.BUILDING }, new[] { BombingEnemyName.NA, BombingEnemyName.HANGER, BombingEnemyName.HANGER }, false, "2 / 3")]
+	public void BombingWinsWhenEveryPrimaryTargetIsDownAndNoRedCross(BombingEnemyTypes[] types, BombingEnemyName[] names, bool won, string ratio)
+	{
+		ScoreCalcBombing.ClearSlate();
+		ScoreCalcBombing.secondaryObjectives = new[] { BombingEnemyTypes.TRUCK };
+		ScoreCalcBombing.SetupLevel(new List<BombingEnemyName> { BombingEnemyName.HANGER, BombingEnemyName.HANGER });
+		ScoreCalcBombing.SetupLevel(BombingEnemyTypes.TRUCK, 2);
+		ScoreCalcBombing.SetupLevel(BombingEnemyTypes.MEDIC_TRUCK, 1);
+		for (int i = 0; i < types.Length; i++) ScoreCalcBombing.BombLanded(types[i], names[i]);
+		ScoreCalcBombing.secondaryObjectives = null;
+		Assert.Equal(won, ScoreCalcBombing.WonOrNot());
+		Assert.Equal(ratio, ScoreCalcBombing.GetHitRatio());
+	}
+
+	[Theory]
+	[InlineData(KeyCode.W, 0, 1)]
+	[InlineData(KeyCode.S, 0, -1)]
+	[InlineData(KeyCode.D, 1, 0)]
+	[InlineData(KeyCode.A, -1, 0)]
+	public void ThePlayerIsKeptInsideThePlayArea(KeyCode key, int x, int z)
+	{
+		Boot();
+		Mission(2);
+		Scene s = Build(false, 0.2f);
+		s.Manager.gameState = GameState.GAME;
+		Frames(1);
+		s.Player.transform.position = new Vector3(0, 10, 0);
+		Host.SetKey(key, true);
+		Frames(90);
+		Vector3 p = s.Player.transform.position;
+		float along = x != 0 ? p.x * x : p.z * z;
+		Assert.InRange(along, 0.15f, 0.2001f);
+	}
+
+	[Theory]
+	[InlineData(0, 3, 4)]
+	[InlineData(1, 5, 6)]
+	[InlineData(2, 7, 8)]
+	public void PlayerHealthAndGunDamageFollowTheDifficultyInGameSettings(int difficulty, int health, int damage)
+	{
+		SaveLoadData.currentSaveData = new SaveAccount { Difficulty = difficulty };
+		SaveLoadData.currentSaveData.characters.Add(new Character());
+		GlobalVars.PlayerSellected = 0;
+		GameSettings.settingsLoaded = true;
+		GameSettings.strafeEasyHealthInt = 3; GameSettings.strafeMedHealthInt = 5; GameSettings.strafeHardHealthInt = 7;
+		GameSettings.strafeGunDamageAmmountEasyInt = 4; GameSettings.strafeGunDamageAmmountMedInt = 6; GameSettings.strafeGunDamageAmmountHardInt = 8;
+		try
+		{
+			PlayerDamageManager player = Make<PlayerDamageManager>();
+			StrafeGunControl gun = Make<StrafeGunControl>();
+			Frames(1);
+			Assert.Equal(health, player.health);
+			Assert.Equal(damage, gun.gunDamageAmmount);
+		}
+		finally
+		{
+			GameSettings.settingsLoaded = false;
+			GameSettings.strafeEasyHealthInt = GameSettings.strafeMedHealthInt = GameSettings.strafeHardHealthInt = 0;
+			GameSettings.strafeGunDamageAmmountEasyInt = GameSettings.strafeGunDamageAmmountMedInt = GameSettings.strafeGunDamageAmmountHardInt = 1;
+		}
+	}
+
 	// No sound clips are shipped: the looped sounds' Update reads the missing clip's length, and
 	// the gun's end sound (line 131) is placed with no clip found.
 	static void NoScriptErrorsButMissingSounds()
