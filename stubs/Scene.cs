@@ -40,7 +40,12 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			foreach (GameObject go in objects.ToArray()) go.destroyed = true;
+			foreach (GameObject go in objects.ToArray())
+			{
+				// Its components go with it, so a static kept by a script reads as destroyed.
+				foreach (Component c in go.components) c.destroyed = true;
+				go.destroyed = true;
+			}
 			objects.Clear();
 			destroyQueue.Clear();
 			levelUnload = null;
@@ -50,7 +55,8 @@ namespace UnityEngine
 		{
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
 			{
-				Type t = a.GetType(name, false);
+				// A script class by its name, or an engine component ("AudioSource").
+				Type t = a.GetType(name, false) ?? a.GetType("UnityEngine." + name, false);
 				if (t != null) return t;
 			}
 			throw new ArgumentException("No script class named " + name);
