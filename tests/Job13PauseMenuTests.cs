@@ -9,9 +9,15 @@ public class Job13PauseMenuTests : GameTest
 	GameManager manager;
 	PauseMenuDogfight menu;
 
+	void StrafingScene()
+	{
+		manager = Level();
+		menu = manager.pauseMenuController;
+	}
+
 	// The level's objects: camera, the player's plane (it samples the buttons each frame), the
 	// fader, the pause menu with its three panels, and the manager wired to them.
-	void StrafingScene()
+	internal static GameManager Level()
 	{
 		// The slot in play (as the splash screens and save menu set it) with its pilot.
 		SaveLoadData.currentSaveSlot = 0;
@@ -42,14 +48,14 @@ public class Job13PauseMenuTests : GameTest
 		fader.curve = new AnimationCurve();
 
 		GameObject pause = new GameObject("Pause Menu");
-		menu = pause.AddComponent<PauseMenuDogfight>();
+		PauseMenuDogfight menu = pause.AddComponent<PauseMenuDogfight>();
 		menu.MainMenuContent = Child(pause, "Main");
 		menu.OptionsMenuContent = Child(pause, "Options");
 		menu.ExitOptionsContent = Child(pause, "Exit");
 
 		GameObject managerObject = new GameObject("Game Manager");
 		managerObject.SetActive(false);
-		manager = managerObject.AddComponent<GameManager>();
+		GameManager manager = managerObject.AddComponent<GameManager>();
 		manager.pauseMenuTrans = pause.transform;
 		manager.pauseMenuController = menu;
 		manager.screenFader = fader;
@@ -59,6 +65,7 @@ public class Job13PauseMenuTests : GameTest
 		managerObject.SetActive(true);
 		fade.SetActive(true);
 		plane.SetActive(true);
+		return manager;
 	}
 
 	static Transform Child(GameObject parent, string name)

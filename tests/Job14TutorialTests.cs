@@ -106,4 +106,64 @@ public class Job14TutorialTests : GameTest
 		Assert.Equal("DogfightPrefabTest", Application.loadedLevelName);
 		AssertNoScriptErrors();
 	}
+
+	// A stage prefab: its screen (hidden until shown) holds the stage's text.
+	static BaseTutorialStage Stage(int number)
+	{
+		ButtonTutorialStage stage = Make<ButtonTutorialStage>("Stage" + number);
+		stage.allowDisplayingScreen = true;
+		stage.visibleTutorialRoot = new GameObject("Screen");
+		stage.visibleTutorialRoot.transform.parent = stage.transform;
+		stage.visibleTutorialRoot.SetActive(false);
+		GetTutorialTextOnStart text = new GameObject("Text").AddComponent<GetTutorialTextOnStart>();
+		text.transform.parent = stage.visibleTutorialRoot.transform;
+		text.tutorialStage = stage;
+		text.textID = "#TutStage" + number;
+		return stage;
+	}
+
+	static TextMesh Shown(InGameTutorial tutorial)
+	{
+		TextMesh[] texts = tutorial.GetComponentsInChildren<TextMesh>();
+		return texts.Length == 1 ? texts[0] : null;
+	}
+
+	static void PressOk()
+	{
+		Host.SetKey(KeyCode.Return, true);
+		Frames(2);
+		Host.SetKey(KeyCode.Return, false);
+		Frames(2);
+	}
+
+	[Fact]
+	public void TutorialLevelShowsItsStagesInOrderAndEachCompletesOnOk()
+	{
+		Boot();
+		ZenraviaScenes.TutorialEngaged = true;
+		GameManager manager = Job13PauseMenuTests.Level();
+		TutorialTextManager textManager = Make<TutorialTextManager>();
+		textManager.font = new Font();
+		GameObject tutorialObject = new GameObject("Tutorial");
+		tutorialObject.SetActive(false);
+		InGameTutorial tutorial = tutorialObject.AddComponent<InGameTutorial>();
+		tutorial.bombStrafeGameManager = manager;
+		tutorial.textManager = textManager;
+		tutorial.tutorialStages = new BaseTutorialStage[] { Stage(1), Stage(2), Stage(3) };
+		tutorialObject.SetActive(true);
+
+		for (int number = 1; number <= 3; number++)
+		{
+			Frames(2);
+			Assert.Equal(GameState.TUTORIAL_PAUSE, manager.gameState);
+			Assert.Equal(Translator.GetText("#TutStage" + number), Shown(tutorial).text);
+			PressOk();
+			Assert.Equal(Translator.GetText("#TutStage" + number), Shown(tutorial).text);
+			Frames(70);
+			PressOk();
+		}
+		Assert.Null(Shown(tutorial));
+		Assert.Equal(GameState.GAME, manager.gameState);
+		AssertNoScriptErrors();
+	}
 }
