@@ -98,6 +98,7 @@ public class Job13PauseMenuTests : GameTest
 	public void EscapePausesTheMenuSetsInvertYAndMuteResumesAndQuitEndsTheLevel()
 	{
 		Boot();
+		ZenraviaScenes.TutorialEngaged = false;
 		StrafingScene();
 		Frames(2);
 		Assert.False(menu.gameObject.activeSelf);
