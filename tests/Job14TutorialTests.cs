@@ -56,12 +56,15 @@ public class Job14TutorialTests : GameTest
 
 	static string SlotFile() { return File.ReadAllText(SaveLoadData.SaveDataLocation); }
 
+	// The save menu (after the splash screens set the save folder): new game on the empty slot 0.
 	static void NewGame()
 	{
 		SaveLoadData.SetSaveFolder();
-		SaveLoadData.currentSaveSlot = 0;
-		SaveLoadData.FetchCurrentData();
-		SaveLoadData.SaveCurrentData();
+		SaveSlot saveMenu = Wired<SaveSlot>("Save Menu");
+		Frames(1);
+		saveMenu.LoadItem(0);
+		saveMenu.OkNew();
+		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -165,5 +168,71 @@ public class Job14TutorialTests : GameTest
 		Assert.Null(Shown(tutorial));
 		Assert.Equal(GameState.GAME, manager.gameState);
 		AssertNoScriptErrors();
+	}
+
+	// Mobile: the page's action shows the stage the save has reached and moves the progress on; a
+	// stage for another page, or one needing a pilot when there is none, starts over at 0; past
+	// the last stage the tutorial is off (-1). Completing a stage gives back what it hid.
+	[Theory]
+	[InlineData(1, "Flight School", true, "#TutStage2", 2)]
+	[InlineData(1, "Roster", true, "#TutStage1", 1)]
+	[InlineData(1, "Flight School", false, "#TutStage1", 1)]
+	[InlineData(2, "Flight School", true, "", -1)]
+	public void MobileTutorialShowsTheSavedStageAndMovesTheProgressOn(int progress, string page, bool pilot, string shown, int saved)
+	{
+		Boot();
+		Application.platform = RuntimePlatform.Android;
+		SaveLoadData.SetSaveFolder();
+		SaveLoadData.currentSaveSlot = 0;
+		SaveLoadData.FetchCurrentData();
+		if (pilot) CharRec.CreateNewPilot("Pilot", 5, 5, 5, 5);
+		SaveLoadData.currentSaveData.TutorialProgress = progress;
+		SaveLoadData.SaveCurrentData();
+		SaveLoadData.SaveCurrentData();
+
+		GameObject pilotList = new GameObject("Pilot list");
+		MobileMenuTutorialManager manager = Make<MobileMenuTutorialManager>();
+		manager.tutorialTextMesh = Make<TextMesh>();
+		manager.tutorialTextMesh.gameObject.AddComponent<MeshRenderer>();
+		manager.tutorialTextLeft = new GameObject("Left").transform;
+		manager.tutorialTextRight = new GameObject("Right").transform;
+		manager.tutorialTextRight.position = new Vector3(1000f, 0f, 0f);
+		manager.tutorialSteps = new TutorialItem[] {
+			new TutorialItem { stageName = "Add", stageIndex = 0, requiredMenuPage = "Flight School", requiresPlayer = false, text = "#TutStage1" },
+			new TutorialItem { stageName = "Train", stageIndex = 1, requiredMenuPage = "Flight School", text = "#TutStage2", objectsToHide = new[] { pilotList } } };
+		ShowTutorialStageAction action = Make<ShowTutorialStageAction>();
+		action.currentMenuPage = page;
+		Frames(1);
+		action.OnAction();
+
+		Assert.Equal(shown == "" ? "" : " " + Translator.GetText(shown), manager.tutorialTextMesh.text);
+		Assert.Contains("<TutorialProgress>" + saved + "</TutorialProgress>", SlotFile());
+		if (shown == "#TutStage2")
+		{
+			Assert.False(pilotList.activeSelf);
+			Make<MobiletutorialStageCompleateAction>().OnAction();
+			Assert.True(pilotList.activeSelf);
+		}
+		AssertNoScriptErrors();
+	}
+
+	// A dogfight tutorial stage stops time only from play, and gives it back on OK.
+	[Theory]
+	[InlineData(OutputStates.GamePlaying, true, 0f)]
+	[InlineData(OutputStates.Victory, false, 1f)]
+	public void DogfightTutorialPauseStopsTimeOnlyInPlay(OutputStates from, bool paused, float timeScale)
+	{
+		ZenraviaScenes.TutorialEngaged = false;
+		GameObject dogfight = new GameObject("Dogfight");
+		dogfight.SetActive(false);
+		InGameTutorial tutorial = Make<InGameTutorial>();
+		tutorial.dogFightGameManager = dogfight.AddComponent<DogfightController>();
+		DogfightController.OutputState = from;
+		Assert.Equal(paused, tutorial.PauseGame());
+		Assert.Equal(timeScale, Time.timeScale);
+		Assert.Equal(paused, tutorial.GetGamePaused());
+		tutorial.UnpauseGame();
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(OutputStates.GamePlaying, DogfightController.OutputState);
 	}
 }
