@@ -1,7 +1,9 @@
-// Test base: every test runs the game alone, with its files in a fresh folder (XDG_CONFIG_HOME)
-// and the engine stand-in reset.
+// Test base: every test runs the game alone, with its files in a fresh folder (XDG_CONFIG_HOME),
+// the engine stand-in reset, and the game's own statics (which outlive Host.Reset) as a fresh
+// run has them: settings, language, bindings, device, save slot and save folder.
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -17,12 +19,36 @@ public abstract class GameTest : IDisposable
 		Directory.CreateDirectory(DataHome);
 		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", DataHome);
 		Host.Reset();
+		ResetGameStatics();
 	}
 
 	public void Dispose()
 	{
 		Host.Reset();
+		ResetGameStatics();
 		try { Directory.Delete(DataHome, true); } catch (IOException) { }
+	}
+
+	static void ResetGameStatics()
+	{
+		saveLoadSettings.currentSettingsData = new SettingsData();
+		Translator.SetLanguageInOptions = false;
+		Translator.LanguageState = CurrentLanguage.English;
+		BindingTest.ButtonBits = BindingTest.BounceButtonBits = 0;
+		BindingTest.settingnewKey = BindingTest.FrameAfter = BindingTest.iggnoreMouse = false;
+		BindingTest.SettingKey = Vector2.zero;
+		GlobalVars.ColorsAvaliable = 2;
+		GlobalVars.steamOverlayVisible = false;
+		MobileMenuManager.loadMenu = "Flight School";
+		SaveLoadData.currentSaveData = new SaveAccount();
+		SaveLoadData.currentSaveSlot = 0;
+		SetPrivate(typeof(SaveLoadData), "SaveFolder", string.Empty);
+		SetPrivate(typeof(GlobalVars), "deviceBeenCalculated", false);
+	}
+
+	static void SetPrivate(Type type, string name, object value)
+	{
+		type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
 	}
 
 	protected static void Frames(int count, float seconds = 1f / 30f)

@@ -5,36 +5,9 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Jobs 2, 3, 5, 6: the game's own statics outlive Host.Reset, so these tests start and end with
-// the settings, language, bindings, device and save folder as a fresh run has them.
-public abstract class MenuJobTest : GameTest, IDisposable
+// Jobs 2, 3, 5, 6: the scenes of the menus.
+public abstract class MenuJobTest : GameTest
 {
-	protected MenuJobTest() { ResetGameStatics(); }
-
-	void IDisposable.Dispose() { ResetGameStatics(); Dispose(); }
-
-	static void ResetGameStatics()
-	{
-		saveLoadSettings.currentSettingsData = new SettingsData();
-		Translator.SetLanguageInOptions = false;
-		Translator.LanguageState = CurrentLanguage.English;
-		BindingTest.ButtonBits = BindingTest.BounceButtonBits = 0;
-		BindingTest.settingnewKey = BindingTest.FrameAfter = BindingTest.iggnoreMouse = false;
-		BindingTest.SettingKey = Vector2.zero;
-		GlobalVars.ColorsAvaliable = 2;
-		GlobalVars.steamOverlayVisible = false;
-		MobileMenuManager.loadMenu = "Flight School";
-		SaveLoadData.currentSaveData = new SaveAccount();
-		SaveLoadData.currentSaveSlot = 0;
-		SetPrivate(typeof(SaveLoadData), "SaveFolder", string.Empty);
-		SetPrivate(typeof(GlobalVars), "deviceBeenCalculated", false);
-	}
-
-	static void SetPrivate(Type type, string name, object value)
-	{
-		type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
-	}
-
 	// The options scene: its panels, labels, ticks and the three volume bars with their sliders.
 	protected static Options OptionsScene()
 	{

@@ -7,12 +7,10 @@ using UnityEngine;
 
 public abstract class MenuSceneTest : GameTest
 {
-	// Boots on the given platform (the device is worked out once a session, so that is reset),
-	// points the save slots at this test's folder, as the splash screens do, and leaves the
+	// Boots on the given platform, points the save slots at this test's folder, as the splash screens do, and leaves the
 	// tutorial at the main menu, as the save menu does.
 	protected static void StartOn(RuntimePlatform platform)
 	{
-		typeof(GlobalVars).GetField("deviceBeenCalculated", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		Boot();
 		Application.platform = platform;
 		SaveLoadData.SetSaveFolder();
