@@ -151,12 +151,17 @@ namespace UnityEngine
 
 	// Only text assets are shipped (Resources/<path>.txt or .xml beside the assemblies); art,
 	// sounds and prefabs are not, so loading one answers null, as the engine does for a missing asset.
+	// A sound file put there (Resources/<path>.wav or .ogg) loads as an AudioClip of that name.
 	public static class Resources
 	{
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 
 		public static Object Load(string path, Type type)
 		{
+			if (type.IsAssignableFrom(typeof(AudioClip)))
+				foreach (string ext in new[] { ".wav", ".ogg" })
+					if (File.Exists(Path.Combine(AppContext.BaseDirectory, "Resources", path + ext)))
+						return new AudioClip { name = Path.GetFileName(path) };
 			if (!type.IsAssignableFrom(typeof(TextAsset))) return null;
 			foreach (string ext in new[] { ".txt", ".xml", ".bytes", ".csv" })
 			{
