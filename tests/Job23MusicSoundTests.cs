@@ -110,6 +110,7 @@ public class Job23MusicSoundTests : GameTest, IDisposable
 	{
 		saveLoadSettings.currentSettingsData.volumeSFX = 0.5f;
 		Sound("sounds/Gun Fire");
+		Sound("sounds/Button Click Menu");
 		Make<SFXToLoad>().audioClipsToload = new[] { "Gun Fire" };
 		AudioSource engine = new GameObject("Engine").AddComponent<AudioSource>();
 		engine.gameObject.AddComponent<SetVolume>();
@@ -126,9 +127,11 @@ public class Job23MusicSoundTests : GameTest, IDisposable
 		SFXSpawn.Paused = true;
 		SFXSpawn.masterSFXVolume = 0;
 		DogfightController.GlobalSpeed = 0;
+		GameObject click = SFXSpawn.PlaySound(Vector3.zero, new[] { "Button Click Menu" }, 10, 1);
 		Frames(1);
 		Assert.True(shot);
 		Assert.False(shot.audio.isPlaying);
+		Assert.True(click.audio.isPlaying);
 		Assert.True(engine.mute);
 
 		SFXSpawn.Paused = false;
