@@ -86,8 +86,8 @@ namespace UnityEngine
 				foreach (Component c in go.components)
 					if (type.IsInstanceOfType(c)) found.Add(c);
 			}
-			// As in the engine, the array is of the type asked for (callers cast it: "as T[]").
-			Object[] result = (Object[])Array.CreateInstance(type, found.Count);
+			// As in the engine, the array is of the type asked for, so `as T[]` on it answers.
+			Object[] result = (Object[])Array.CreateInstance(typeof(Object).IsAssignableFrom(type) ? type : typeof(Object), found.Count);
 			found.CopyTo(result);
 			return result;
 		}
