@@ -66,15 +66,6 @@ namespace Boo.Lang.Runtime
 
 			if (lhs == null || rhs == null) return false;
 
-			// Numbers of different types compare by value (1 == 1.0f, 2L == 2).
-			// An enum against a plain number compares its value.
-			if (lhs.GetType() != rhs.GetType() && (IsNumber(lhs) || IsNumber(rhs)) && (IsNumber(lhs) || lhs is Enum) && (IsNumber(rhs) || rhs is Enum))
-				return NumbersEqual(lhs, rhs);
-
-			// A type's own == operator, if it has one that takes both operands.
-			MethodInfo op = FindOperator("op_Equality", lhs, rhs);
-			if (op != null) return (bool)op.Invoke(null, new object[] { lhs, rhs });
-
 			return lhs.Equals(rhs);
 		}
 
@@ -89,94 +80,10 @@ namespace Boo.Lang.Runtime
 			if (value == null || toType == null) return value;
 			if (toType.IsInstanceOfType(value)) return value;
 
-			// UnityScript Array to a typed array (each element coerced in turn).
-			UnityScript.Lang.Array usArray = value as UnityScript.Lang.Array;
-			if (usArray != null && toType.IsArray)
-			{
-				Type elementType = toType.GetElementType();
-				System.Array result = System.Array.CreateInstance(elementType, usArray.length);
-				for (int i = 0; i < usArray.length; i++) result.SetValue(Coerce(usArray[i], elementType), i);
-				return result;
-			}
-
-			// A built-in array or other collection to a UnityScript Array.
-			if (toType == typeof(UnityScript.Lang.Array) && value is IEnumerable)
-			{
-				UnityScript.Lang.Array result = new UnityScript.Lang.Array();
-				foreach (object item in (IEnumerable)value) result.Push(item);
-				return result;
-			}
-
-			// A user-defined conversion operator of either type.
-			MethodInfo conversion = FindConversion(value, toType);
-			if (conversion != null) return conversion.Invoke(null, new object[] { value });
-
-			if (toType.IsEnum)
-			{
-				if (value is string) return Enum.Parse(toType, (string)value);
-				return Enum.ToObject(toType, Convert.ChangeType(value, Enum.GetUnderlyingType(toType), CultureInfo.InvariantCulture));
-			}
-
 			if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(toType))
 				return Convert.ChangeType(value, toType, CultureInfo.InvariantCulture);
 
 			throw new InvalidCastException("Cannot convert " + value.GetType().FullName + " to " + toType.FullName + ".");
-		}
-
-		static bool IsNumber(object o)
-		{
-			if (o is Enum) return false;
-			switch (Type.GetTypeCode(o.GetType()))
-			{
-				case TypeCode.SByte: case TypeCode.Byte:
-				case TypeCode.Int16: case TypeCode.UInt16:
-				case TypeCode.Int32: case TypeCode.UInt32:
-				case TypeCode.Int64: case TypeCode.UInt64:
-				case TypeCode.Single: case TypeCode.Double:
-				case TypeCode.Decimal:
-					return true;
-				default:
-					return false;
-			}
-		}
-
-		static bool NumbersEqual(object lhs, object rhs)
-		{
-			if (lhs is Enum) lhs = Convert.ChangeType(lhs, Enum.GetUnderlyingType(lhs.GetType()), CultureInfo.InvariantCulture);
-			if (rhs is Enum) rhs = Convert.ChangeType(rhs, Enum.GetUnderlyingType(rhs.GetType()), CultureInfo.InvariantCulture);
-			if (IsFloating(lhs) || IsFloating(rhs))
-				return Convert.ToDouble(lhs, CultureInfo.InvariantCulture) == Convert.ToDouble(rhs, CultureInfo.InvariantCulture);
-			return Convert.ToDecimal(lhs, CultureInfo.InvariantCulture) == Convert.ToDecimal(rhs, CultureInfo.InvariantCulture);
-		}
-
-		static bool IsFloating(object o) { return o is float || o is double; }
-
-		static MethodInfo FindOperator(string name, object lhs, object rhs)
-		{
-			foreach (Type t in new[] { lhs.GetType(), rhs.GetType() })
-			{
-				foreach (MethodInfo m in t.GetMethods(BindingFlags.Public | BindingFlags.Static))
-				{
-					if (m.Name != name || m.ReturnType != typeof(bool)) continue;
-					ParameterInfo[] p = m.GetParameters();
-					if (p.Length == 2 && p[0].ParameterType.IsInstanceOfType(lhs) && p[1].ParameterType.IsInstanceOfType(rhs)) return m;
-				}
-			}
-			return null;
-		}
-
-		static MethodInfo FindConversion(object value, Type toType)
-		{
-			foreach (Type t in new[] { toType, value.GetType() })
-			{
-				foreach (MethodInfo m in t.GetMethods(BindingFlags.Public | BindingFlags.Static))
-				{
-					if ((m.Name != "op_Implicit" && m.Name != "op_Explicit") || m.ReturnType != toType) continue;
-					ParameterInfo[] p = m.GetParameters();
-					if (p.Length == 1 && p[0].ParameterType.IsInstanceOfType(value)) return m;
-				}
-			}
-			return null;
 		}
 	}
 }
@@ -307,10 +214,4 @@ namespace UnityScript.Lang
 			}
 		}
 	}
-}
-
-namespace BulletMLLib
-{
-	// Seven scripts import BulletMLLib and use nothing from it; this keeps the import resolvable.
-	internal static class BulletMLLibNamespace { }
 }
