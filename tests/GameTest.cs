@@ -69,6 +69,12 @@ public abstract class GameTest : IDisposable
 		return new GameObject(name ?? typeof(T).Name).AddComponent<T>();
 	}
 
+	// The page a mobile menu shows: the last it changed to.
+	protected static string Showing(MobileMenuManager manager)
+	{
+		return manager.menuHistory[manager.menuHistory.Count - 1];
+	}
+
 	protected string SaveFolder { get { return Application.persistentDataPath; } }
 
 	protected static void AssertNoScriptErrors()

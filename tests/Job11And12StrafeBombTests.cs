@@ -117,6 +117,16 @@ public class Job11And12StrafeBombTests : GameTest
 		Assert.True(done());
 	}
 
+	// The level ends: its ending text on the grain screen, then the continue loads the end scene.
+	static void EndsWith(Scene s, EndingTypes ending)
+	{
+		RunUntil(() => s.Manager.gameState == GameState.LOADING);
+		Assert.Equal(Translator.GetMissionEnding(ending), s.Grain.overlayText.text);
+		s.Manager.FlickScreenContinue();
+		Assert.Equal("EndLvlScene", Application.loadedLevelName);
+		NoScriptErrorsButMissingSounds();
+	}
+
 	[Fact]
 	public void StrafingLevelLoadsScrollsFlysFiresScoresAndEnds()
 	{
@@ -162,11 +172,7 @@ public class Job11And12StrafeBombTests : GameTest
 		Assert.Equal(2, ScoreCalcStrafing.GetHitsInt(EnemyTypes.TRUCK));
 		Host.SetKey(KeyCode.Space, false);
 
-		RunUntil(() => s.Manager.gameState == GameState.LOADING);
-		Assert.Equal(Translator.GetMissionEnding(EndingTypes.StrafeVic), s.Grain.overlayText.text);
-		s.Manager.FlickScreenContinue();
-		Assert.Equal("EndLvlScene", Application.loadedLevelName);
-		NoScriptErrorsButMissingSounds();
+		EndsWith(s, EndingTypes.StrafeVic);
 	}
 
 	// A bomb target of the level: a building tagged BombTarget at the position the level file
@@ -232,11 +238,7 @@ public class Job11And12StrafeBombTests : GameTest
 		Assert.True(ScoreCalcBombing.WonOrNot());
 		Assert.Equal("2 / 2", ScoreCalcBombing.GetHitRatio());
 
-		RunUntil(() => s.Manager.gameState == GameState.LOADING);
-		Assert.Equal(Translator.GetMissionEnding(EndingTypes.BombVic), s.Grain.overlayText.text);
-		s.Manager.FlickScreenContinue();
-		Assert.Equal("EndLvlScene", Application.loadedLevelName);
-		NoScriptErrorsButMissingSounds();
+		EndsWith(s, EndingTypes.BombVic);
 	}
 
 	// A layout with pieces at z 0, 5 and 30, in the weather given.

@@ -55,6 +55,18 @@ public class Job15to17AfterMissionTests : GameTest
 		return c;
 	}
 
+	// The casualties' click leads to the Funeral scene, which is then built.
+	static void CasualtiesThenFuneral()
+	{
+		CasualtiesScene();
+		Frames(1);
+		Host.PressButton("");
+		Frames(1);
+		Assert.Equal("Funeral", Application.loadedLevelName);
+		FuneralScript funeral = Make<FuneralScript>();
+		funeral.Funeral01 = Part("Funeral01"); funeral.Funeral02 = Part("Funeral02"); funeral.FuneralAnim = Part("Anim");
+	}
+
 	static T Page<T>(MobileMenuManager manager, string name) where T : MobileMenuHandle
 	{
 		T page = Make<T>(name);
@@ -77,7 +89,6 @@ public class Job15to17AfterMissionTests : GameTest
 	// Frames until the fade in or out has run its course.
 	static void Settle() { Frames(8, 0.05f); }
 
-	static string Showing(MobileMenuManager manager) { return manager.menuHistory.Last(); }
 
 	static string[] Dates(int fromDay, int toDay, string month)
 	{
@@ -159,14 +170,7 @@ public class Job15to17AfterMissionTests : GameTest
 		NewSlot(5);
 		SaveLoadData.CreateBackup();
 		CasualtiesStatics.PlayerAlsoDied();
-		CasualtiesScene();
-		Frames(1);
-		Host.PressButton("");
-		Frames(1);
-		Assert.Equal("Funeral", Application.loadedLevelName);
-
-		FuneralScript funeral = Make<FuneralScript>();
-		funeral.Funeral01 = Part("Funeral01"); funeral.Funeral02 = Part("Funeral02"); funeral.FuneralAnim = Part("Anim");
+		CasualtiesThenFuneral();
 		Frames(10, 0.1f);
 		Host.PressButton("");
 		Frames(15, 0.1f);
@@ -252,13 +256,7 @@ public class Job15to17AfterMissionTests : GameTest
 		NewSlot(6);
 		SaveLoadData.currentSaveData.characters[0].repromands = 3;
 		ZenraviaScenes.NewRepromand = true;
-		CasualtiesScene();
-		Frames(1);
-		Host.PressButton("");
-		Frames(1);
-		Assert.Equal("Funeral", Application.loadedLevelName);
-		FuneralScript funeral = Make<FuneralScript>();
-		funeral.Funeral01 = Part("Funeral01"); funeral.Funeral02 = Part("Funeral02"); funeral.FuneralAnim = Part("Anim");
+		CasualtiesThenFuneral();
 		Frames(1);
 		Assert.Equal("ZenraviaScenes", Application.loadedLevelName);
 		ZenraviaScenes officer = OfficerScene();

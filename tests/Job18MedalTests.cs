@@ -70,7 +70,7 @@ public class Job18MedalTests : GameTest
 
 		medalPage.buttonFunctionCaller.OnAction();
 		J7.Settle();
-		Assert.Equal(next, J7.Current(menus));
+		Assert.Equal(next, Showing(menus));
 		Assert.Equal(0, MedalGet.MedalGotType);
 		AssertNoScriptErrors();
 	}

@@ -121,12 +121,12 @@ public class Job19TopTenNewspaperTests : GameTest
 
 		topTen.buttonFunctionCaller.OnAction();
 		J7.Settle();
-		Assert.Equal("Newspaper", J7.Current(menus));
+		Assert.Equal("Newspaper", Showing(menus));
 		Assert.Equal(Translator.GetText("#News03"), news.newspaperText.text.Trim());
 
 		news.buttonFunctionCaller.OnAction();
 		J7.Settle();
-		Assert.Equal("Roster", J7.Current(menus));
+		Assert.Equal("Roster", Showing(menus));
 		AssertNoScriptErrors();
 	}
 

@@ -118,7 +118,7 @@ public class Job21EndingCreditsTests : GameTest
 
 		news.buttonFunctionCaller.OnAction();
 		J7.Settle();
-		Assert.Equal("Credits", J7.Current(news.menuManager));
+		Assert.Equal("Credits", Showing(news.menuManager));
 		Assert.False(fade.lovingMemoryObject.activeSelf);
 		Frames(20);
 		AssertColumns(credits);

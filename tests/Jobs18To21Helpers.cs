@@ -67,9 +67,4 @@ static class J7
 	{
 		for (int i = 0; i < 5; i++) Host.Frame(0.2f);
 	}
-
-	public static string Current(MobileMenuManager manager)
-	{
-		return manager.menuHistory[manager.menuHistory.Count - 1];
-	}
 }
