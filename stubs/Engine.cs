@@ -163,7 +163,7 @@ namespace UnityEngine
 					if (File.Exists(Path.Combine(AppContext.BaseDirectory, "Resources", path + ext)))
 						return new AudioClip { name = Path.GetFileName(path) };
 			if (!type.IsAssignableFrom(typeof(TextAsset))) return null;
-			foreach (string ext in new[] { ".txt", ".xml", ".bytes", ".csv" })
+			foreach (string ext in new[] { ".txt", ".xml" })
 			{
 				string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ext);
 				if (File.Exists(file))
