@@ -59,8 +59,8 @@ public class Job08FlightSchoolTests : MenuSceneTest
 		PilotButton(menu, 1);
 		Assert.True(menu.YesNoButtionTrans.gameObject.activeSelf);
 		Press(menu, FlightSchoolMenu.MenuChoice.DeleteYes);
-		Assert.Equal("Bob", SaveLoadData.currentSaveData.Memorials[0].Name);
-		Assert.Equal(2, SaveLoadData.currentSaveData.characters.Count);
+		Assert.Equal("Bob", SavedSlot(0).Memorials[0].Name);
+		Assert.Equal(2, SavedSlot(0).characters.Count);
 
 		Press(menu, FlightSchoolMenu.MenuChoice.JoinSquad);
 		PilotButton(menu, 1);

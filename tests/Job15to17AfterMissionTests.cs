@@ -316,7 +316,7 @@ public class Job15to17AfterMissionTests : GameTest
 		next.OnAction();
 		Settle();
 		Assert.Equal(page, Showing(manager));
-		Assert.Equal(pilotKept, SaveLoadData.currentSaveData.characters.Any(ch => ch.name == "Ace"));
+		Assert.Equal(pilotKept, ReadSlot().characters.Any(ch => ch.name == "Ace"));
 		AssertNoScriptErrors();
 	}
 

@@ -9,6 +9,7 @@ public class CharRec : MonoBehaviour
 
     public static void SaveToPreffs()
     {
+        SaveLoadData.SaveCurrentData();
     }
 
     /// <summary>

@@ -68,9 +68,9 @@ public class ZenraviaContinueAction : BaseAction
 				}
 			}else if(ZenraviaScenes.ZenraviaState == 6) // REMOVE  PILOT MOVE TO FLIGHT SCHOOL
 			{
-				// State 6 removes the selected pilot and returns to flight school without saving
-				// here.
+				// State 6 removes the selected pilot, saves and returns to flight school.
 				CharRec.RemovePilot(GlobalVars.PlayerSellected);
+				SaveLoadData.SaveCurrentData();
 				menuManager.ChangeMenu(flightSchoolMenuName);
 			}else if(ZenraviaScenes.ZenraviaState >=7 && ZenraviaScenes.ZenraviaState <=11) // WARNINGS
 			{
