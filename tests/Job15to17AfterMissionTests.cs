@@ -189,7 +189,7 @@ public class Job15to17AfterMissionTests : GameTest
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		SaveAccount saved = ReadSlot();
 		Assert.Equal(loadBackup, saved.characters.Any(ch => ch.name == "Ace"));
-		Assert.Equal(loadBackup, SaveLoadData.currentSaveData.rollbackUsed);
+		Assert.Equal(loadBackup, saved.rollbackUsed);
 		Assert.Equal(!loadBackup, saved.Memorials.Any(m => m.Name == "Ace"));
 		AssertNoScriptErrors();
 	}

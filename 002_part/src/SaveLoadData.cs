@@ -247,7 +247,7 @@ public class SaveLoadData : MonoBehaviour
 
 	/// <summary>
 	/// Loads the current slot. If the file can't be read, a fresh account takes the chosen new-game
-	/// difficulty and targets settings, and it is stamped with the current time.
+	/// difficulty (also as its lowest) and targets settings, and it is stamped with the current time.
 	/// </summary>
 	public static void FetchCurrentData()
 	{
@@ -265,6 +265,7 @@ public class SaveLoadData : MonoBehaviour
 		}
 		currentSaveData = new SaveAccount();
 		currentSaveData.Difficulty = NewGameDifficulty;
+		currentSaveData.lowestDifficulty = NewGameDifficulty;
 		currentSaveData.Targets = NewGameTargets;
 		currentSaveData.LastSaveDate = System.DateTime.Now.ToString();
 	}
@@ -356,8 +357,7 @@ public class SaveLoadData : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Replaces the live slot with its backup, reloads it, and sets rollbackUsed. The flag is in
-	/// memory only until the next save.
+	/// Replaces the live slot with its backup, reloads it, sets rollbackUsed and saves it.
 	/// </summary>
 	public static void RecoverBackup()
 	{
@@ -365,6 +365,7 @@ public class SaveLoadData : MonoBehaviour
 		File.Copy(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(SaveFolder, "SFRVT"), currentSaveSlot), ".xml"), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(SaveFolder, "SF"), currentSaveSlot), ".xml"));
 		FetchCurrentData();
 		currentSaveData.rollbackUsed = true;
+		SaveCurrentData();
 	}
 
 	public static bool IsNewGame()
