@@ -276,7 +276,8 @@ public class Job15to17AfterMissionTests : GameTest
 	public void Job17ExtraMissionsQuestionGoesBothWays(bool yes, int missionAfter)
 	{
 		NewSlot(87);
-		ZenraviaScenes.SkipSpecialMissions = true;
+		Make<RosterMenu>().ContinueButton();
+		Assert.Equal("ZenraviaScenes", Application.loadedLevelName);
 		ZenraviaScenes officer = OfficerScene();
 		ExtraMissions answer = Make<ExtraMissions>();
 		answer.MenuTarg = officer;
@@ -288,7 +289,15 @@ public class Job15to17AfterMissionTests : GameTest
 		Frames(1);
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal("DiaryNew", LoadingScript.TargetLVL);
-		Assert.Equal(missionAfter, SaveLoadData.currentSaveData.MissionUpto);
+		// A later officer scene shows its own text, and its press saves the count the answer left.
+		ZenraviaScenes.ZenraviaState = 3;
+		officer = OfficerScene();
+		Frames(1);
+		Assert.Equal(officer.GetLineBreaks(Translator.GetText("#GetCaptain")), officer.ZenraviaText.text);
+		Host.PressButton("");
+		Frames(1);
+		Assert.Equal("RosterMenu", Application.loadedLevelName);
+		Assert.Equal(missionAfter, ReadSlot().MissionUpto);
 		AssertNoScriptErrors();
 	}
 

@@ -19,6 +19,7 @@ public class ExtraMissions : BaseAction
 	public override void OnAction()
 	{
 		print("DOWN");
+		ZenraviaScenes.SkipSpecialMissions = false;
 		if (ExtraMissionState == PlayExtraMissions.Yes)
 			ZenraviaScenes.PlayExtraMissions();
 		if (ExtraMissionState == PlayExtraMissions.No)
