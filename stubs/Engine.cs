@@ -225,6 +225,9 @@ namespace UnityEngine
 			if (!down) Input.keys.Remove(key);
 		}
 
+		// Text typed, as Input.inputString gives it in the next frame ("\b" backspace, "\n" Return).
+		public static void Type(string text) { Input.typedPending += text; }
+
 		public static void SetButton(string name, bool down) { if (down) Input.buttons.Add(name); else Input.buttons.Remove(name); }
 
 		public static void SetAxis(string name, float value) { Input.axes[name] = value; }

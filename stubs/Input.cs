@@ -1,6 +1,7 @@
-// Stand-in for UnityEngine.Input, Event, GUI and GUISkin (the Unity engine is not available
-// here): the keys, buttons, axes, mouse and touches that the host sets, read back by the
-// scripts; GUI draws nothing and a GUI.Button answers true when the host has pressed it.
+// Stand-in for UnityEngine.Input, Event, GUI, GUISkin and TouchScreenKeyboard (the Unity engine
+// is not available here): the keys, typed text, buttons, axes, mouse and touches that the host
+// sets, read back by the scripts; GUI draws nothing and a GUI.Button answers true when the host
+// has pressed it; the device keyboard's text and done state are set by the host.
 using System;
 using System.Collections.Generic;
 
@@ -18,6 +19,7 @@ namespace UnityEngine
 		internal static Touch[] touchList = new Touch[0];
 		internal static Vector3 accel;
 		internal static string[] joysticks = new string[0];
+		internal static string typed = "", typedPending = "";
 
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKey(string name) { return keys.Contains(KeyFromName(name)); }
@@ -29,6 +31,7 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return mouse[button]; }
 		public static bool GetMouseButtonDown(int button) { return mouseDown[button]; }
 		public static bool GetMouseButtonUp(int button) { return mouseUp[button]; }
+		public static string inputString { get { return typed; } }
 		public static bool anyKey { get { return keys.Count > 0 || buttons.Count > 0 || mouse[0] || mouse[1] || mouse[2]; } }
 		public static Vector3 mousePosition { get { return mousePos; } }
 		public static Touch[] touches { get { return (Touch[])touchList.Clone(); } }
@@ -61,6 +64,7 @@ namespace UnityEngine
 		{
 			keysDown = new HashSet<KeyCode>(keysPending);
 			keysPending.Clear();
+			typed = typedPending; typedPending = "";
 			for (int i = 0; i < 3; i++)
 			{
 				mouseDown[i] = mousePendingDown[i]; mousePendingDown[i] = false;
@@ -74,11 +78,20 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			keys.Clear(); keysPending.Clear(); keysDown.Clear(); buttons.Clear(); axes.Clear();
+			keys.Clear(); keysPending.Clear(); keysDown.Clear(); buttons.Clear(); axes.Clear(); typed = typedPending = "";
 			for (int i = 0; i < 3; i++) mouse[i] = mousePendingDown[i] = mousePendingUp[i] = mouseDown[i] = mouseUp[i] = false;
 			mousePos = Vector3.zero; touchList = new Touch[0]; accel = Vector3.zero; joysticks = new string[0];
 			Event.current = new Event();
 		}
+	}
+
+	// The device's on-screen keyboard: Open hands back one whose text and done state the host sets.
+	public class TouchScreenKeyboard
+	{
+		public string text;
+		public bool done;
+
+		public static TouchScreenKeyboard Open(string text) { return new TouchScreenKeyboard { text = text }; }
 	}
 
 	public enum EventType { MouseDown = 0, MouseUp = 1, MouseDrag = 3, KeyDown = 4, KeyUp = 5, Repaint = 7, Layout = 8, Used = 12 }

@@ -111,10 +111,13 @@ namespace UnityEngine
 			Message(mb, "Awake");
 		}
 
+		// A script's Main (UnityScript code outside functions) runs when it is loaded, before Awake.
 		internal static void ComponentAdded(Component c)
 		{
 			MonoBehaviour mb = c as MonoBehaviour;
-			if (mb == null || !c.go.activeInHierarchy) return;
+			if (mb == null) return;
+			Message(mb, "Main");
+			if (!c.go.activeInHierarchy) return;
 			Awake(mb);
 			if (mb.enabled && !mb.destroyed) Message(mb, "OnEnable");
 		}
