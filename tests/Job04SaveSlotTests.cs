@@ -48,6 +48,7 @@ public class Job04SaveSlotTests : MenuSceneTest
 
 		AddPilotPc(MainMenuScene(), "Ada", 40);
 		string file = SlotFile(2);
+		Assert.Contains("<name>Ada</name>", file);
 		Assert.Contains("<Difficulty>2</Difficulty>", file);
 		Assert.Contains("<Targets>false</Targets>", file);
 		Assert.Contains("<string>" + FirstRosterName() + "</string>", file);

@@ -14,10 +14,13 @@ public class Job07PilotCreationTests : MenuSceneTest
 		Press(menu, FlightSchoolMenu.MenuChoice.Add);
 		Frames(2);
 		Assert.True(menu.NameInputActive.gameObject.activeSelf);
-		// No name typed yet: Continue is not offered.
+		// No name typed (a digit is not taken, Return on the empty box): Continue is not offered.
+		Host.Type("7\n");
+		Frames(2);
 		Assert.False(menu.AcceptNamePhysicalButtion.gameObject.activeSelf);
-		menu.NameInputField.HoldString = "Roy Brown";
-		Frames(1);
+		Host.Type("Roy 7Brownx\b");
+		Frames(2);
+		Assert.Equal("Roy Brown", menu.NameInputField.TextObject.text);
 		Assert.True(menu.AcceptNamePhysicalButtion.gameObject.activeSelf);
 		PressAddPilot(menu, AddNewPilotMenu.MenuChoice.Continue);
 		Frames(1);
@@ -33,7 +36,7 @@ public class Job07PilotCreationTests : MenuSceneTest
 		PressAddPilot(menu, AddNewPilotMenu.MenuChoice.Done);
 		Frames(1);
 
-		Character pilot = SavedSlot(1).characters[0];
+		Character pilot = Assert.Single(SavedSlot(1).characters);
 		Assert.Equal("Roy Brown", pilot.name);
 		Assert.Equal(new[] { 70, 20, 70, 40 }, pilot.skills);
 		Assert.Equal("  Roy Brown", menu.NamesArray[0].TextString);
@@ -48,6 +51,7 @@ public class Job07PilotCreationTests : MenuSceneTest
 		AddPilotHandle page = Wired<AddPilotHandle>();
 		page.menuName = MobileMenuManager.loadMenu = "Add Pilot";
 		page.pointsText = "#Points";
+		page.defaultName = "";
 		page.sliderStartPoints = 0;
 		page.originalNumberOfPoints = 100;
 		page.skillSliders = new AssignSkillSliderBarAction[4];
@@ -58,14 +62,28 @@ public class Job07PilotCreationTests : MenuSceneTest
 		Frames(40);
 		Assert.Equal("Points left:  100", page.pointsTextMesh.text);
 
-		page.playerName.text = "Lily";
+		// The device keyboard: closed with no name, Continue stays hidden; a long name is cut to 10.
+		MobileShowKeyboardAction nameBox = Make<MobileShowKeyboardAction>();
+		nameBox.addPilotHandle = page;
+		nameBox.OnAction();
+		Frames(1);
+		Assert.False(page.continueButton.activeSelf);
+		page.keyboard.done = true;
+		Frames(1);
+		Assert.False(page.continueButton.activeSelf);
+		nameBox.OnAction();
+		page.keyboard.text = "Lily Ashworth";
+		page.keyboard.done = true;
+		Frames(1);
+		Assert.Equal("Lily Ashwo", page.playerName.text);
+		Assert.True(page.continueButton.activeSelf);
 		for (int i = 0; i < 4; i++) Step(null, page.skillSliders[i], 40 - 10 * i);
 		Assert.Equal("Points left:  0", page.pointsTextMesh.text);
 		Assert.True(page.createPilotButton.activeSelf);
 		create.OnAction();
 
-		Character pilot = SavedSlot(0).characters[0];
-		Assert.Equal("Lily", pilot.name);
+		Character pilot = Assert.Single(SavedSlot(0).characters);
+		Assert.Equal("Lily Ashwo", pilot.name);
 		Assert.Equal(new[] { 40, 30, 20, 10 }, pilot.skills);
 		AssertNoScriptErrors();
 	}

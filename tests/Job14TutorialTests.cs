@@ -89,7 +89,8 @@ public class Job14TutorialTests : GameTest
 		Action<FlightSchoolMenu>(menu, a => a.state = FlightSchoolMenu.MenuChoice.Add).OnAction();
 		Frames(3);
 		Assert.True(training.EnterPilotName.gameObject.activeSelf);
-		menu.NameInputField.HoldString = "Trainee";
+		Host.Type("Trainee");
+		Frames(1);
 		Action<AddNewPilotMenu>(menu, a => a.state = AddNewPilotMenu.MenuChoice.Continue).OnAction();
 		Frames(3);
 		Action<AddNewPilotMenu>(menu, a => a.state = AddNewPilotMenu.MenuChoice.Done).OnAction();

@@ -132,7 +132,8 @@ public abstract class MenuSceneTest : GameTest
 	{
 		Press(menu, FlightSchoolMenu.MenuChoice.Add);
 		Frames(2);
-		menu.NameInputField.HoldString = name;
+		Host.Type(name);
+		Frames(2);
 		PressAddPilot(menu, AddNewPilotMenu.MenuChoice.Continue);
 		for (int i = 0; i < steps.Length; i++) Step(menu, menu.skillSliders[i], steps[i]);
 		Frames(1);

@@ -12,6 +12,7 @@ public class AddPilotHandle : MobileMenuHandle
 	private bool cancelCalled;
 	
 	public GameObject continueButton;
+	public TouchScreenKeyboard keyboard;
 	
 	public AssignSkillSliderBarAction[] skillSliders = new AssignSkillSliderBarAction[0];
 	public int originalNumberOfPoints = 10;
@@ -59,8 +60,23 @@ public class AddPilotHandle : MobileMenuHandle
 		base.EndMenu ();
 	}
 	
+	/// <summary>
+	/// While the device keyboard is open its text, trimmed, is the name and the menu buttons are
+	/// hidden; once it is done they show again (Continue only with a name).
+	/// </summary>
 	public virtual void Update ()
 	{
+		if(keyboard!=null)
+		{
+			playerName.text = RemoveBadCharacters(keyboard.text);
+			if(keyboard.done)
+			{
+				keyboard = null;
+				ShowMenuButtons();
+			}
+			else
+				HideMenuButtons();
+		}
 	}
 	
 	void HideMenuButtons()

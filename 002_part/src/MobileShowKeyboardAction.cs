@@ -12,12 +12,13 @@ public class MobileShowKeyboardAction : BaseAction
 	
 	
 	/// <summary>
-	/// Does nothing beyond a null check on the handle.
+	/// Opens the device keyboard on the name shown; the handle reads it each frame.
 	/// </summary>
 	public override void OnAction ()
 	{
 		if(addPilotHandle!=null)
 		{
+			addPilotHandle.keyboard = TouchScreenKeyboard.Open(addPilotHandle.playerName.text);
 		}
 	}
 }

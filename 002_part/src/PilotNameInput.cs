@@ -17,6 +17,41 @@ public class PilotNameInput : MonoBehaviour
     static public string[] WhiteListedChars;
 	
 
+	/// <summary>
+	/// While unlocked, takes what is typed this frame: listed characters are added, backspace drops
+	/// the last one. Return with a name hands the controller the accept button once MainMenu shows
+	/// it (Waited); Return on an empty name only sets JustExitedEmpty, as there is none to accept.
+	/// </summary>
+	virtual public void Update()
+	{
+		if (Locked)
+			return;
+
+		foreach (char c in Input.inputString)
+		{
+			if (c == '\b')
+			{
+				if (HoldString.Length != 0)
+					HoldString = HoldString.Substring(0, HoldString.Length - 1);
+			}
+			else if (c == '\n' || c == '\r')
+			{
+				JustExitedEmpty = HoldString == string.Empty;
+				Waited = !JustExitedEmpty;
+			}
+			else
+				HoldString += WhiteListText(c.ToString());
+		}
+
+		if (Waited && buttonTargetObject.gameObject.activeInHierarchy)
+		{
+			Waited = false;
+			menuController.SetSpecificButtonAsActive(buttonTargetObject);
+		}
+
+		TextObject.text = HoldString;
+	}
+
     virtual public void OnDisable()
     {
         TextObject.text = string.Empty;
