@@ -67,7 +67,7 @@ public class MissionBrifingHandle : MobileMenuHandle {
 	/// Reads a three-digit mission index from characters 1 to 3 of the mission string; for "2015"
 	/// it is 15.
 	/// </summary>
-	void SetUpScoreCalcStrafing(bool strafing) {
+	public static void SetUpScoreCalcStrafing(bool strafing) {
 		int missionIndex = 0;
 		
 		try{
