@@ -1,6 +1,7 @@
 // Test base: every test runs the game alone, with its files in a fresh folder (XDG_CONFIG_HOME),
 // the engine stand-in reset, and the game's own statics (which outlive Host.Reset) as a fresh
-// run has them: settings, language, bindings, device, save slot and save folder.
+// run has them: settings, language, bindings, device, save slot and save folder, the strafing
+// primary target.
 using System;
 using System.IO;
 using System.Reflection;
@@ -39,6 +40,7 @@ public abstract class GameTest : IDisposable
 		BindingTest.SettingKey = Vector2.zero;
 		GlobalVars.ColorsAvaliable = 2;
 		GlobalVars.steamOverlayVisible = false;
+		ScoreCalcStrafing.PrimaryTarget = EnemyTypes.NA;
 		MobileMenuManager.loadMenu = "Flight School";
 		SaveLoadData.currentSaveData = new SaveAccount();
 		SaveLoadData.currentSaveSlot = 0;

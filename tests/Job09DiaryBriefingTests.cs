@@ -46,30 +46,55 @@ public class Job09DiaryBriefingTests : GameTest
 		Boot();
 		NewSave(3);
 		Application.LoadLevel("DiaryNew");
-		Make<TempDiary>();
+		TextMesh page = Make<TempDiary>().DiaryText = Text("page");
 		DiaryProgress diary = Make<DiaryProgress>();
 		diary.FadeInObject = Make<MeshRenderer>("Fade");
 		Frames(100);
+		Assert.Equal("3 May 1916\n \nDiary entry for mission 3 (dogfight, destroy all enemies)", page.text);
 		Host.PressButton("");
 		Frames(70);
 		Host.PressButton("");
 		FramesUntilLevel("MissionBriefing");
-		Assert.Contains(Translator.GetText("Dir3"), Diary.FormatedDiaryText());
-		Assert.StartsWith("Diary entry for mission 3", Translator.GetText("Dir3"));
 
-		Assert.StartsWith("Objective of mission 3", Translator.GetCurrentObjective());
-		Assert.StartsWith("Secondary objective of mission 3", Translator.GetCurrentSubObjective());
-		Assert.Equal(3, Translator.GetMembersJoining().Split('\n').Length - 1);
-
-		MissionBriefingAction go = Make<MissionBriefingAction>();
-		go.menu = Make<MissionBriefing>();
-		go.state = MissionBriefingAction.MenuChoice.Continue;
+		MissionBriefing briefing = Make<MissionBriefing>();
+		briefing.MissionDesc = Text("objective");
+		briefing.MissionType = Text("type");
+		briefing.FlightGroup = Text("ranks");
+		briefing.FlightGroupNames = Text("names");
+		briefing.FlightGroupObject = new GameObject("flight group").transform;
+		briefing.SecondryTargetsTitle = new GameObject("secondary title").transform;
+		briefing.SecondryTargets = Text("secondary");
+		briefing.DateText = Text("date");
+		briefing.MissionsText = Text("missions");
+		briefing.KillText = Text("kills");
 		Frames(1);
+		Assert.Equal("Objective of mission 3: destroy all enemies", briefing.MissionDesc.text);
+		Assert.Equal("Dog", briefing.MissionType.text);
+		Assert.Equal("Secondary objective of mission 3: come home safe", briefing.SecondryTargets.text);
+		Assert.StartsWith("Second Lieutenant\n", briefing.FlightGroup.text);
+		Assert.StartsWith("Ace\n", briefing.FlightGroupNames.text);
+		Assert.Equal(4, briefing.FlightGroupNames.text.Split('\n').Length - 1); // the player and 3 wingmen
+		Assert.True(briefing.FlightGroupObject.gameObject.activeSelf);
+		Assert.False(briefing.SecondryTargetsTitle.gameObject.activeSelf);
+		Assert.Equal("3 May 1916", briefing.DateText.text);
+		Assert.Equal("0", briefing.MissionsText.text);
+		Assert.Equal("0", briefing.KillText.text);
+
+		ContinueIntoMission(briefing, "DogfightPrefabTest");
+		AssertNoScriptErrors();
+	}
+
+	// The briefing shown, its Continue clicked, then the loading screen until the mission.
+	internal static void ContinueIntoMission(MissionBriefing briefing, string level)
+	{
+		Frames(1);
+		MissionBriefingAction go = Make<MissionBriefingAction>();
+		go.menu = briefing;
+		go.state = MissionBriefingAction.MenuChoice.Continue;
 		go.OnAction();
 		FramesUntilLevel("Loading");
 		Make<LoadingScript>().LoadingText = Text("Loading");
-		FramesUntilLevel("DogfightPrefabTest");
-		AssertNoScriptErrors();
+		FramesUntilLevel(level);
 	}
 
 	[Fact]

@@ -138,7 +138,7 @@ public class Job10DogfightTests : GameTest
 		Boot();
 		Job09DiaryBriefingTests.NewSave(0);
 		Diary.LoadMissionEntry(SaveLoadData.currentSaveData.MissionUpto);
-		Application.LoadLevel("DogfightPrefabTest");
+		Job09DiaryBriefingTests.ContinueIntoMission(Make<MissionBriefing>(), "DogfightPrefabTest");
 		DogfightController.TutorialMission = false;
 		Assets = new GameObject("Assets");
 		Assets.SetActive(false);
@@ -220,18 +220,19 @@ public class Job10DogfightTests : GameTest
 		Assert.Equal(ObjectiveType.DestroyAllEnemies, GetDogfightInfo.GetMissionType());
 	}
 
-	// Character 0 is the kind of mission the briefing continues into; any other counts as a dogfight.
+	// Character 0 is the kind of mission the briefing continues into; any other counts as a dogfight,
+	// in the mobile dogfight scene on a mobile build.
 	[Theory]
-	[InlineData('0', "DogfightPrefabTest")]
-	[InlineData('1', "Bombing")]
-	[InlineData('2', "StrafeTest")]
-	[InlineData('7', "DogfightPrefabTest")]
-	public void BriefingContinuesIntoTheMissionOfItsType(char kind, string level)
+	[InlineData('0', RuntimePlatform.WindowsPlayer, "DogfightPrefabTest")]
+	[InlineData('0', RuntimePlatform.Android, "DogfightSceneMobile")]
+	[InlineData('1', RuntimePlatform.WindowsPlayer, "Bombing")]
+	[InlineData('2', RuntimePlatform.WindowsPlayer, "StrafeTest")]
+	[InlineData('7', RuntimePlatform.WindowsPlayer, "DogfightPrefabTest")]
+	public void BriefingContinuesIntoTheMissionOfItsType(char kind, RuntimePlatform platform, string level)
 	{
 		Diary.CurrentMissionStuff = kind + "0000000000000000";
-		Make<MissionBriefing>().ContinueButton();
-		Assert.Equal(level, LoadingScript.TargetLVL);
-		Assert.Equal("Loading", Application.loadedLevelName);
+		Application.platform = platform;
+		Job09DiaryBriefingTests.ContinueIntoMission(Make<MissionBriefing>(), level);
 	}
 
 	static void Enemies(params string[] names)

@@ -132,7 +132,7 @@ public class Job11And12StrafeBombTests : GameTest
 	{
 		Boot();
 		Mission(2);
-		ScoreCalcStrafing.SetPrimary(EnemyTypes.TRUCK); // as the briefing does from StrafingInfo1
+		Job09DiaryBriefingTests.ContinueIntoMission(Make<MissionBriefing>(), "StrafeTest");
 		Scene s = Build(false);
 		Assert.Equal("StrafeMission1", s.Level.levelPath);
 		Assert.Equal(LevelLayoutData.EnemyTypes.TRUCK, s.Level.strafePrimaryTarget);
