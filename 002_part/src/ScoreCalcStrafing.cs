@@ -36,8 +36,8 @@ public class ScoreCalcStrafing : UnityEngine.MonoBehaviour {
 	static public bool levelFailed = false;
 	static public void SetupLevel(EnemyTypes type, int ammount)
 	{
-		// Raises the reprimand flag on every setup call, before any red cross hit.
-		LvlEnd.Repromanded = true;
+		// A level starts unreprimanded; a red cross hit raises the flag the end screen applies.
+		LvlEnd.Repromanded = false;
 		// Sets the denominator for later ratios; a type never set up keeps a total of 0.
 		Totals[ScoreCalcStrafing.EnumToLoc(type)] = ammount;
 	}
