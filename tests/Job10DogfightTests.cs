@@ -1,6 +1,8 @@
 // Job 10: a dogfight mission, from DogfightController's Start through the player's controls,
-// pause, the enemies going down and the Victory screen to the next level; and the rules of the
-// mission line (GetDogfightInfo, Diary.GetMissionType) and of the dogfight's end.
+// pause, a wingman and the enemies going down and the Victory screen to the end screen, the
+// casualties and the roster; and the rules of the mission line (GetDogfightInfo,
+// Diary.GetMissionType) and of the dogfight's end.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -177,12 +179,17 @@ public class Job10DogfightTests : GameTest
 		Press(KeyCode.Escape);
 		Assert.False(DogfightController.Paused);
 
-		// each enemy is hit by the player's guns until it goes down, then meets the ground
+		// a wingman is hit by an enemy's guns and each enemy by the player's, until it goes down,
+		// then meets the ground
+		SpecificPlaneController wingman = System.Array.Find(
+			Object.FindObjectsOfType<SpecificPlaneController>(), p => p.AlliesTrueEnemiesFalse);
+		int wingmanId = wingman.PlaneID;
+		string wingmanName = SquadronRec.GetSpecificName(wingmanId);
 		Collision hitGround = new Collision { collider = ground.GetComponent<BoxCollider>() };
-		foreach (SpecificPlaneController enemy in enemies)
+		foreach (SpecificPlaneController plane in enemies.Append(wingman))
 		{
-			while (enemy.Health > 0) enemy.GotHit(1, "PC");
-			enemy.ColliderObject.gameObject.SendMessage("OnCollisionEnter", hitGround);
+			while (plane.Health > 0) plane.GotHit(1, plane == wingman ? "999" : "PC");
+			plane.ColliderObject.gameObject.SendMessage("OnCollisionEnter", hitGround);
 		}
 		Frames(10);
 		Assert.Equal(OutputStates.Victory, DogfightController.OutputState);
@@ -193,6 +200,22 @@ public class Job10DogfightTests : GameTest
 		Click();
 		Frames(1);
 		Assert.Equal("EndLvlScene", Application.loadedLevelName);
+
+		// the end screen: the pilots' kills and states, then the casualties, then the roster
+		LvlEnd end = Job15to17AfterMissionTests.EndScreen();
+		int lostRow = 1 + Diary.AllyPilotPlaceFromID(wingmanId);
+		Assert.Equal("3", end.PilotKills[0].text);
+		Assert.EndsWith(wingmanName, end.PilotsText[lostRow].text);
+		Assert.Equal(Translator.GetText("#KIA"), end.StatusText[lostRow].text);
+		Assert.StartsWith("Victory with losses", end.COText.text);
+		Job15to17AfterMissionTests.ClickOn("Casualties");
+		Casualties casualties = Job15to17AfterMissionTests.CasualtiesScene();
+		Frames(1);
+		Assert.Equal(wingmanName, casualties.DeathNames[0].text);
+		Job15to17AfterMissionTests.ClickOn("RosterMenu");
+		SaveAccount saved = Job15to17AfterMissionTests.ReadSlot();
+		Assert.Equal(3, saved.characters[0].kills.Sum());
+		Assert.Contains(saved.DeadRosterMembersAndPlayers, d => d.name == wingmanName);
 		AssertNoScriptErrors();
 	}
 

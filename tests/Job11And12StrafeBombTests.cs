@@ -1,5 +1,6 @@
 // Jobs 11 and 12: the strafing and the bombing mission, from the scene's components (level
-// loader, game manager, player plane, fader, grain screen) through the end of the level.
+// loader, game manager, player plane, fader, grain screen) through the end of the level (the
+// strafing run on through the end screen).
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -104,9 +105,7 @@ public class Job11And12StrafeBombTests : GameTest
 	// The briefing has loaded the mission line and a pilot plays it.
 	static void Mission(int missionNo)
 	{
-		SaveLoadData.currentSaveData = new SaveAccount();
-		SaveLoadData.currentSaveData.characters.Add(new Character { name = "Pilot" });
-		GlobalVars.PlayerSellected = 0;
+		Job09DiaryBriefingTests.NewSave(missionNo);
 		ZenraviaScenes.TutorialEngaged = false;
 		Diary.LoadMissionEntry(missionNo);
 	}
@@ -173,6 +172,9 @@ public class Job11And12StrafeBombTests : GameTest
 		Host.SetKey(KeyCode.Space, false);
 
 		EndsWith(s, EndingTypes.StrafeVic);
+		LvlEnd end = Job15to17AfterMissionTests.EndScreen();
+		Assert.Equal(new[] { "2", "2 / 2", "OK" }, new[] { end.StrafingPrimaryHits.text, end.StrafingPrimaryPercent.text, end.StrafingStatus.text });
+		Job15to17AfterMissionTests.ClickOn("Casualties");
 	}
 
 	// A bomb target of the level: a building tagged BombTarget at the position the level file

@@ -12,10 +12,10 @@ public class Job15to17AfterMissionTests : GameTest
 
 	static string SlotFile(string name) { return GetSteamPathManager.GetSavePath() + name + ".xml"; }
 
-	static SaveAccount ReadSlot(string name = "SF0") { return SaveLoadData.DeserializeFunc(SlotFile(name), typeof(SaveAccount)); }
+	internal static SaveAccount ReadSlot(string name = "SF0") { return SaveLoadData.DeserializeFunc(SlotFile(name), typeof(SaveAccount)); }
 
 	// Boot, then slot 0 as a new game makes it: first save, roster, one pilot; then the mission count.
-	static void NewSlot(int missionUpto)
+	internal static void NewSlot(int missionUpto)
 	{
 		Boot();
 		ZenraviaScenes.NewRepromand = ZenraviaScenes.NewFailedMiss = ZenraviaScenes.TutorialEngaged = false;
@@ -44,8 +44,15 @@ public class Job15to17AfterMissionTests : GameTest
 
 	static Transform Part(string name) { return new GameObject(name).transform; }
 
+	// 34 kills and the first medal one point short, in the slot: the mission's end awards it (1).
+	internal static void EarnsAMedal(Character pilot)
+	{
+		pilot.kills[0] = 34;
+		pilot.medalStatus[0] = 9;
+	}
+
 	// The PC Casualties scene, once the game has run five seconds (Start skips the roll before that).
-	static Casualties CasualtiesScene()
+	internal static Casualties CasualtiesScene()
 	{
 		Host.Frame(5f);
 		Casualties c = Make<Casualties>();
@@ -55,14 +62,69 @@ public class Job15to17AfterMissionTests : GameTest
 		return c;
 	}
 
+	// A click on the screen, and the level it loads.
+	internal static void ClickOn(string level)
+	{
+		Host.PressButton("");
+		Frames(1);
+		Assert.Equal(level, Application.loadedLevelName);
+	}
+
+	// A strafing run on mission 7's line as the briefing and the level score it: two trucks, this
+	// many hit (fewer than two fail it), and a red cross hit or not.
+	internal static void Strafed(int trucks, bool redCross)
+	{
+		Diary.LoadMissionEntry(7);
+		Make<MissionBrifingHandle>().StartMenu();
+		ScoreCalcStrafing.Reset();
+		ScoreCalcStrafing.SetupLevel(EnemyTypes.TRUCK, 2);
+		for (int i = 0; i < trucks; i++) ScoreCalcStrafing.AddKill(EnemyTypes.TRUCK);
+		if (redCross) ScoreCalcStrafing.HitRedCross();
+	}
+
+	// A dogfight on mission 6's line as DogfightController and the planes score it: the player's
+	// kills, and the first wingman shot down or not. Gives the wingman's name.
+	internal static string Dogfought(int kills, bool wingmanLost)
+	{
+		Diary.LoadMissionEntry(6);
+		ScoreCalc.SetupMatch(1);
+		for (int i = 0; i < kills; i++) ScoreCalc.PlayerKill(1);
+		int wingman = int.Parse(Diary.GetAllyFromPossInList(0));
+		if (wingmanLost) ScoreCalc.AllyShotDown(wingman);
+		return SquadronRec.GetSpecificName(wingman);
+	}
+
+	// The end screen ("EndLvlScene") as the scene holds it, every text and panel wired, after its
+	// first frame (which applies the mission's results).
+	internal static LvlEnd EndScreen()
+	{
+		LvlEnd end = Make<LvlEnd>();
+		foreach (System.Reflection.FieldInfo f in typeof(LvlEnd).GetFields())
+		{
+			if (f.FieldType == typeof(TextMesh)) f.SetValue(end, Texts(1, f.Name)[0]);
+			if (f.FieldType == typeof(TextMesh[])) f.SetValue(end, Texts(5, f.Name));
+			if (f.FieldType == typeof(Transform)) f.SetValue(end, Part(f.Name));
+		}
+		Frames(1);
+		return end;
+	}
+
+	// The end screen and the casualties, each clicked on; the casualties lead to `level`.
+	internal static void ThroughCasualtiesTo(string level)
+	{
+		EndScreen();
+		ClickOn("Casualties");
+		CasualtiesScene();
+		Frames(1);
+		ClickOn(level);
+	}
+
 	// The casualties' click leads to the Funeral scene, which is then built.
 	static void CasualtiesThenFuneral()
 	{
 		CasualtiesScene();
 		Frames(1);
-		Host.PressButton("");
-		Frames(1);
-		Assert.Equal("Funeral", Application.loadedLevelName);
+		ClickOn("Funeral");
 		FuneralScript funeral = Make<FuneralScript>();
 		funeral.Funeral01 = Part("Funeral01"); funeral.Funeral02 = Part("Funeral02"); funeral.FuneralAnim = Part("Anim");
 	}
@@ -125,15 +187,20 @@ public class Job15to17AfterMissionTests : GameTest
 	}
 
 	[Fact]
-	public void Job15MobileFlightLogThenCasualtiesPageThenRoster()
+	public void Job15MobileFlightLogShowsItsRowsThenCasualtiesPageThenRoster()
 	{
 		NewSlot(1);
 		UnityEngine.Random.seed = 15;
-		string lost = SquadronRec.GetSpecificName(3);
-		Diary.PilotsInMission = "3";
-		CasualtiesStatics.SetLostPilot(3);
+		string lost = Dogfought(2, true);
 		MobileMenuManager manager = MobileMenu("Flight Log");
 		FlightLogMenuHandle log = Page<FlightLogMenuHandle>(manager, "Flight Log");
+		// The row prefab: a pilot item holding its four texts.
+		log.dogfightListObject = Make<FlightLogFighterPilotItem>("Row").gameObject;
+		TextMesh[] row = Texts(4, "RowText");
+		foreach (TextMesh t in row) t.transform.parent = log.dogfightListObject.transform;
+		FlightLogFighterPilotItem item = log.dogfightListObject.GetComponent<FlightLogFighterPilotItem>();
+		item.nameText = row[0]; item.killsText = row[1]; item.statusText = row[2]; item.balloonsText = row[3];
+		log.dogfightPioltListRoot = Part("Rows");
 		CasultiesMenuHandle casualties = Page<CasultiesMenuHandle>(manager, "Casualties");
 		casualties.casultiesNamesText = Texts(1, "Names")[0];
 		casualties.casultiesInjurysText = Texts(1, "Injuries")[0];
@@ -143,6 +210,10 @@ public class Job15to17AfterMissionTests : GameTest
 		next.menuManager = manager; next.flightLogHandler = log; next.casultiesHandler = casualties;
 		next.casultiesMenuName = "Casualties"; next.rosterMenuName = "Roster";
 		Settle();
+		FlightLogFighterPilotItem[] rows = log.dogfightPioltListRoot.GetComponentsInChildren<FlightLogFighterPilotItem>();
+		Assert.Equal(4, rows.Length);
+		Assert.Equal(new[] { "2", Translator.GetText("#KIA") }, new[] { rows[0].killsText.text, rows[1].statusText.text });
+		Assert.EndsWith(lost, rows[1].nameText.text);
 
 		next.OnAction();
 		Settle();
@@ -231,22 +302,24 @@ public class Job15to17AfterMissionTests : GameTest
 		return officer;
 	}
 
+	// From the mission's end through the end screen and the casualties: a kill that makes the pilot
+	// a Captain, a red cross hit (first reprimand), a third failed mission in a row.
 	[Theory]
-	[InlineData(3, false, 0, "#GetCaptain", "RosterMenu")]
-	[InlineData(0, true, 1, "#Warning1", "RosterMenu")]
-	[InlineData(0, true, 2, "#Warning2", "RosterMenu")]
-	public void Job17OfficerShowsEachStateAndMovesOn(int state, bool reprimand, int count, string key, string level)
+	[InlineData("promoted", "#GetCaptain")]
+	[InlineData("reprimand", "#Warning1")]
+	[InlineData("third failure", "#Warning1")]
+	public void Job17OfficerShowsEachStateAndMovesOn(string outcome, string key)
 	{
 		NewSlot(6);
-		ZenraviaScenes.ZenraviaState = state;
-		ZenraviaScenes.NewRepromand = reprimand;
-		ZenraviaScenes.CurrentReppCount = count;
+		SaveLoadData.currentSaveData.characters[0].FailedMissionsInARow = outcome == "third failure" ? 2 : 0;
+		CharRec.AddKillsSpecific(0, outcome == "promoted" ? 27 : 0, 0, 0, 0);
+		if (outcome == "promoted") Dogfought(1, false);
+		else Strafed(outcome == "reprimand" ? 2 : 0, outcome == "reprimand");
+		ThroughCasualtiesTo("ZenraviaScenes");
 		ZenraviaScenes officer = OfficerScene();
 		Frames(1);
 		Assert.Equal(officer.GetLineBreaks(Translator.GetText(key)), officer.ZenraviaText.text);
-		Host.PressButton("");
-		Frames(1);
-		Assert.Equal(level, Application.loadedLevelName);
+		ClickOn("RosterMenu");
 		AssertNoScriptErrors();
 	}
 
@@ -254,8 +327,10 @@ public class Job15to17AfterMissionTests : GameTest
 	public void Job17ThirdReprimandDismissesThroughTheFuneralToTheOfficer()
 	{
 		NewSlot(6);
-		SaveLoadData.currentSaveData.characters[0].repromands = 3;
-		ZenraviaScenes.NewRepromand = true;
+		SaveLoadData.currentSaveData.characters[0].repromands = 2;
+		Strafed(2, true);
+		EndScreen();
+		ClickOn("Casualties");
 		CasualtiesThenFuneral();
 		Frames(1);
 		Assert.Equal("ZenraviaScenes", Application.loadedLevelName);
@@ -292,17 +367,21 @@ public class Job15to17AfterMissionTests : GameTest
 		AssertNoScriptErrors();
 	}
 
+	// From the flight log of a failed run (the fourth in a row) or of a third reprimand.
 	[Theory]
-	[InlineData(4, 0, "#Warning2", "Roster", true)]
-	[InlineData(0, 3, "#GetDissmiss", "Flight School", false)]
+	[InlineData(3, 0, "#Warning2", "Roster", true)]
+	[InlineData(0, 2, "#GetDissmiss", "Flight School", false)]
 	public void Job17MobileOfficerPageShowsTheStateAndMovesOn(int streak, int reprimands, string key, string page, bool pilotKept)
 	{
 		NewSlot(6);
 		SaveLoadData.currentSaveData.characters[0].FailedMissionsInARow = streak;
+		SaveLoadData.currentSaveData.characters[0].repromands = reprimands;
 		SaveLoadData.SaveCurrentData();
-		ZenraviaScenes.CurrentReppCount = reprimands;
-		ZenraviaScenes.NewRepromand = reprimands > 0;
-		MobileMenuManager manager = MobileMenu("Zenravia Page");
+		Strafed(reprimands > 0 ? 2 : 0, reprimands > 0);
+		MobileMenuManager manager = MobileMenu("Flight Log");
+		FlightLogContinueAction log = Make<FlightLogContinueAction>();
+		log.menuManager = manager; log.zenraviaMenuName = "Zenravia Page";
+		log.flightLogHandler = Page<FlightLogMenuHandle>(manager, "Flight Log");
 		ZenraviaMenuHandle officer = Page<ZenraviaMenuHandle>(manager, "Zenravia Page");
 		officer.zenraviaStoryText = Texts(1, "Story")[0];
 		officer.continueButton = new GameObject("Continue");
@@ -310,6 +389,8 @@ public class Job15to17AfterMissionTests : GameTest
 		Page<MobileMenuHandle>(manager, "Flight School");
 		ZenraviaContinueAction next = Make<ZenraviaContinueAction>();
 		next.menuManager = manager; next.rosterMenuName = "Roster";
+		Settle();
+		log.OnAction();
 		Settle();
 		Assert.Equal(Translator.GetText(key), officer.zenraviaStoryText.text);
 		Assert.True(officer.continueButton.activeSelf);
@@ -322,18 +403,15 @@ public class Job15to17AfterMissionTests : GameTest
 
 	// ---- rules ----
 
-	// PC: the next scene once the casualties are accepted, and the streak and dismissal it keeps.
+	// PC: the next scene once a strafing run's end and its casualties are accepted, and the streak
+	// and dismissal it keeps (the reprimand, promotion and third failure: Job17 above).
 	[Theory]
-	[InlineData("died", 0, 0, "Funeral", true)]
-	[InlineData("reprimand", 3, 0, "Funeral", false)]
-	[InlineData("failed", 0, 4, "Funeral", false)]
-	[InlineData("reprimand", 1, 0, "ZenraviaScenes", false)]
-	[InlineData("failed", 0, 2, "ZenraviaScenes", false)]
-	[InlineData("failed medal", 0, 1, "MedalScene", false)]
-	[InlineData("promoted", 0, 0, "ZenraviaScenes", false)]
-	[InlineData("backer", 0, 0, "MedalScene", false)]
-	[InlineData("", 0, 4, "RosterMenu", false)]
-	public void PcNextSceneAfterCasualties(string outcome, int reprimands, int streak, string level, bool funeral)
+	[InlineData("died", 0, "Funeral", true)]
+	[InlineData("failed", 4, "Funeral", false)]
+	[InlineData("failed medal", 1, "MedalScene", false)]
+	[InlineData("backer", 0, "MedalScene", false)]
+	[InlineData("", 4, "RosterMenu", false)]
+	public void PcNextSceneAfterCasualties(string outcome, int streak, string level, bool funeral)
 	{
 		NewSlot(6);
 		string lost = SquadronRec.GetSpecificName(1);
@@ -341,18 +419,11 @@ public class Job15to17AfterMissionTests : GameTest
 		Character pilot = SaveLoadData.currentSaveData.characters[0];
 		if (outcome == "backer") CharRec.AddKillsSpecific(0, 10, 0, 0, 0);
 		GlobalVars.ExtraMedal = outcome == "backer"; // as a backer build's boot sets it
-		pilot.repromands = reprimands;
 		pilot.FailedMissionsInARow = streak;
 		if (outcome.Contains("died")) CasualtiesStatics.PlayerAlsoDied();
-		ZenraviaScenes.NewRepromand = outcome.Contains("reprimand");
-		ZenraviaScenes.NewFailedMiss = outcome.Contains("failed");
-		if (outcome.Contains("medal")) MedalGet.MedalGotType = 2;
-		if (outcome.Contains("promoted")) ZenraviaScenes.ZenraviaState = 2;
-		CasualtiesScene();
-		Frames(1);
-		Host.PressButton("");
-		Frames(1);
-		Assert.Equal(level, Application.loadedLevelName);
+		if (outcome.Contains("medal")) EarnsAMedal(pilot);
+		Strafed(outcome.Contains("failed") ? 0 : 2, false);
+		ThroughCasualtiesTo(level);
 		bool removed = level == "Funeral";
 		if (removed) Assert.Equal(funeral, FuneralScript.FuneralNotDismissal);
 		Assert.Equal(removed, !SaveLoadData.currentSaveData.characters.Contains(pilot));
@@ -361,7 +432,8 @@ public class Job15to17AfterMissionTests : GameTest
 		AssertNoScriptErrors();
 	}
 
-	// Mobile: funeral, officer, medal, top ten, newspaper, roster, the first that applies.
+	// Mobile: funeral, officer, medal, top ten, newspaper, roster, the first that applies, once the
+	// flight log has applied a strafing run's end.
 	[Theory]
 	[InlineData("died reprimand", 0, "Funeral")]
 	[InlineData("reprimand medal", 0, "Zenravia")]
@@ -374,12 +446,11 @@ public class Job15to17AfterMissionTests : GameTest
 	{
 		NewSlot(7);
 		SaveLoadData.currentSaveData.characters[0].FailedMissionsInARow = streak;
+		if (outcome.Contains("medal")) EarnsAMedal(SaveLoadData.currentSaveData.characters[0]);
 		SaveLoadData.SaveCurrentData();
 		if (outcome.Contains("died")) CasualtiesStatics.PlayerAlsoDied();
-		ZenraviaScenes.NewRepromand = outcome.Contains("reprimand");
-		ZenraviaScenes.NewFailedMiss = outcome.Contains("failed");
-		if (outcome.Contains("medal")) MedalGet.MedalGotType = 1;
-		MobileMenuManager manager = MobileMenu("Casualties");
+		Strafed(outcome.Contains("failed") ? 0 : 2, outcome.Contains("reprimand"));
+		MobileMenuManager manager = MobileMenu("Flight Log");
 		CasultiesContinueAction next = Make<CasultiesContinueAction>();
 		next.menuManager = manager;
 		next.flightLogHandler = Page<FlightLogMenuHandle>(manager, "Flight Log");
@@ -407,7 +478,7 @@ public class Job15to17AfterMissionTests : GameTest
 		NewSlot(3);
 		SaveLoadData.currentSaveData.characters[0].FailedMissionsInARow = streak;
 		SaveLoadData.SaveCurrentData();
-		ZenraviaScenes.NewFailedMiss = failed;
+		Strafed(failed ? 0 : 2, false);
 		MobileMenuManager manager = MobileMenu("Flight Log");
 		FlightLogContinueAction next = Make<FlightLogContinueAction>();
 		next.menuManager = manager;

@@ -53,6 +53,40 @@ public class FlightLogMenuHandle : MobileMenuHandle
 	
 		public	bool		medalNeeded;
 	
+		/// <summary>
+		/// Shows the log of the mission's type from its scores, then applies the results through
+		/// the same step as the PC end screen.
+		/// </summary>
+		public override void StartMenu()
+		{
+				base.StartMenu();
+				if ( missionDate != null)
+						missionDate.text = Diary.GetMissionDate();
+				if ( baseText != null)
+						baseText.text = Translator.GetMissionBase(SaveLoadData.currentSaveData.MissionUpto);
+				if ( missionTypeText != null)
+						missionTypeText.text = Diary.GetMissionTypeString();
+		
+				// Mission type 0 is a dogfight, 2 strafing, 1 bombing.
+				int missionType = Diary.GetMissionType();
+				if ( missionType == 2)
+						SetUpStrafingLog();
+				else if ( missionType == 1)
+						SetUpBombingLog();
+				else
+						SetUpDogfightLog();
+		
+				LvlEnd.ApplyMissionResults();
+				// A promotion (ZenraviaState 1 to 5) is told on the officer page.
+				medalNeeded = ZenraviaScenes.ZenraviaState >= 1 && ZenraviaScenes.ZenraviaState <= 5;
+		
+				if ( missionSuccessText != null)
+				{
+						missionSuccessText.text = Translator.GetText(ZenraviaScenes.NewFailedMiss ? "#MissionFail" : "#Ok");
+						missionSuccessText.color = ZenraviaScenes.NewFailedMiss ? failTextColor : successTextColor;
+				}
+		}
+	
 		public override void EndMenu()
 		{
 				base.EndMenu();	
