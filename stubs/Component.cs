@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour (the Unity engine is not
-// available here): component lookups, enabled state, coroutines and Invoke.
+// available here): component lookups, enabled state and coroutines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -34,16 +34,12 @@ namespace UnityEngine
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public Component[] GetComponents(Type type) { return go.GetComponents(type); }
 		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-		public Component GetComponentInChildren(Type type) { return go.GetComponentInChildren(type); }
-		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public Component[] GetComponentsInChildren(Type type) { return go.GetComponentsInChildren(type); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return go.GetComponentsInChildren(type, includeInactive); }
 		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
-		public bool CompareTag(string t) { return go.tag == t; }
 		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-		public void BroadcastMessage(string methodName, object value) { go.BroadcastMessage(methodName, value); }
 
 		internal override void DestroyNow()
 		{
@@ -83,7 +79,6 @@ namespace UnityEngine
 	{
 		internal bool awoken, started;
 		internal List<Scene.Routine> routines = new List<Scene.Routine>();
-		internal List<Scene.Invocation> invokes = new List<Scene.Invocation>();
 
 		public static void print(object message) { Debug.Log(message); }
 
@@ -95,20 +90,6 @@ namespace UnityEngine
 		{
 			return Scene.StartRoutine(this, Scene.Call(this, methodName, value) as IEnumerator);
 		}
-
-		public void StopCoroutine(string methodName) { routines.RemoveAll(r => r.method == methodName); }
-
-		public void StopAllCoroutines() { routines.Clear(); }
-
-		public void Invoke(string methodName, float time) { invokes.Add(new Scene.Invocation(methodName, Time.time + time, -1f)); }
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { invokes.Add(new Scene.Invocation(methodName, Time.time + time, repeatRate)); }
-
-		public void CancelInvoke() { invokes.Clear(); }
-
-		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
-
-		public bool IsInvoking(string methodName) { return invokes.Exists(i => i.method == methodName); }
 	}
 
 	public class YieldInstruction { }
@@ -123,8 +104,4 @@ namespace UnityEngine
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 }

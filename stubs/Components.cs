@@ -20,8 +20,6 @@ namespace UnityEngine
 		public bool loop;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
 	}
 
 	public class Font : Object { }
@@ -38,25 +36,19 @@ namespace UnityEngine
 		public Shader shader;
 		public int renderQueue = 2000;
 
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-		public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
-		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
+		public Color color { get { return Get("c_Color", Color.white); } set { SetColor("_Color", value); } }
+		public Texture mainTexture { get { return Get<Texture>("t_MainTex", null); } set { SetTexture("_MainTex", value); } }
+		public Vector2 mainTextureScale { get { return Get("s_MainTex", new Vector2(1f, 1f)); } set { SetTextureScale("_MainTex", value); } }
+		public Vector2 mainTextureOffset { get { return Get("o_MainTex", Vector2.zero); } set { SetTextureOffset("_MainTex", value); } }
 
 		T Get<T>(string key, T fallback) { object v; return properties.TryGetValue(key, out v) ? (T)v : fallback; }
 
 		public void SetColor(string name, Color value) { properties["c" + name] = value; }
-		public Color GetColor(string name) { return Get("c" + name, Color.white); }
 		public void SetFloat(string name, float value) { properties["f" + name] = value; }
-		public float GetFloat(string name) { return Get("f" + name, 0f); }
 		public void SetVector(string name, Vector4 value) { properties["v" + name] = value; }
-		public Vector4 GetVector(string name) { return Get("v" + name, new Vector4(0f, 0f, 0f, 0f)); }
 		public void SetTexture(string name, Texture value) { properties["t" + name] = value; }
-		public Texture GetTexture(string name) { return Get<Texture>("t" + name, null); }
 		public void SetTextureOffset(string name, Vector2 value) { properties["o" + name] = value; }
-		public Vector2 GetTextureOffset(string name) { return Get("o" + name, Vector2.zero); }
 		public void SetTextureScale(string name, Vector2 value) { properties["s" + name] = value; }
-		public Vector2 GetTextureScale(string name) { return Get("s" + name, new Vector2(1f, 1f)); }
 	}
 
 	public class Mesh : Object
@@ -167,16 +159,12 @@ namespace UnityEngine
 
 		public Vector3 ScreenToWorldPoint(Vector3 s) { return ViewportToWorldPoint(new Vector3(s.x / pixelWidth, s.y / pixelHeight, s.z)); }
 
-		public Vector3 ScreenToViewportPoint(Vector3 s) { return new Vector3(s.x / pixelWidth, s.y / pixelHeight, s.z); }
-
 		public Ray ScreenPointToRay(Vector3 s)
 		{
 			Vector3 near = ScreenToWorldPoint(new Vector3(s.x, s.y, nearClipPlane));
 			Vector3 dir = orthographic ? transform.forward : (near - transform.position).normalized;
 			return new Ray(near, dir);
 		}
-
-		public Ray ViewportPointToRay(Vector3 v) { return ScreenPointToRay(new Vector3(v.x * pixelWidth, v.y * pixelHeight, 0f)); }
 	}
 
 
@@ -202,12 +190,6 @@ namespace UnityEngine
 		public void Pause() { isPlaying = false; }
 	}
 
-	public class AudioListener : Behaviour
-	{
-		public static float volume = 1f;
-		public static bool pause;
-	}
-
 	public class Animation : Behaviour
 	{
 		public bool isPlaying { get; private set; }
@@ -229,15 +211,9 @@ namespace UnityEngine
 
 		public static int StringToHash(string name) { return name.GetHashCode(); }
 
-		public void SetBool(string name, bool value) { SetBool(StringToHash(name), value); }
 		public void SetBool(int id, bool value) { parameters[id] = value; }
-		public bool GetBool(string name) { return GetBool(StringToHash(name)); }
-		public bool GetBool(int id) { object v; return parameters.TryGetValue(id, out v) && (bool)v; }
-		public void SetFloat(string name, float value) { SetFloat(StringToHash(name), value); }
 		public void SetFloat(int id, float value) { parameters[id] = value; }
-		public float GetFloat(int id) { object v; return parameters.TryGetValue(id, out v) ? (float)v : 0f; }
 		public void SetTrigger(string name) { parameters[StringToHash(name)] = true; }
-		public void SetInteger(string name, int value) { parameters[StringToHash(name)] = value; }
 		public void StopPlayback() { }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
 	}
@@ -294,17 +270,6 @@ namespace UnityEngine
 		public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(transform.lossyScale, size)); } }
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-	}
-
-	public class MeshCollider : Collider
-	{
-		public Mesh sharedMesh;
-	}
-
 	public struct ContactPoint
 	{
 		public Vector3 point { get; set; }
@@ -324,8 +289,6 @@ namespace UnityEngine
 	}
 
 
-	public enum ForceMode { Force, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity, centerOfMass;
@@ -333,11 +296,6 @@ namespace UnityEngine
 		public float mass = 1f, drag, angularDrag = 0.05f;
 		public RigidbodyConstraints constraints;
 
-		public void AddForce(Vector3 force) { velocity += force / mass; }
-		public void AddForce(Vector3 force, ForceMode mode) { velocity += mode == ForceMode.VelocityChange || mode == ForceMode.Acceleration ? force : force / mass; }
-		public void AddTorque(Vector3 torque) { angularVelocity += torque / mass; }
-		public void Sleep() { velocity = angularVelocity = Vector3.zero; }
-		public void WakeUp() { }
 	}
 
 	public struct RaycastHit
@@ -353,15 +311,7 @@ namespace UnityEngine
 	// No physics runs here: rays hit nothing; the host does the hit test and hands the touch on.
 	public static class Physics
 	{
-		public static bool Raycast(Vector3 origin, Vector3 direction) { return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { return false; }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { hit = new RaycastHit(); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance, int layerMask) { hit = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hit) { hit = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { hit = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hit, float distance, int layerMask) { hit = new RaycastHit(); return false; }
-		public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
-		public static RaycastHit[] RaycastAll(Ray ray, float distance) { return new RaycastHit[0]; }
 		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask) { return new RaycastHit[0]; }
 	}
 
@@ -403,7 +353,6 @@ namespace UnityEngine
 		public Color startColor = Color.white;
 		public bool isPlaying { get; private set; }
 		public bool isPaused { get; private set; }
-		public bool isStopped { get { return !isPlaying && !isPaused; } }
 		public int particleCount { get; private set; }
 
 		public void Play() { Play(true); }
@@ -415,7 +364,6 @@ namespace UnityEngine
 		public void Clear() { Clear(true); }
 		public void Clear(bool withChildren) { particleCount = 0; }
 		public void Emit(int count) { particleCount += count; }
-		public void Simulate(float t) { Simulate(t, true, true); }
 		public void Simulate(float t, bool withChildren, bool restart) { time = restart ? t : time + t; isPlaying = false; isPaused = true; }
 	}
 }

@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -15,10 +14,8 @@ namespace UnityEngine
 
 		public static float time { get { return now; } }
 		public static float deltaTime { get { return delta; } }
-		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1f;
 		public static float timeSinceLevelLoad { get { return now - levelStart; } }
-		public static float realtimeSinceStartup { get { return now; } }
 		public static int frameCount { get { return frames; } }
 	}
 
@@ -32,7 +29,6 @@ namespace UnityEngine
 	{
 		public bool allowSceneActivation = true;
 		public bool isDone { get { return true; } }
-		public float progress { get { return 1f; } }
 	}
 
 	public static class Application
@@ -45,8 +41,6 @@ namespace UnityEngine
 
 		public static string loadedLevelName { get { return levelName; } }
 		public static int loadedLevel { get { return levelIndex; } }
-		public static bool isEditor { get { return false; } }
-		public static bool isPlaying { get { return true; } }
 
 		// <ApplicationData>/<company>/<product>, as the player keeps it; XDG_CONFIG_HOME moves it.
 		public static string persistentDataPath
@@ -58,8 +52,6 @@ namespace UnityEngine
 				return path;
 			}
 		}
-
-		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
 
 		// No scene is built (scenes are not part of the scripts): the level's name is set, the
 		// objects not kept by DontDestroyOnLoad go, and the load is logged.
@@ -86,58 +78,15 @@ namespace UnityEngine
 
 	public static class PlayerPrefs
 	{
-		static Dictionary<string, string> values;
-
-		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
-
-		static Dictionary<string, string> Values
-		{
-			get
-			{
-				if (values != null) return values;
-				values = new Dictionary<string, string>();
-				if (File.Exists(FilePath))
-					foreach (string line in File.ReadAllLines(FilePath))
-					{
-						int tab = line.IndexOf('\t');
-						if (tab > 0) values[Unescape(line.Substring(0, tab))] = Unescape(line.Substring(tab + 1));
-					}
-				return values;
-			}
-		}
-
-		static string Escape(string s) { return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r"); }
-
-		static string Unescape(string s)
-		{
-			StringBuilder b = new StringBuilder();
-			for (int i = 0; i < s.Length; i++)
-			{
-				if (s[i] != '\\' || i + 1 == s.Length) { b.Append(s[i]); continue; }
-				char c = s[++i];
-				b.Append(c == 't' ? '\t' : c == 'n' ? '\n' : c == 'r' ? '\r' : c);
-			}
-			return b.ToString();
-		}
+		static readonly Dictionary<string, string> Values = new Dictionary<string, string>();
 
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return Values.TryGetValue(key, out v) ? v : defaultValue; }
 		public static void SetString(string key, string value) { Values[key] = value ?? ""; }
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue) { int v; return int.TryParse(GetString(key, null), out v) ? v : defaultValue; }
-		public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); }
 		public static void DeleteAll() { Values.Clear(); }
 
-		public static void Save()
-		{
-			StringBuilder b = new StringBuilder();
-			foreach (KeyValuePair<string, string> kv in Values) b.Append(Escape(kv.Key)).Append('\t').Append(Escape(kv.Value)).Append('\n');
-			File.WriteAllText(FilePath, b.ToString());
-		}
-
-		internal static void Reset() { values = null; }
+		internal static void Reset() { Values.Clear(); }
 	}
 
 	public class TextAsset : Object
@@ -145,7 +94,6 @@ namespace UnityEngine
 		readonly string content;
 		public TextAsset(string text) { content = text; }
 		public string text { get { return content; } }
-		public byte[] bytes { get { return Encoding.UTF8.GetBytes(content); } }
 		public override string ToString() { return content; }
 	}
 
@@ -182,15 +130,10 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Host.Write(message == null ? "Null" : message.ToString()); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { Host.Write("Error: " + message); }
 		public static void LogException(Exception e) { Host.Write("Exception: " + e); }
 		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void Break() { }
 	}
 
 	// Plays the engine's part for the host program and the tests.
@@ -206,7 +149,7 @@ namespace UnityEngine
 			if (Output != null) Output.WriteLine(line);
 		}
 
-		// Runs one frame of the given length: Start, FixedUpdate, Update, Invoke and coroutines,
+		// Runs one frame of the given length: Start, FixedUpdate, Update, coroutines,
 		// LateUpdate, OnGUI, then the destroys and level loads that wait for the end of the frame.
 		public static void Frame(float seconds)
 		{
@@ -237,8 +180,6 @@ namespace UnityEngine
 			Input.mouse[button] = down;
 		}
 
-		public static void SetTouches(params Touch[] touches) { Input.touchList = touches; }
-
 		// A GUI.Button with this text answers true once, in the next frame's OnGUI.
 		public static void PressButton(string text) { GUI.pressed.Add(text); }
 
@@ -250,6 +191,7 @@ namespace UnityEngine
 			Application.Reset();
 			PlayerPrefs.Reset();
 			Screen.Reset();
+			SystemInfo.Reset();
 			QualitySettings.Reset();
 			RenderSettings.Reset();
 			Gizmos.Reset();

@@ -104,14 +104,6 @@ namespace UnityEngine
 
 		public T[] GetComponents<T>() { return Cast<T>(GetComponents(typeof(T))); }
 
-		public Component GetComponentInChildren(Type type)
-		{
-			Component[] all = GetComponentsInChildren(type);
-			return all.Length > 0 ? all[0] : null;
-		}
-
-		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
-
 		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
 
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
@@ -141,20 +133,12 @@ namespace UnityEngine
 			return result;
 		}
 
-		public bool CompareTag(string t) { return tag == t; }
-
 		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 
 		public void SendMessage(string methodName, object value)
 		{
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour) Scene.Call((MonoBehaviour)c, methodName, value);
-		}
-
-		public void BroadcastMessage(string methodName, object value)
-		{
-			foreach (Component c in GetComponentsInChildren(typeof(MonoBehaviour)))
-				Scene.Call((MonoBehaviour)c, methodName, value);
 		}
 
 		public static GameObject Find(string name)

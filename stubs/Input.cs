@@ -22,10 +22,8 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKey(string name) { return keys.Contains(KeyFromName(name)); }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-		public static bool GetKeyDown(string name) { return keysDown.Contains(KeyFromName(name)); }
 		public static bool GetButton(string name) { return buttons.Contains(name); }
 		public static float GetAxis(string name) { float v; return axes.TryGetValue(name, out v) ? v : 0f; }
-		public static float GetAxisRaw(string name) { return GetAxis(name); }
 		public static bool GetMouseButton(int button) { return mouse[button]; }
 		public static bool GetMouseButtonDown(int button) { return mouseDown[button]; }
 		public static bool GetMouseButtonUp(int button) { return mouseUp[button]; }
@@ -33,7 +31,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return mousePos; } }
 		public static Touch[] touches { get { return (Touch[])touchList.Clone(); } }
 		public static int touchCount { get { return touchList.Length; } }
-		public static Touch GetTouch(int index) { return touchList[index]; }
 		public static Vector3 acceleration { get { return accel; } }
 		public static string[] GetJoystickNames() { return (string[])joysticks.Clone(); }
 
@@ -107,15 +104,11 @@ namespace UnityEngine
 
 		public static Color color = Color.white;
 		public static GUISkin skin;
-		public static int depth;
-		public static bool enabled = true;
 
 		public static bool Button(Rect position, string text)
 		{
 			return pressed.Remove(text);
 		}
-
-		public static bool Button(Rect position, Texture image) { return false; }
 
 		public static string TextField(Rect position, string text) { return text; }
 		public static string TextField(Rect position, string text, int maxLength)

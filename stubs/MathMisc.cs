@@ -17,19 +17,8 @@ namespace UnityEngine
         public float width { get => m_width; set => m_width = value; }
         public float height { get => m_height; set => m_height = value; }
 
-        public float xMin => m_x;
-        public float yMin => m_y;
-        public float xMax => m_x + m_width;
-        public float yMax => m_y + m_height;
-
-        /// <summary>True when the point lies inside (right and bottom edges excluded).</summary>
-        public bool Contains(Vector2 point) =>
-            point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-
-        public static bool operator ==(Rect a, Rect b) => a.m_x == b.m_x && a.m_y == b.m_y && a.m_width == b.m_width && a.m_height == b.m_height;
-        public static bool operator !=(Rect a, Rect b) => !(a == b);
-        public bool Equals(Rect other) => this == other;
-        public override bool Equals(object obj) => obj is Rect r && this == r;
+        public bool Equals(Rect other) => m_x == other.m_x && m_y == other.m_y && m_width == other.m_width && m_height == other.m_height;
+        public override bool Equals(object obj) => obj is Rect r && Equals(r);
         public override int GetHashCode() => HashCode.Combine(m_x, m_y, m_width, m_height);
 
         public override string ToString() =>
@@ -43,16 +32,6 @@ namespace UnityEngine
         public float m10, m11, m12, m13;
         public float m20, m21, m22, m23;
         public float m30, m31, m32, m33;
-
-        public static Matrix4x4 identity
-        {
-            get
-            {
-                Matrix4x4 m = new Matrix4x4();
-                m.m00 = m.m11 = m.m22 = m.m33 = 1f;
-                return m;
-            }
-        }
 
         public float this[int row, int column]
         {
@@ -85,14 +64,6 @@ namespace UnityEngine
                     default: throw new IndexOutOfRangeException("Invalid matrix index " + index);
                 }
             }
-        }
-
-        /// <summary>Translation, rotation and scale: a point is scaled, then rotated, then moved.</summary>
-        public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
-        {
-            Matrix4x4 m = new Matrix4x4();
-            m.SetTRS(pos, q, s);
-            return m;
         }
 
         /// <summary>Makes this a translation, rotation and scale matrix.</summary>
@@ -147,25 +118,6 @@ namespace UnityEngine
             m00 * p.x + m01 * p.y + m02 * p.z + m03,
             m10 * p.x + m11 * p.y + m12 * p.z + m13,
             m20 * p.x + m21 * p.y + m22 * p.z + m23);
-
-        /// <summary>Transforms a direction (no translation).</summary>
-        public Vector3 MultiplyVector(Vector3 v) => new Vector3(
-            m00 * v.x + m01 * v.y + m02 * v.z,
-            m10 * v.x + m11 * v.y + m12 * v.z,
-            m20 * v.x + m21 * v.y + m22 * v.z);
-
-        public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
-        {
-            Matrix4x4 r = new Matrix4x4();
-            for (int row = 0; row < 4; row++)
-                for (int col = 0; col < 4; col++)
-                {
-                    float s = 0f;
-                    for (int k = 0; k < 4; k++) s += a[row, k] * b[k, col];
-                    r[row, col] = s;
-                }
-            return r;
-        }
 
         public override string ToString()
         {
@@ -256,8 +208,6 @@ namespace UnityEngine
             Encapsulate(bounds.center + bounds.extents);
         }
 
-        public static bool operator ==(Bounds a, Bounds b) => a.m_Center == b.m_Center && a.m_Extents == b.m_Extents;
-        public static bool operator !=(Bounds a, Bounds b) => !(a == b);
         public bool Equals(Bounds other) => m_Center.Equals(other.m_Center) && m_Extents.Equals(other.m_Extents);
         public override bool Equals(object obj) => obj is Bounds b && Equals(b);
         public override int GetHashCode() => HashCode.Combine(m_Center, m_Extents);
@@ -272,11 +222,6 @@ namespace UnityEngine
         private Vector3 m_Direction;
 
         public Ray(Vector3 origin, Vector3 direction) { m_Origin = origin; m_Direction = direction.normalized; }
-
-        public Vector3 origin { get => m_Origin; set => m_Origin = value; }
-        public Vector3 direction { get => m_Direction; set => m_Direction = value.normalized; }
-
-        public Vector3 GetPoint(float distance) => m_Origin + m_Direction * distance;
 
         public override string ToString() => "Origin: " + m_Origin + ", Dir: " + m_Direction;
     }
@@ -302,11 +247,6 @@ namespace UnityEngine
             // The layer InputManager and its receivers use by default.
             { "Input", 8 },
         };
-
-        public int value { get; set; }
-
-        public static implicit operator int(LayerMask mask) => mask.value;
-        public static implicit operator LayerMask(int intVal) => new LayerMask { value = intVal };
 
         /// <summary>The layer's number; -1 for a name no layer has.</summary>
         public static int NameToLayer(string layerName) =>

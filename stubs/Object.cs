@@ -51,8 +51,6 @@ namespace UnityEngine
 			Scene.QueueDestroy(obj, Time.time + t);
 		}
 
-		public static void DestroyImmediate(Object obj) { if (IsAlive(obj)) obj.DestroyNow(); }
-
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject;
@@ -61,8 +59,6 @@ namespace UnityEngine
 		}
 
 		public static Object Instantiate(Object original) { return Scene.Clone(original, null, null); }
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Scene.Clone(original, position, rotation); }
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Scene.Clone(original, null, null); }
 

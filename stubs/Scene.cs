@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop (the Unity engine is not available here): the
-// objects of the scene, the lifecycle messages found by reflection, coroutines, Invoke,
+// objects of the scene, the lifecycle messages found by reflection, coroutines,
 // Destroy at the end of the frame, and Instantiate's copy of an object tree.
 using System;
 using System.Collections;
@@ -13,17 +13,9 @@ namespace UnityEngine
 		internal sealed class Routine
 		{
 			public IEnumerator body;
-			public string method;
 			public object waitFor;
 			public float resumeAt;
 			public bool done;
-		}
-
-		internal sealed class Invocation
-		{
-			public string method;
-			public float at, repeat;
-			public Invocation(string method, float at, float repeat) { this.method = method; this.at = at; this.repeat = repeat; }
 		}
 
 		static readonly List<GameObject> objects = new List<GameObject>();
@@ -185,7 +177,6 @@ namespace UnityEngine
 				foreach (MonoBehaviour mb in Behaviours())
 				{
 					if (mb.destroyed || mb.go == null || !mb.go.activeInHierarchy) continue;
-					StepInvokes(mb);
 					StepRoutines(mb);
 				}
 				Each("LateUpdate");
@@ -199,16 +190,6 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour mb in Behaviours())
 				if (mb.started && Runs(mb)) Message(mb, message);
-		}
-
-		static void StepInvokes(MonoBehaviour mb)
-		{
-			foreach (Invocation i in mb.invokes.ToArray())
-			{
-				if (Time.time < i.at || !Runs(mb)) continue;
-				if (i.repeat < 0f) mb.invokes.Remove(i); else i.at += Mathf.Max(i.repeat, 0.0001f);
-				Call(mb, i.method, null);
-			}
 		}
 
 		internal static Coroutine StartRoutine(MonoBehaviour mb, IEnumerator body)
@@ -340,7 +321,6 @@ namespace UnityEngine
 					mb.awoken = false;
 					mb.started = false;
 					mb.routines = new List<Routine>();
-					mb.invokes = new List<Invocation>();
 				}
 				copy.components.Add(cc);
 				map[c] = cc;

@@ -68,12 +68,15 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>The machine: a PC that supports image effects.</summary>
+	/// <summary>The machine: a PC unless the host sets another model; it supports image effects.</summary>
 	public static class SystemInfo
 	{
-		public static string deviceModel { get { return "PC"; } }
+		public static string deviceModel { get; set; } = "PC";
 
 		public static bool supportsImageEffects { get { return true; } }
+
+		// For Host.Reset.
+		internal static void Reset() { deviceModel = "PC"; }
 	}
 
 	/// <summary>
