@@ -8,8 +8,6 @@ using UnityEngine;
 [System.Serializable]
 public class FilgrainController : MonoBehaviour {
 
-	public Renderer grainRenderer;
-	public Color colour = Color.white;
 	public TextMesh overlayText;
 	public float fadeTime = 1;
 
@@ -56,12 +54,6 @@ public class FilgrainController : MonoBehaviour {
 		bool fading = currentFade != target;
 		currentFade = Mathf.MoveTowards(currentFade, target, Time.deltaTime / fadeTime);
 
-		if(grainRenderer != null)
-		{
-			grainRenderer.enabled = currentFade > 0;
-			colour.a = currentFade;
-			grainRenderer.material.SetColor("_Color", colour);
-		}
 		if(overlayText != null)
 		{
 			Color textColour = overlayText.color;

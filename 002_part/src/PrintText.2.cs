@@ -26,31 +26,6 @@ public partial class PrintText : MonoBehaviour
             StoredIntro = Intros[CurrentMission];
             StoredMissionDtls = MissionStuff[CurrentMission];
             TempMissionType = 0;
-            // A dogfight record is read back into the fields DogFightEdit builds it from, by the
-            // same positions: "1", mode, eight enemies, eight allies, anti-air, environment.
-            if (StoredMissionDtls.StartsWith("1") && StoredMissionDtls.Length >= 20)
-            {
-                TempMissionType = 1;
-                DogfightMode = StoredMissionDtls[1].ToString();
-                Enn1 = StoredMissionDtls[2].ToString();
-                Enn2 = StoredMissionDtls[3].ToString();
-                Enn3 = StoredMissionDtls[4].ToString();
-                Enn4 = StoredMissionDtls[5].ToString();
-                Enn5 = StoredMissionDtls[6].ToString();
-                Enn6 = StoredMissionDtls[7].ToString();
-                Enn7 = StoredMissionDtls[8].ToString();
-                Enn8 = StoredMissionDtls[9].ToString();
-                Ally1 = StoredMissionDtls[10].ToString();
-                Ally2 = StoredMissionDtls[11].ToString();
-                Ally3 = StoredMissionDtls[12].ToString();
-                Ally4 = StoredMissionDtls[13].ToString();
-                Ally5 = StoredMissionDtls[14].ToString();
-                Ally6 = StoredMissionDtls[15].ToString();
-                Ally7 = StoredMissionDtls[16].ToString();
-                Ally8 = StoredMissionDtls[17].ToString();
-                AntiAir = StoredMissionDtls[18].ToString();
-                Enviroment = StoredMissionDtls.Substring(19);
-            }
             EditingMode = true;
         }
         if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.9f, Screen.width * 0.2f, Screen.height * 0.1f), "Publish"))
