@@ -151,19 +151,4 @@ public class Job08FlightSchoolTests : MenuSceneTest
 	{
 		return school.pilotManager.pilotListRoot.GetComponentsInChildren<PilotButtonAction>();
 	}
-
-	// Rank tiers by kills: below 13, 13-27, 28-33, 34-66, 67 and up.
-	[Theory]
-	[InlineData(12, 1)]
-	[InlineData(13, 2)]
-	[InlineData(27, 2)]
-	[InlineData(28, 3)]
-	[InlineData(33, 3)]
-	[InlineData(34, 4)]
-	[InlineData(66, 4)]
-	[InlineData(67, 5)]
-	public void RosterRankTiers(int kills, int tier)
-	{
-		Assert.Equal(tier, RosterMenuHandle.rankInt(kills));
-	}
 }

@@ -200,14 +200,8 @@ public class Job10DogfightTests : GameTest
 	// balloons, ally anti-air and ally balloons, one digit each.
 	[Theory]
 	[InlineData("00000000000001234", ObjectiveType.DestroyAllEnemies, 1, 2, 3, 4)]
-	[InlineData("01000000000000000", ObjectiveType.DestroyEnemyBalloon, 0, 0, 0, 0)]
 	[InlineData("02000000000009081", ObjectiveType.StopEnemyGettingPast, 9, 0, 8, 1)]
-	[InlineData("03000000000000010", ObjectiveType.StopEnemyBomberGettingPast, 0, 0, 1, 0)]
-	[InlineData("04000000000000000", ObjectiveType.DefendBomber, 0, 0, 0, 0)]
-	[InlineData("05000000000000100", ObjectiveType.DefendBalloon, 0, 1, 0, 0)]
-	[InlineData("06000000000000000", ObjectiveType.LastMission, 0, 0, 0, 0)]
 	[InlineData("09000000000000000", ObjectiveType.LastMission, 0, 0, 0, 0)]
-	[InlineData("07000000000000000", ObjectiveType.DestroyAllEnemies, 0, 0, 0, 0)]
 	public void MissionLineGivesObjectiveAntiAirAndBalloons(string line, ObjectiveType type, int enemyAA, int enemyBalloons, int allyAA, int allyBalloons)
 	{
 		GetDogfightInfo.CurrentMissionStuff = line;

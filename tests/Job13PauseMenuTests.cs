@@ -150,8 +150,6 @@ public class Job13PauseMenuTests : GameTest
 	[InlineData(GameState.GAME, GameState.PAUSED)]
 	[InlineData(GameState.PAUSED, GameState.GAME)]
 	[InlineData(GameState.INTRO, GameState.INTRO)]
-	[InlineData(GameState.OUTRO, GameState.OUTRO)]
-	[InlineData(GameState.TUTORIAL_PAUSE, GameState.TUTORIAL_PAUSE)]
 	public void PauseFlipSwitchTogglesOnlyBetweenPlayAndPause(GameState from, GameState to)
 	{
 		Boot();

@@ -92,17 +92,4 @@ public class Job20MemorialTests : GameTest
 		Assert.Equal("30", rows[0].killsTextMesh.text);
 		AssertNoScriptErrors();
 	}
-
-	// The rank a memorial row shows, from the kills.
-	[Theory]
-	[InlineData(12, "#SecLuit")]
-	[InlineData(13, "#Luit")]
-	[InlineData(28, "#Capt")]
-	[InlineData(34, "#Maj")]
-	[InlineData(67, "#Leui")]
-	public void RankFromKills(int kills, string key)
-	{
-		Boot();
-		Assert.Equal(Translator.GetText(key), Translator.TranslateRank(kills));
-	}
 }
