@@ -118,7 +118,34 @@ public class Job10DogfightTests : GameTest
 		return dc;
 	}
 
-	static void Click()
+	// The dogfight scene as it holds its pieces: the controller, the player's plane, the ground.
+	internal static DogfightController DogfightScene()
+	{
+		DogfightController.TutorialMission = false;
+		Assets = new GameObject("Assets");
+		Assets.SetActive(false);
+		DogfightController dc = Controller();
+		PlayerPlane();
+		GameObject ground = new GameObject("Ground");
+		ground.tag = "Ground";
+		ground.AddComponent<BoxCollider>();
+		return dc;
+	}
+
+	internal static SpecificPlaneController[] EnemyPlanes()
+	{
+		return System.Array.FindAll(Object.FindObjectsOfType<SpecificPlaneController>(), p => !p.AlliesTrueEnemiesFalse);
+	}
+
+	// The plane hit by a gun ("PC" the player's, "999" an enemy's) until it goes down, then
+	// meeting the ground.
+	internal static void ShootDown(SpecificPlaneController plane, string gun)
+	{
+		while (plane.Health > 0) plane.GotHit(1, gun);
+		plane.ColliderObject.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = GameObject.Find("Ground").GetComponent<BoxCollider>() });
+	}
+
+	internal static void Click()
 	{
 		Host.SetMouse(0, true, Vector3.zero);
 		Host.Frame(1f / 30f);
@@ -141,20 +168,13 @@ public class Job10DogfightTests : GameTest
 		Job09DiaryBriefingTests.NewSave(0);
 		Diary.LoadMissionEntry(SaveLoadData.currentSaveData.MissionUpto);
 		Job09DiaryBriefingTests.ContinueIntoMission(Make<MissionBriefing>(), "DogfightPrefabTest");
-		DogfightController.TutorialMission = false;
-		Assets = new GameObject("Assets");
-		Assets.SetActive(false);
-		DogfightController dc = Controller();
-		CorePlayerPlane player = PlayerPlane();
-		GameObject ground = new GameObject("Ground");
-		ground.tag = "Ground";
-		ground.AddComponent<BoxCollider>();
+		DogfightController dc = DogfightScene();
+		CorePlayerPlane player = Object.FindObjectOfType<CorePlayerPlane>();
 
 		Frames(30);
 		Assert.Equal(OutputStates.GameIntro, DogfightController.OutputState);
 		Assert.Equal(Translator.GetText("Int0"), DogfightController.OverlayText);
-		SpecificPlaneController[] enemies = System.Array.FindAll(
-			Object.FindObjectsOfType<SpecificPlaneController>(), p => !p.AlliesTrueEnemiesFalse);
+		SpecificPlaneController[] enemies = EnemyPlanes();
 		Assert.Equal(3, enemies.Length);
 		Click();
 		Assert.Equal(OutputStates.GamePlaying, DogfightController.OutputState);
@@ -185,12 +205,8 @@ public class Job10DogfightTests : GameTest
 			Object.FindObjectsOfType<SpecificPlaneController>(), p => p.AlliesTrueEnemiesFalse);
 		int wingmanId = wingman.PlaneID;
 		string wingmanName = SquadronRec.GetSpecificName(wingmanId);
-		Collision hitGround = new Collision { collider = ground.GetComponent<BoxCollider>() };
 		foreach (SpecificPlaneController plane in enemies.Append(wingman))
-		{
-			while (plane.Health > 0) plane.GotHit(1, plane == wingman ? "999" : "PC");
-			plane.ColliderObject.gameObject.SendMessage("OnCollisionEnter", hitGround);
-		}
+			ShootDown(plane, plane == wingman ? "999" : "PC");
 		Frames(10);
 		Assert.Equal(OutputStates.Victory, DogfightController.OutputState);
 		Assert.Equal(3, ScoreCalc.GetPlayerKills());

@@ -29,12 +29,20 @@ public class Job21EndingCreditsTests : GameTest
 	[Fact]
 	public void LastMissionEndsInTheCreditsWithTheBackersInTwoColumns()
 	{
+		// The shipped campaign's last mission, from its briefing, won.
 		Boot();
-		J7.Slot(49, 40);
-		// The last mission won, as DogfightController hands on.
-		NewsPaperScript.LastMission = true;
-		NewsPaperScript.NewsPaperState = NewsPState.LastMishorrible;
-		Application.LoadLevel("Newspaper");
+		Job09DiaryBriefingTests.NewSave(9);
+		Diary.LoadMissionEntry(9);
+		Job09DiaryBriefingTests.ContinueIntoMission(Make<MissionBriefing>(), "DogfightPrefabTest");
+		Job10DogfightTests.DogfightScene();
+		Frames(30);
+		Job10DogfightTests.Click();
+		foreach (SpecificPlaneController enemy in Job10DogfightTests.EnemyPlanes())
+			Job10DogfightTests.ShootDown(enemy, "PC");
+		Frames(50);
+		Assert.Equal(OutputStates.Victory, DogfightController.OutputState);
+		Job10DogfightTests.Click();
+		Assert.Equal("Newspaper", Application.loadedLevelName);
 		NewsPaperScript paper = Make<NewsPaperScript>();
 		paper.TextObject = J7.Text();
 		Frames(1);
