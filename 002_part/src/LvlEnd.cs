@@ -198,9 +198,8 @@ public class LvlEnd : MonoBehaviour
 		}
 		
 		MedalGet.MedalGotType = CharRec.AddMedalPoint(GlobalVars.PlayerSellected);
-		ZenraviaScenes.ZenraviaState = 0;
-		if(CharRec.GetPlayerRankInt(GlobalVars.PlayerSellected) > rankBefore)
-			ZenraviaScenes.ZenraviaState = CharRec.GetPlayerRankInt(GlobalVars.PlayerSellected);
+		int rankAfter = CharRec.GetPlayerRankInt(GlobalVars.PlayerSellected);
+		ZenraviaScenes.ZenraviaState = rankAfter > rankBefore ? rankAfter : 0;
 	}
     
 }
