@@ -85,6 +85,20 @@ public class Job07PilotCreationTests : MenuSceneTest
 		Character pilot = Assert.Single(SavedSlot(0).characters);
 		Assert.Equal("Lily Ashwo", pilot.name);
 		Assert.Equal(new[] { 40, 30, 20, 10 }, pilot.skills);
+
+		// Back to the flight school and Add Pilot again: the name is reset, so Continue is hidden.
+		MobileMenuHandle school = Wired<MobileMenuHandle>();
+		school.menuName = "Flight School";
+		manager.menuHandlers.Add(school);
+		ChangeMobileMenuAction change = Make<ChangeMobileMenuAction>();
+		foreach (string menu in new[] { "Flight School", "Add Pilot" })
+		{
+			change.menuName = menu;
+			change.OnAction();
+			Frames(80);
+		}
+		Assert.Equal("", page.playerName.text);
+		Assert.False(page.continueButton.activeSelf);
 		AssertNoScriptErrors();
 	}
 

@@ -9,12 +9,12 @@ using Xunit;
 
 public class Job08FlightSchoolTests : MenuSceneTest
 {
-	// A slot just out of training: pilots Ann (5 kills, 3 dogfights), Bob and Cal (20 kills), and
+	// A slot past the tutorial: pilots Ann (5 kills, 3 dogfights), Bob and Cal (20 kills), and
 	// a squadron whose order by rank then kills is Mac, Lee, Ray, Cal (the player), Tom.
 	static void SeedSlot()
 	{
 		SaveAccount save = new SaveAccount();
-		save.TutorialProgress = 2;
+		save.TutorialProgress = 999;
 		save.TutorialsComplete = 999;
 		foreach (string name in new[] { "Ann", "Bob", "Cal" })
 			save.characters.Add(new Character { name = name });

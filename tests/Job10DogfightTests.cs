@@ -132,6 +132,16 @@ public class Job10DogfightTests : GameTest
 		return dc;
 	}
 
+	// A new pilot's first mission, from the briefing's Continue into its dogfight scene.
+	static DogfightController FirstMissionScene()
+	{
+		Boot();
+		Job09DiaryBriefingTests.NewSave(0);
+		Diary.LoadMissionEntry(SaveLoadData.currentSaveData.MissionUpto);
+		Job09DiaryBriefingTests.ContinueIntoMission(Make<MissionBriefing>(), "DogfightPrefabTest");
+		return DogfightScene();
+	}
+
 	internal static SpecificPlaneController[] EnemyPlanes()
 	{
 		return System.Array.FindAll(Object.FindObjectsOfType<SpecificPlaneController>(), p => !p.AlliesTrueEnemiesFalse);
@@ -164,11 +174,7 @@ public class Job10DogfightTests : GameTest
 	[Fact]
 	public void ControlsPauseAndShootingDownEveryEnemyWinsTheMission()
 	{
-		Boot();
-		Job09DiaryBriefingTests.NewSave(0);
-		Diary.LoadMissionEntry(SaveLoadData.currentSaveData.MissionUpto);
-		Job09DiaryBriefingTests.ContinueIntoMission(Make<MissionBriefing>(), "DogfightPrefabTest");
-		DogfightController dc = DogfightScene();
+		DogfightController dc = FirstMissionScene();
 		CorePlayerPlane player = Object.FindObjectOfType<CorePlayerPlane>();
 
 		Frames(30);
@@ -233,6 +239,25 @@ public class Job10DogfightTests : GameTest
 		Assert.Equal(3, saved.characters[0].kills.Sum());
 		Assert.Contains(saved.DeadRosterMembersAndPlayers, d => d.name == wingmanName);
 		AssertNoScriptErrors();
+	}
+
+	// Wheels down on the ground with the plane still whole: a ditch, counted with the mission.
+	[Fact]
+	public void LandingInOnePieceDitchesAndTheRecordCountsTheMissionAndTheDitch()
+	{
+		FirstMissionScene();
+		Weels wheels = Object.FindObjectOfType<CorePlayerPlane>().gameObject.AddComponent<Weels>();
+		Frames(30);
+		Click();
+		wheels.SendMessage("OnTriggerEnter", GameObject.Find("Ground").GetComponent<BoxCollider>());
+		Frames(100);
+		Assert.Equal(OutputStates.Ditch, DogfightController.OutputState);
+		Assert.StartsWith("You ditched your plane", DogfightController.OverlayText);
+		Frames(40);
+		Click();
+		Job15to17AfterMissionTests.ThroughCasualtiesTo("RosterMenu");
+		Character pilot = Job15to17AfterMissionTests.ReadSlot().characters[0];
+		Assert.Equal(new[] { 1, 1 }, new[] { pilot.dogfightMissions, pilot.ditches });
 	}
 
 	// The mission line: character 1 is the objective; 13 to 16 the enemy anti-air, enemy

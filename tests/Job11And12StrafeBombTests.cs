@@ -241,6 +241,8 @@ public class Job11And12StrafeBombTests : GameTest
 		Assert.Equal("2 / 2", ScoreCalcBombing.GetHitRatio());
 
 		EndsWith(s, EndingTypes.BombVic);
+		Job15to17AfterMissionTests.ThroughCasualtiesTo("RosterMenu");
+		Assert.Equal(1, Job15to17AfterMissionTests.ReadSlot().characters[0].bombingMissions);
 	}
 
 	// A layout with pieces at z 0, 5 and 30, in the weather given.

@@ -320,6 +320,8 @@ public class Job15to17AfterMissionTests : GameTest
 		Frames(1);
 		Assert.Equal(officer.GetLineBreaks(Translator.GetText(key)), officer.ZenraviaText.text);
 		ClickOn("RosterMenu");
+		Character pilot = ReadSlot().characters[0];
+		Assert.Equal(1, outcome == "promoted" ? pilot.dogfightMissions : pilot.strafingMissions);
 		AssertNoScriptErrors();
 	}
 

@@ -49,6 +49,8 @@ public class AddPilotHandle : MobileMenuHandle
 		if(playerName!=null)
 		{
 			playerName.text = defaultName;
+			HideMenuButtons();
+			ShowMenuButtons();
 		}
 		
 		if(mobileMenuManager!=null)

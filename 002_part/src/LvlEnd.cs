@@ -166,15 +166,21 @@ public class LvlEnd : MonoBehaviour
 	
 	/// <summary>
 	/// Applies a finished mission's results to the pilot; the PC end screen and the mobile flight
-	/// log both call it, once a mission. Kills and lost wingmen are saved for a dogfight only, the
-	/// one mission that sets them up (ScoreCalc.SetupMatch). ZenraviaState becomes the rank number
-	/// the mission's kills reach (1 ace, 2 Lieutenant, 3 Captain, 4 Major, 5 Lieutenant Colonel),
-	/// or 0 when they reach none.
+	/// log both call it, once a mission. The mission, and a ditch, are counted for the player.
+	/// Kills and lost wingmen are saved for a dogfight only, the one mission that sets them up
+	/// (ScoreCalc.SetupMatch). ZenraviaState becomes the rank number the mission's kills reach
+	/// (1 ace, 2 Lieutenant, 3 Captain, 4 Major, 5 Lieutenant Colonel), or 0 when they reach none.
 	/// </summary>
 	static public void ApplyMissionResults()
 	{
 		int rankBefore = CharRec.GetPlayerRankInt(GlobalVars.PlayerSellected);
 		int missionType = Diary.GetMissionType();
+		// The player's record counts 0 dogfight, 1 strafing, 2 bombing; the mission line's 1 is
+		// bombing, 2 strafing.
+		CharRec.AddMissionComplete(GlobalVars.PlayerSellected, missionType == 0 ? 0 : 3 - missionType);
+		// Only a dogfight ditches, and its SaveandReset below clears the flag.
+		if(ScoreCalc.Ditched)
+			CharRec.AddDitchDown(GlobalVars.PlayerSellected);
 		if(missionType == 2)
 		{
 			ZenraviaScenes.NewFailedMiss = !ScoreCalcStrafing.Success();

@@ -689,12 +689,13 @@ public class MainMenu : MainMenuparent
             ButtonSellected = 0;
             DogfightController.TutorialMission = false;
             for (int i = 0; i < MainMenuButtonsReset.Length; i++) MainMenuButtonsReset[i].Reset();
-            // A pilot's first join plays the Zenravia scene and marks the pilot as having joined.
-            // Later joins go straight to the roster.
+            // A pilot's first join plays the Zenravia scene and marks (and saves) the pilot as
+            // having joined. Later joins go straight to the roster.
             if (!SaveLoadData.currentSaveData.characters[PilotButtonHit].HasJoinedBefore)
             {
                 ZenraviaScenes.zenraviaPopsUp = true;
                 SaveLoadData.currentSaveData.characters[PilotButtonHit].HasJoinedBefore = true;
+                CharRec.SaveToPreffs();
                 Application.LoadLevel("ZenraviaScenes");
             }
             else
