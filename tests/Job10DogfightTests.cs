@@ -258,6 +258,7 @@ public class Job10DogfightTests : GameTest
 		Job15to17AfterMissionTests.ThroughCasualtiesTo("RosterMenu");
 		Character pilot = Job15to17AfterMissionTests.ReadSlot().characters[0];
 		Assert.Equal(new[] { 1, 1 }, new[] { pilot.dogfightMissions, pilot.ditches });
+		AssertNoScriptErrors();
 	}
 
 	// The mission line: character 1 is the objective; 13 to 16 the enemy anti-air, enemy
