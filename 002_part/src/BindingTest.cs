@@ -461,12 +461,12 @@ public class BindingTest : MonoBehaviour
 			saveLoadSettings.currentSettingsData.newkeyBindingsSec[5].axisIDIf = "Axis4";
 			saveLoadSettings.currentSettingsData.newkeyBindingsSec[5].postivieIfAxis = true;
 			saveLoadSettings.currentSettingsData.newkeyBindingsPrime[6].inputTypeUsed = inputType.key;
-			saveLoadSettings.currentSettingsData.newkeyBindingsPrime[6].keyIfKey = KeyCode.Keypad8;
+			saveLoadSettings.currentSettingsData.newkeyBindingsPrime[6].keyIfKey = KeyCode.Keypad4;
 			saveLoadSettings.currentSettingsData.newkeyBindingsSec[6].inputTypeUsed = inputType.joystick;
 			saveLoadSettings.currentSettingsData.newkeyBindingsSec[6].axisIDIf = "Axis3";
 			saveLoadSettings.currentSettingsData.newkeyBindingsSec[6].postivieIfAxis = false;
 			saveLoadSettings.currentSettingsData.newkeyBindingsPrime[7].inputTypeUsed = inputType.key;
-			saveLoadSettings.currentSettingsData.newkeyBindingsPrime[7].keyIfKey = KeyCode.Keypad2;
+			saveLoadSettings.currentSettingsData.newkeyBindingsPrime[7].keyIfKey = KeyCode.Keypad6;
 			saveLoadSettings.currentSettingsData.newkeyBindingsSec[7].inputTypeUsed = inputType.joystick;
 			saveLoadSettings.currentSettingsData.newkeyBindingsSec[7].axisIDIf = "Axis3";
 			saveLoadSettings.currentSettingsData.newkeyBindingsSec[7].postivieIfAxis = true;
