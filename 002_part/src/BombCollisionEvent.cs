@@ -163,9 +163,9 @@ public class BombCollisionEvent : MonoBehaviour
                     var distance = Vector3.Distance(transform.position, receivers[0].transform.position);
                     if(distance < spashRadius)
                     {
-                        // Damage grows with distance: at radius 5 and damage 50, a receiver 2
-                        // units away takes 20 and one at 4 units takes 40.
-                        receivers[0].TakeDamage(Mathf.RoundToInt(splashDamage * (distance * inverseRadius)));
+                        // Damage falls with distance: at radius 5 and damage 50, a receiver 2
+                        // units away takes 30 and one at 4 units takes 10.
+                        receivers[0].TakeDamage(Mathf.RoundToInt(splashDamage * (1f - distance * inverseRadius)));
                         // Scoring counts each enemy inside the radius, so one bomb can score
                         // several times.
                         ScoreCalcBombing.BombLanded(enemies[i].bombingEnemyType, enemies[i].bombingEnemyName);
