@@ -16,7 +16,7 @@ public class CalculateAngle : MonoBehaviour
 		Vector3 val5 = val2 - val;
 		Vector3 normalized = val4.normalized;
 		Vector3 normalized2 = val5.normalized;
-		float num = Vector3.Dot(normalized, normalized2);
+		float num = Mathf.Clamp(Vector3.Dot(normalized, normalized2), -1f, 1f);
 		return Mathf.Acos(num);
 	}
 
