@@ -65,6 +65,7 @@ public class CameraSituation : MonoBehaviour {
 			if ( !(BindingTest.GetInput(InputRequest.TOGGLEPOV) <= 0.5f) && !(TimeSwitch >= 0) ) {
 				TimeSwitch = 0.5f;
 				POVMode = true;
+				av = 1;
 				var pitch = 359;
 				var pitchAngles = POVCam.localEulerAngles;
 				pitchAngles.x = pitch;
