@@ -254,9 +254,9 @@ public class ControllerNavigationController : MonoBehaviour{
 				}
 			if(removeIndex >= 0)
 			{
-				// Example: history A B C D with B pressed. RemoveRange(1, 2) leaves A D, then B is
-				// appended, giving A D B.
-				GlobalVars.buttonPressHistory.RemoveRange(removeIndex, GlobalVars.buttonPressHistory.Count - (removeIndex + 1));
+				// Example: history A B C D with B pressed. RemoveRange(1, 3) leaves A, then B is
+				// appended, giving A B.
+				GlobalVars.buttonPressHistory.RemoveRange(removeIndex, GlobalVars.buttonPressHistory.Count - removeIndex);
 				GlobalVars.buttonPressHistory.Add(item.uniqueName);
 			}
 			else
