@@ -17,6 +17,7 @@ public float  FadeSpeed = 2f;
 public Color  RedCol;
 public Color  Black;
 public bool  BlackNotRed;
+private bool  LossReported;
 
 public virtual void  Start (){
 	Fade=0;	//Starts the fadein process to turn up the rendering visibilty of the script attached item (easiest to have a massive cube staring you in the face whilst you move)
@@ -49,9 +50,12 @@ public virtual void  Update (){
 			else {
 				Fade = 1;
 				Crashing = false;
-				// Fade stays at 1 and FadeOut stays true, so PlayerKilled is called again on every
-				// later frame.
-				DogfightController.PlayerKilled();	//end the mission and provide a loss
+				// Fade stays at 1 and FadeOut stays true, so PlayerKilled is only called on the
+				// first frame that reaches full opacity.
+				if (!LossReported) {
+					LossReported = true;
+					DogfightController.PlayerKilled();	//end the mission and provide a loss
+				}
 			}
 	}
 	FadeInObject.material.color = new Color (FadeInObject.material.color.r,FadeInObject.material.color.g,FadeInObject.material.color.b,Fade);
