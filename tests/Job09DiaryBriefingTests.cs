@@ -114,8 +114,8 @@ public class Job09DiaryBriefingTests : GameTest
 		diary.nonImageTextLocation = Text("page");
 		diary.imageTextLocation = Text("beside photo");
 		diary.imageRenderer = Make<MeshRenderer>("photo");
-		diary.nonTextBottomLeft = diary.textBottomLeft = At(1000, 0);
-		diary.nonTextUpRight = diary.textUpRight = At(0, 1000);
+		diary.nonTextBottomLeft = diary.textBottomLeft = At(0, 0);
+		diary.nonTextUpRight = diary.textUpRight = At(1000, 1000);
 		MissionBrifingHandle briefing = Make<MissionBrifingHandle>();
 		briefing.menuName = "Briefing";
 		briefing.primartTargetText = Text("primary");

@@ -123,11 +123,11 @@ public class DiaryMenuHandle : MobileMenuHandle
 			//get height
 			textHeight =  (int) (nonTextUpRight.position.y - nonTextBottomLeft.position.y);
 			// get width
-			textWidth = (int) (nonTextBottomLeft.position.x - nonTextUpRight.position.x);
+			textWidth = (int) (nonTextUpRight.position.x - nonTextBottomLeft.position.x);
 			
 			imageTextHeight = (int) (textUpRight.position.y - textBottomLeft.position.y);
 			// get width
-			imageTextWidth = (int) (textBottomLeft.position.x - textUpRight.position.x);
+			imageTextWidth = (int) (textUpRight.position.x - textBottomLeft.position.x);
 			
 			
 			
