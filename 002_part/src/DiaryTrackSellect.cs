@@ -23,9 +23,9 @@ public class DiaryTrackSellect : MonoBehaviour
 	/// </summary>
 	public virtual int currentMission(int currentMissionTarg)
 	{
-		// The check excludes the last array entry, so its mission also returns 999; a negative
+		// The check covers every array entry, so only indices past the end return 999; a negative
 		// index would throw.
-		if (currentMissionTarg < musicForLevel.Length-1)
+		if (currentMissionTarg < musicForLevel.Length)
 		{
 
 			if (musicForLevel[currentMissionTarg] == 1)
