@@ -217,7 +217,7 @@ public class Job10DogfightTests : GameTest
 		Assert.Equal(OutputStates.Victory, DogfightController.OutputState);
 		Assert.Equal(3, ScoreCalc.GetPlayerKills());
 		Assert.True(LvlEnd.DogfightWon);
-		Assert.StartsWith("Victory with no losses", DogfightController.OverlayText);
+		Assert.StartsWith("Victory with losses", DogfightController.OverlayText);
 		Frames(40);
 		Click();
 		Frames(1);

@@ -362,7 +362,7 @@ public partial class DogfightController : MonoBehaviour
 				{
 					if(DefendeeKilled == true)
 					{
-						OutputState = OutputStates.Victory;
+						OutputState = OutputStates.Failure;
 					}
 					else
 					{
@@ -593,8 +593,12 @@ public partial class DogfightController : MonoBehaviour
                 OverlayText = Translator.GetRandomMissionEndMsg(1) as string;
                 LvlEnd.DogfightWon = true;
 				
-				int _tempAlliesLeft = getTargets(false).Count;//count the planees
-				if(_tempAlliesLeft > 0)
+				int _tempAlliesLeft = 0;//count the planees
+				List<CurrentTarget> _allyList = getTargets(true);
+				for(int l = 0; l < _allyList.Count; l++)
+					if(_allyList[l].objectScript != null)
+						_tempAlliesLeft++;
+				if(_tempAlliesLeft == 0 && Diary.GetAllyPilotsList() != "")
 				{
 					OverlayText = Translator.GetMissionEnding(EndingTypes.DogAllWingmenDead);
 				}
