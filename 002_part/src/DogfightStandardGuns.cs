@@ -421,6 +421,7 @@ public class DogfightStandardGuns : MonoBehaviour
 				
 				// in effect only once
 				bool shootingCheck = false;
+				IsShooting = false;
 				Target currentTarget = null;
 				
 				for(int i = 0; i < targets.Count; i++)
@@ -441,6 +442,7 @@ public class DogfightStandardGuns : MonoBehaviour
 							if(targetFacingAngle < 20)
 							{
 								shootingCheck = true;
+								IsShooting = true;
 								currentTarget = targets[i];
 								
 								// once there is one in range
