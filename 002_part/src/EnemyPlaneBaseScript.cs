@@ -102,6 +102,7 @@ public class EnemyPlaneBaseScript : MonoBehaviour
 			if (CurrentEnemy == null)
 			{
 				MovingAway = true;
+				CheckForClosestPlane();
 			}
 			else
 			{
