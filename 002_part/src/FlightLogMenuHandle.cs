@@ -344,6 +344,7 @@ public class FlightLogMenuHandle : MobileMenuHandle
 						{
 								listObjectGO.transform.parent = strafePrimaryListRoot;
 								listObjectGO.transform.localPosition = Vector3.zero;
+								strafeListObjectsCreated.Add(listObjectGO);
 				
 								listItem = listObjectGO.GetComponent<FlightLogFighterPilotItem>();
 								if ( listItem)
@@ -369,14 +370,15 @@ public class FlightLogMenuHandle : MobileMenuHandle
 				{
 						float localOffset = 0;
 						EnemyTypes[] secondaryList = ScoreCalcStrafing.GetSecondaryTargets();
-						// Strafing rows are not added to strafeListObjectsCreated, so
-						// ClearGameObjectList does not remove them on a repeat call.
+						// Strafing rows are added to strafeListObjectsCreated, so
+						// ClearGameObjectList removes them on a repeat call.
 						for ( int x = 0; x < secondaryList.Length; x++)
 						{
 								listObjectGO = Instantiate(strafeListObject) as GameObject;
 								if ( listObjectGO != null)
 								{
 										listObjectGO.transform.parent = strafeSecondaryListRoot;
+										strafeListObjectsCreated.Add(listObjectGO);
 										listObjectGO.transform.localPosition = new Vector3(0,localOffset,0);
 					
 										listItem = listObjectGO.GetComponent<FlightLogFighterPilotItem>();
