@@ -52,7 +52,7 @@ public class FollowTransform : MonoBehaviour
 			}
 			if (followRotation)
 			{
-				thisTrans.rotation = Quaternion.Inverse(transformToFollow.rotation);
+				thisTrans.rotation = transformToFollow.rotation;
 			}
 		}
 	}
