@@ -39,7 +39,7 @@ public class ForceScroll : MonoBehaviour {
             return;
 
         // Destroyed movers are cleared before the loops so a missing reference is never moved.
-        movers.Remove(null);    //remove and null references cuased by the current setup
+        movers.RemoveAll(m => m == null);    //remove and null references cuased by the current setup
 
         if (worldScroll)
         {
