@@ -80,8 +80,8 @@ public class GUIScale : MonoBehaviour
 			
 			// The two corners span the full screen width at the near clip plane, so the division
 			// by 300 makes 300 units of ObjectSize equal the visible width.
-			Vector3 aWorldCoord = CamInUse.ScreenToWorldPoint(new Vector3(0 + Screen.width*1,0+Screen.height*1,Camera.main.nearClipPlane));
-			Vector3 bWorldCoord = CamInUse.ScreenToWorldPoint(new Vector3(0 + Screen.width*0,0+Screen.height*0,Camera.main.nearClipPlane));
+			Vector3 aWorldCoord = CamInUse.ScreenToWorldPoint(new Vector3(0 + Screen.width*1,0+Screen.height*1,CamInUse.nearClipPlane));
+			Vector3 bWorldCoord = CamInUse.ScreenToWorldPoint(new Vector3(0 + Screen.width*0,0+Screen.height*0,CamInUse.nearClipPlane));
 			
 			
 			float scaleIf = (aWorldCoord.x-bWorldCoord.x)/300;
