@@ -710,7 +710,7 @@ public class GameManager : MonoBehaviour {
 			{
 				// The spawned copy is kept so that it can be destroyed when the pause ends.
 				continueObjectInstance = Instantiate(continueObject, new Vector3(0,0,0), Quaternion.identity) as Transform;
-				continueObject.gameObject.SetActive(true);
+				continueObjectInstance.gameObject.SetActive(true);
 			}
 
 			return true;
