@@ -171,8 +171,7 @@ public class GlobalVars : MonoBehaviour
 		{
 			if(saveLoadSettings.currentSettingsData.shadows == true)
 			{
-				// Shadows use quality level 1 and no shadows level 0; this is repeated below after
-				// anti-aliasing.
+				// Shadows use quality level 1 and no shadows level 0.
 				QualitySettings.SetQualityLevel(1, true);
 			}
 			else
@@ -214,15 +213,15 @@ public class GlobalVars : MonoBehaviour
 			}
 			
 			
-			// Applied again last so the quality level stays on the level matching the shadow
-			// setting.
+			// Set again only if the level differs, as setting it puts back the level's own vsync
+			// and anti-aliasing over the saved choices above.
 			if(saveLoadSettings.currentSettingsData.shadows == true)
 			{
-				QualitySettings.SetQualityLevel(1, true);
+				if(QualitySettings.GetQualityLevel() != 1) QualitySettings.SetQualityLevel(1, true);
 			}
 			else
 			{
-				QualitySettings.SetQualityLevel(0, true);
+				if(QualitySettings.GetQualityLevel() != 0) QualitySettings.SetQualityLevel(0, true);
 				
 			}
 		}
