@@ -107,8 +107,8 @@ public class InteractiveClothMeshCopy : MonoBehaviour
 			
 			point.clothVertexIndex = closts;
 			// Offset stored so the mesh vertex keeps its starting gap from the cloth vertex, e.g.
-			// cloth (1,0,0) and mesh (0.8,0,0) give (0.2,0,0).
-			point.positionAjust = ajustedClothVerts[ point.clothVertexIndex ] - rawMeshPoints[i];
+			// cloth (1,0,0) and mesh (0.8,0,0) give (-0.2,0,0).
+			point.positionAjust = rawMeshPoints[i] - ajustedClothVerts[ point.clothVertexIndex ];
 			
 			targetMeshPoints[i] = point;
 		}
