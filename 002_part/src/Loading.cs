@@ -15,8 +15,11 @@ public class Loading : MonoBehaviour
 	
 	virtual public void Update ()
 	{
-		// Starts an async load of LoadingTarget each frame while this object exists.
-		AsyncOperation async = Application.LoadLevelAsync(LoadingTarget);
-    	async.allowSceneActivation = true; 
+		// Starts an async load of LoadingTarget once while this object exists.
+		if (async == null)
+		{
+			async = Application.LoadLevelAsync(LoadingTarget);
+			async.allowSceneActivation = true; 
+		}
 	}
 }
