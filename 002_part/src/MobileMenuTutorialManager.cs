@@ -29,6 +29,7 @@ public class MobileMenuTutorialManager : MonoBehaviour
 	{
 		if ( SaveLoadData.currentSaveData != null && SaveLoadData.currentSaveData.TutorialProgress != -1 )
 		{
+			currentTutorial = null;
 			ShowTutorialStageFromIndex( SaveLoadData.currentSaveData.TutorialProgress);
 			if ( currentTutorial != null )
 			{
