@@ -128,8 +128,9 @@ public class MoveToScreen : MonoBehaviour
 			var children = GetComponentsInChildren<MoveToScreen>() as MoveToScreen[];
 			for(int i = 0; i < children.Length; i++)
 			{
-				if(children[i] != null)
+				if(children[i] != null && children[i] != this)
 				{
+					children[i].lastCamSizeX = float.NaN;
 					children[i].MoveObjects();
 				}
 			}
