@@ -12,7 +12,9 @@ void LateUpdate () {
     // Fetch all particles
     Particle[] particles = particleEmitter.particles;
     
-    // This throws an index error when the emitter has no particles.
+    // Nothing to log when the emitter has no particles.
+    if (particles.Length == 0)
+        return;
     print ("Particle" + 1 + "energy is" + particles[0].energy);
 
         if (particles[0].energy > particleEmitter.maxEnergy)
