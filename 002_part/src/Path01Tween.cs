@@ -20,10 +20,10 @@ using UnityEngine;
 			public virtual void FixedUpdate ()
 			{
 	
-				if (!(time >= 100)) {
+				if (!(time >= 10)) {
 					time = time + Time.deltaTime * Speed;
 				} else {
-				time = 100;
+				time = 10;
 				}
 
 				Vector3 pathPos = iTween.PointOnPath(iTweenPath.GetPath(Path),0.1f*time);
