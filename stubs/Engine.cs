@@ -38,6 +38,7 @@ namespace UnityEngine
 		static readonly List<string> levels = new List<string>();
 
 		public static RuntimePlatform platform = RuntimePlatform.WindowsPlayer;
+		public static bool isPlaying { get { return true; } }
 
 		public static string loadedLevelName { get { return levelName; } }
 		public static int loadedLevel { get { return levelIndex; } }

@@ -42,7 +42,7 @@ public class PathFollowerManager : BaseEnemy
 		}
 		
 		
-		if(targetPrefab != null)
+		if(targetPrefab != null && Application.isPlaying)
 		{
 			GameObject targetGO;
 			targetGO = Instantiate(targetPrefab) as GameObject;

@@ -66,7 +66,7 @@ public class PlanePathFollowerManager : BaseEnemy
 		
 		
         // If we have a prefab assigned, create it in the scene manager using the spawn positions as points
-		if (targetPrefab != null)
+		if (targetPrefab != null && Application.isPlaying)
 		{
 			// Only one wingman is spawned per manager. Without a prefab, target stays null and
 			// every movement, audio and death step below is skipped.
@@ -135,8 +135,9 @@ public class PlanePathFollowerManager : BaseEnemy
 
     public override void TakeDamage(int damage)
 	{
+		bool wasAlive = health > 0;
 		base.TakeDamage(damage);
-        if (health <= 0)
+        if (wasAlive && health <= 0)
             DeathActions();
 	}
 

@@ -94,7 +94,7 @@ public class SoldierSingleManager : BaseEnemy
 		}
 
 		// Get the soldier, and its position and animation
-		if(soldierPrefab != null)
+		if(soldierPrefab != null && Application.isPlaying)
 		{
 			// Spawn in the soldier
 			var soldierObj = Instantiate(soldierPrefab) as GameObject;
