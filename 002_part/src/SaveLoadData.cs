@@ -280,7 +280,7 @@ public class SaveLoadData : MonoBehaviour
 		currentSaveData.LastSaveDate = System.DateTime.Now.ToString();
 		SaveAccount saveAccount = new SaveAccount();
 		// The file is read only to tell a first save from a later one. On a first save,
-		// currentSaveData is replaced by new-game defaults except for Difficulty.
+		// currentSaveData is written with the new-game settings applied.
 		saveAccount = DeserializeFunc(SaveDataLocation, typeof(SaveAccount));
 		if (!RuntimeServices.EqualityOperator(saveAccount, null))
 		{
@@ -288,7 +288,7 @@ public class SaveLoadData : MonoBehaviour
 		}
 		else
 		{
-			saveAccount = new SaveAccount();
+			saveAccount = currentSaveData;
 			saveAccount.Difficulty = NewGameDifficulty;
 			saveAccount.lowestDifficulty = NewGameDifficulty;
 			saveAccount.Targets = NewGameTargets;
