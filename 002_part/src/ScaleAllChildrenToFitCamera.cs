@@ -14,8 +14,8 @@ public class ScaleAllChildrenToFitCamera : MonoBehaviour
 		if(mainCam != null)
 		{
 			var renderers = GetComponentsInChildren<Renderer>() as Renderer[];
-			// A new Bounds starts at the origin, so the world origin is always inside the total.
-			var totalBounds = new Bounds();
+			// The total starts from the first renderer's bounds, so the world origin is not forced inside it.
+			var totalBounds = renderers.Length > 0 ? renderers[0].bounds : new Bounds();
 			foreach(var r in renderers)
 				totalBounds.Encapsulate(r.bounds);
 		
@@ -25,9 +25,8 @@ public class ScaleAllChildrenToFitCamera : MonoBehaviour
 			{
 				var difference = totalBounds.size.x / totalScreenWidthInWorldSpace;
 			
-				// Scales by 2 - ratio, not by 1/ratio. E.g. a ratio of 1.25 gives 0.75 where 0.8
-				// would fit exactly, and a ratio of 2 or more gives zero or negative scale.
-				transform.localScale = transform.localScale * (1 - (difference - 1));
+				// Scales by 1/ratio, so the children fit the visible width exactly.
+				transform.localScale = transform.localScale * (1f / difference);
 			}
 		}
 	}
