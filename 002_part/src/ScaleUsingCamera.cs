@@ -48,10 +48,10 @@ public class ScaleUsingCamera : MonoBehaviour{
 	}
 	
 	public virtual void UpdateScale(){
-		if(cam==null || thisRenderer == null) return;
+		if(cam==null) return;
 		
-		// Returns early while the screen share and texture size match the last values applied.
-		if(  lastPercentOfScreenSpace == percentOfScreenSpace && lastOriginalTextureSize ==  originalTextureSize) return;
+		// Returns early while the screen share, texture size and camera pixel size match the last values applied.
+		if(  lastPercentOfScreenSpace == percentOfScreenSpace && lastOriginalTextureSize ==  originalTextureSize && lastCamSizeX == cam.pixelWidth && lastCamSizeY == cam.pixelHeight) return;
 		
 		if(thisRenderer == null){
 			thisRenderer = (MeshRenderer)this.renderer;
