@@ -217,7 +217,7 @@ public class ScrollerActionCaller : BaseCaller
 		if(currentTouchID != -1)
 			return;
 		
-		if(autoScrollY)
+		if(autoScrollY && !scrollFinishedCalled)
 		{
 			if(currentInactiiveTime < autoScrollAfterSeconds)
 			{
@@ -338,7 +338,10 @@ public class ScrollerActionCaller : BaseCaller
 		Renderer[] renderers = target.gameObject.GetComponentsInChildren<Renderer>();
 		
 		for(int i = 0; i < renderers.Length; i++)
-			visualBounds.Encapsulate(renderers[i].bounds);
+			if(i == 0)
+				visualBounds = renderers[i].bounds;
+			else
+				visualBounds.Encapsulate(renderers[i].bounds);
 		
 		//contentTopRight
 		if(contentTopRight == null)
