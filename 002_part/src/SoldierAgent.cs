@@ -61,9 +61,12 @@ public class SoldierAgent : MonoBehaviour {
 				return;
 			}
 			
-			// A waypoint counts as reached within 0.2 units; too small a radius can make the agent
-			// circle a node it never hits.
-			if(Vector3.Distance(this.transform.position, route[0].transform.position) < 0.2f) {
+			// A waypoint counts as reached within 0.2 units on the ground plane, widened to the
+			// turning radius so a slowly turning agent cannot circle a node it never hits.
+			Vector3 toNode = route[0].transform.position - this.transform.position;
+			toNode.y = 0;
+			float reach = turnSpeed > 0 ? Mathf.Max(0.2f, 1f / turnSpeed) : 0.2f;
+			if(toNode.magnitude < reach) {
 				route.RemoveAt(0);
 			}
 			
