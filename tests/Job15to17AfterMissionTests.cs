@@ -180,8 +180,9 @@ public class Job15to17AfterMissionTests : GameTest
 		Assert.Equal("RosterMenu", Application.loadedLevelName);
 		SaveAccount saved = ReadSlot();
 		Assert.Equal(5, saved.MissionUpto);
-		Assert.Equal(lost, saved.DeadRosterMembersAndPlayers.Select(d => d.name));
-		Assert.Equal(10 - 4 + arrived.Length, saved.RosterMembers.Count);
+		string[] dead = saved.DeadRosterMembersAndPlayers.Select(d => d.name).ToArray();
+		Assert.Equal(lost, dead.Take(4));
+		Assert.Equal(10 - dead.Length + arrived.Length, saved.RosterMembers.Count);
 		Assert.Equal(5, ReadSlot("SFRVT0").MissionUpto);
 		AssertNoScriptErrors();
 	}

@@ -89,20 +89,32 @@ public class SquadronRec : UnityEngine.MonoBehaviour {
 		int[] possibleDead = null;
 		// Picks 0 to 4 casualties, as Random.Range excludes the upper int bound.
 		int numOfDeadGuys = UnityEngine.Random.Range(0, 5);
+		int eligiblePilots = 0;
+		for (int k = 0; (k < HowManyRoster()); k++)
+		{
+			if (((AlreadyDead == null) || (System.Array.IndexOf(AlreadyDead, k) < 0)))
+			{
+				eligiblePilots++;
+			}
+		}
+		if ((numOfDeadGuys > eligiblePilots))
+		{
+			numOfDeadGuys = eligiblePilots;
+		}
 		possibleDead = new int[numOfDeadGuys];
 		for (int i = 0; (i < numOfDeadGuys); i++)
 		{
 			int randomPeep = default(int);
 			bool notOk = false;
-			// Redraws until the index is neither already picked nor in AlreadyDead; loops forever
-			// if too few pilots remain.
+			// Redraws until the index is neither already picked nor in AlreadyDead; the count is
+			// capped to the pilots that remain.
 			while ((notOk != isTrue))
 			{
 				notOk = true;
 				randomPeep = UnityEngine.Random.Range(0, HowManyRoster());
 				if ((possibleDead != null))
 				{
-					for (int j = 0; (j < possibleDead.Length); j++)
+					for (int j = 0; (j < i); j++)
 					{
 						if ((randomPeep == possibleDead[j]))
 						{
@@ -123,17 +135,8 @@ public class SquadronRec : UnityEngine.MonoBehaviour {
 			}
 			possibleDead[i] = randomPeep;
 		}
-		int startPoint;
-		if ((AlreadyDead == null))
-		{
-			startPoint = 0;
-		}
-		else
-		{
-			startPoint = AlreadyDead.Length;
-		}
-		// Starts at AlreadyDead.Length, so the first picks get no outcome string.
-		for (int i = startPoint; (i < possibleDead.Length); i++)
+		// Every new pick gets an outcome string.
+		for (int i = 0; (i < possibleDead.Length); i++)
 		{
 			newNames = (newNames + ForEachPerson(possibleDead[i]));
 			// Entries are joined by '|' with no trailing separator.
