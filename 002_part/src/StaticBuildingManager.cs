@@ -48,6 +48,7 @@ public class StaticBuildingManager : MonoBehaviour
 			
 			
 			
+			break;
 		}while(this.currentBuildings.Count < 10);
 	}
 }
