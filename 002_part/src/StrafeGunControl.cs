@@ -216,13 +216,15 @@ public class StrafeGunControl : MonoBehaviour {
 
     private bool CheckRadiusDamage(String itemTag, Vector3 hitPoint, float radius, int damage) {
         // The soldier list is refilled only when it is empty, so soldiers spawned after it was
-        // filled are never considered. Destroyed entries would fail when their transform is read.
+        // filled are never considered. Destroyed entries are skipped.
         if (allObjs.Length == 0)
             allObjs = GameObject.FindGameObjectsWithTag(itemTag);
         bool gotHit = false;
         if (allObjs.Length > 0) {
             EnemyDamageReciver dam;
             foreach (GameObject go in allObjs) {
+                if (go == null)
+                    continue;
                 // The radius is measured in 3D from the impact point, including height.
                 if (Vector3.Distance(go.transform.position, hitPoint) > radius)
                     continue;
