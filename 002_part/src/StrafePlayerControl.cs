@@ -301,7 +301,7 @@ public class StrafePlayerControl : MonoBehaviour
 				}
 			}
 			Vector2 fourthPlanePos = new Vector2(thisTransform.localPosition.x, thisTransform.localPosition.z);
-			areaSide = hp.PointSideTest(flightArea2DVectors[1], flightArea2DVectors[2], thirdPlanePos);
+			areaSide = hp.PointSideTest(flightArea2DVectors[1], flightArea2DVectors[2], fourthPlanePos);
 			if (areaSide < 0)
 			{
 				if (targetMove.x == 0)
