@@ -70,8 +70,12 @@ public class StrafeTruck : MonoBehaviour
 
     public virtual void UpdateLaneLogic()
     {
-        // Staying in a clear lane leaves hasStopped unchanged.
-        if(this.LaneClear(this.laneNumber)) return;
+        // Staying in a clear lane lets the truck move again.
+        if(this.LaneClear(this.laneNumber))
+        {
+            this.hasStopped = false;
+            return;
+        }
 
         int nextLane = this.BestNextLane();
 
