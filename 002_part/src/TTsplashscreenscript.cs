@@ -111,7 +111,7 @@ public class SplashScreenMultiLogo : MonoBehaviour
 			
 			// A video holds the screen until playback ends; showImageForSeconds is not used for
 			// video logos.
-			if (this.logos[this.currentIndex].logoVideo.isPlaying)
+			if (this.logos[this.currentIndex].logoVideo != null && this.logos[this.currentIndex].logoVideo.isPlaying)
 			{
 				return;
 			}
