@@ -52,9 +52,14 @@ public class TimeOfDayCalc : MonoBehaviour {
     public TextureSwitch TargetTextures;
 
     public virtual void Update() {
-        // Work is done only on a change of Time, not every frame, so manual tweaks to lights or
-        // fog hold until the next change.
-        if (Time == PreviousTime) return;
+        // Presets are applied only on a change of Time, not every frame, so manual tweaks to lights
+        // or fog hold until the next change. Paused rain is started once the dogfight moves.
+        if (Time == PreviousTime)
+        {
+            if (Time == WeatherTimeState.Rainy && RainEffect != null && DogfightController.GlobalSpeed != 0 && !RainEffect.isPlaying)
+            { RainEffect.Play(); RainEffect.emissionRate = 10000; }
+            return;
+        }
         PreviousTime = Time;
 
         // Re-aims the point light at the world origin each time a preset is applied.
