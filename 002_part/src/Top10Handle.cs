@@ -123,9 +123,9 @@ public class Top10Handle : MobileMenuHandle
 		// The guard checks bounds and null, so missing presets leave the list empty.
 		if (num >= 0 && num < presetTopTenItems.Count && presetTopTenItems[num] != (object)null)
 		{
-			// Assigns the preset's own list, not a copy, so the adds and trimming below edit the
-			// preset.
-			currentPilotsList = presetTopTenItems[num].presetTopTenPilots;
+			// Assigns a copy of the preset's list, so the adds and trimming below leave the
+			// preset intact.
+			currentPilotsList = new List<PilotInfoHolder>(presetTopTenItems[num].presetTopTenPilots);
 		}
 		PilotInfoHolder pilotInfoHolder = new PilotInfoHolder();
 		pilotInfoHolder.name = CharRec.RequestSpecificName(GlobalVars.PlayerSellected);
