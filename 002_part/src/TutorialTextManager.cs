@@ -185,7 +185,7 @@ public partial class TutorialTextManager : MonoBehaviour {
 					if(ImageObject != null)
 					{
 						lines[currentLineIndex].Add(ImageObject);
-						currentTextIndex ++;
+						currentTextIndex = lines[currentLineIndex].Count - 1;
 						addedImage = true;
 					}
 					else
@@ -244,9 +244,9 @@ public partial class TutorialTextManager : MonoBehaviour {
 				}
 				else
 				{
-					// With no space in the previous text the TextMesh held only one word, so the
+					// With no previous text the TextMesh held only the new word, so the
 					// whole object is destroyed and the word is recreated on the next line.
-					if(!removedWord.Contains(" "))
+					if(removedWord == string.Empty)
 					{
 						Destroy(lines[currentLineIndex][lines[currentLineIndex].Count - 1]);
 						
