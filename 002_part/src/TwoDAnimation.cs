@@ -74,6 +74,7 @@ public class TwoDAnimation : MonoBehaviour {
 		// A finished animation hands over to the queued one here.
 		if(currAnimIndex==-1){
 			currAnimIndex = nextAnimIndex;
+			nextAnimIndex = -1;
 			newAnimPlaying = true;
 		}
 		
