@@ -54,13 +54,14 @@ if(findVal != float.NaN)
 value = findVal;
 }
 
+if(volumeController != null)
 volumeController.SetSliderValue(value);
 }
 
 
 /// <summary>
-/// With a slider, its value is stored; without one, BarScale times 0.1 is stored, so a BarScale of
-/// 70 saves 7.
+/// With a slider, its value is stored; without one, BarScale times 0.01 is stored, so a BarScale of
+/// 70 saves 0.7.
 /// </summary>
 public void SaveOnExit()
 {
@@ -80,11 +81,11 @@ else
 {
 // Unlike the slider branch, an ID other than 0, 1 or 2 saves nothing here.
 if(VolumeBarID == 0)
-saveLoadSettings.currentSettingsData.volumeMaster = BarScale* 0.1f;
+saveLoadSettings.currentSettingsData.volumeMaster = BarScale* 0.01f;
 else if(VolumeBarID == 1)
-saveLoadSettings.currentSettingsData.volumeMusic = BarScale* 0.1f;
+saveLoadSettings.currentSettingsData.volumeMusic = BarScale* 0.01f;
 else if(VolumeBarID == 2)
-saveLoadSettings.currentSettingsData.volumeSFX = BarScale* 0.1f;
+saveLoadSettings.currentSettingsData.volumeSFX = BarScale* 0.01f;
 }
 
 }
@@ -217,14 +218,13 @@ public void VolumeButtonDown(bool LeftSide)
 	
 	}
 
-		// Stores BarScale unscaled (0 to 100), while SaveOnExit without a slider stores a tenth of
-		// it.
+		// Stores BarScale as a 0-1 volume, as SaveOnExit does without a slider.
 		if(VolumeBarID == 0)
-		saveLoadSettings.currentSettingsData.volumeMaster = BarScale;
+		saveLoadSettings.currentSettingsData.volumeMaster = BarScale* 0.01f;
 		else if(VolumeBarID == 1)
-		saveLoadSettings.currentSettingsData.volumeMusic = BarScale;
+		saveLoadSettings.currentSettingsData.volumeMusic = BarScale* 0.01f;
 		else if(VolumeBarID == 2)
-		saveLoadSettings.currentSettingsData.volumeSFX = BarScale;
+		saveLoadSettings.currentSettingsData.volumeSFX = BarScale* 0.01f;
 	
 }
 }
