@@ -145,7 +145,7 @@ public class ScoreCalcBombing : MonoBehaviour
 			{
 				if(secondaryObjectives != null)
 				{
-					for(int i = 0; i < secondaryObjectives.Length; i ++)
+					for(int i = 0; i < secondaryObjectives.Length && !SecTargetHold.Contains(hold); i ++)
 					{
 						// check we should show the static and if so do that and the ground target
 						if(hold.Name == BombingEnemyTypes.AIR_ATTACKERS && secondaryObjectives[i] == BombingEnemyTypes.STATIC_PLANE)
