@@ -45,4 +45,20 @@ public class Job03SplashTests : MenuJobTest
 		Assert.Equal("Credits", Application.loadedLevelName);
 		AssertNoScriptErrors();
 	}
+
+	[Fact]
+	public void AVideoLogoWithNoVideoStillHandsOnToTheNextLevel()
+	{
+		Boot();
+		Application.LoadLevel("SplashScreens");
+		SplashScreenMultiLogo splash = Make<SplashScreenMultiLogo>();
+		LogoData video = Logo("Video");
+		video.isVideo = true; // no logoVideo assigned, as setup allows
+		splash.logos = new LogoData[] { video };
+		Frames(20, 0.1f); // it fades in
+		Assert.True(video.logoObject.activeSelf);
+		Frames(30, 0.1f); // no playback to wait for: it fades out and the splash hands on
+		Assert.Equal("WrightBrothers", Application.loadedLevelName);
+		AssertNoScriptErrors();
+	}
 }

@@ -146,4 +146,20 @@ public class Job23MusicSoundTests : GameTest, IDisposable
 		Assert.Contains("Missing was not preloaded", Host.Log);
 		AssertNoScriptErrors();
 	}
+
+	[Fact]
+	public void TheLastMissionsDiaryPagePlaysItsOwnTrack()
+	{
+		MusicPlayer music = Music();
+		DiaryTrackSellect diary = music.gameObject.AddComponent<DiaryTrackSellect>();
+		diary.musicForLevel = new int[] { 1, 2, 12 }; // the last mission: music 12, track 16
+		music.diaryTrackObject = diary;
+		Frames(1);
+		SaveLoadData.currentSaveData.MissionUpto = 2;
+		Application.LoadLevel("DiaryNew");
+		Frames(30, 0.1f);
+		Assert.Equal("Track16", music.audio.clip.name); // not the fallback, Track3
+		Assert.True(music.audio.isPlaying);
+		AssertNoScriptErrors();
+	}
 }
