@@ -58,6 +58,30 @@ public class Job05OptionsTests : MenuJobTest
 		AssertNoScriptErrors();
 	}
 
+	// A volume bar with only step buttons, no slider: opening the sound page leaves it be, and a
+	// step down from full saves 0.9 on the 0-1 scale the other bars use.
+	[Fact]
+	public void PcVolumeBarWithoutSliderStepsDownAndSaves()
+	{
+		Boot();
+		Application.LoadLevel("OptionsMenu");
+		Options menu = OptionsScene();
+		menu.MasterVol = Make<VolumeBarController>("Bar0");
+		Frames(1);
+
+		Click(menu, Choice.Sound);
+		VolumeBarButton left = Make<VolumeBarButton>();
+		left.VolumeBarCont = menu.MasterVol;
+		left.LeftRight = true;
+		left.OnAction();
+		Click(menu, Choice.Back);
+		Click(menu, Choice.Back);
+
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal(0.9f, SavedSettings().volumeMaster, 3);
+		AssertNoScriptErrors();
+	}
+
 	[Fact]
 	public void MobileOptionsPageSavesOnLeaving()
 	{

@@ -87,6 +87,20 @@ public class Job06ControlsTests : MenuJobTest
 		Assert.Equal("U-", Edges());
 	}
 
+	// Android's default keys look sideways on keypad 4 and 6, apart from look up and down on 8 and 2.
+	[Fact]
+	public void AndroidDefaultsLookSidewaysOnKeypad4And6()
+	{
+		Application.platform = RuntimePlatform.Android;
+		Boot();
+		Assert.Equal(1f, Held(KeyCode.Keypad4, InputRequest.LLEFT));
+		Assert.Equal(0f, Held(KeyCode.Keypad4, InputRequest.LUP));
+		Assert.Equal(1f, Held(KeyCode.Keypad6, InputRequest.LRIGHT));
+		Assert.Equal(0f, Held(KeyCode.Keypad2, InputRequest.LRIGHT));
+		Assert.Equal(1f, Held(KeyCode.Keypad8, InputRequest.LUP));
+		AssertNoScriptErrors();
+	}
+
 	// The secondary UP (the stick) rebound to a pad button: the button answers, the stick no more.
 	[Fact]
 	public void RebindReplacesTheOldInput()
