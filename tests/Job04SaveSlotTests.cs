@@ -198,8 +198,9 @@ public class Job04SaveSlotTests : MenuSceneTest
 		Assert.NotEqual("", SlotFile(1));
 	}
 
-	// The first save of a slot writes a fresh account with the new-game settings and every
-	// BaseRoster name; a later save adds the names again only once 10 or fewer are left.
+	// The first save of a slot (here the one a new pilot makes) writes the account in memory
+	// with the new-game settings and every BaseRoster name; a later save adds the names again
+	// only once 10 or fewer are left.
 	[Fact]
 	public void FirstSaveWritesTheNewGameSettingsAndTheRosterNames()
 	{
@@ -209,11 +210,12 @@ public class Job04SaveSlotTests : MenuSceneTest
 		SaveLoadData.NewGameDifficulty = 0;
 		SaveLoadData.NewGameTargets = false;
 		SaveLoadData.FetchCurrentData();
-		SaveLoadData.SaveCurrentData();
+		CharRec.CreateNewPilot("Ada", 5, 5, 5, 5);
 		SaveAccount saved = SavedSlot(4);
 		Assert.Equal(0, saved.Difficulty);
 		Assert.False(saved.Targets);
 		Assert.Equal(names, saved.AvaliableTeamNames.Count);
+		Assert.Equal("Ada", Assert.Single(saved.characters).name);
 
 		SaveLoadData.FetchCurrentData();
 		SaveLoadData.SaveCurrentData();

@@ -189,13 +189,10 @@ public class Job11And12StrafeBombTests : GameTest
 		return Add<BoxCollider>(go);
 	}
 
-	[Fact]
-	public void BombingTargetScreenContinuesBombsFallLandOnTargetsAndTheLevelEnds()
+	// The bomb prefab on the player's two bays: its fall curve as set in the editor, 0 to 1 over
+	// the fall.
+	static GameObject BombBays(Scene s)
 	{
-		Boot();
-		Mission(4);
-		Scene s = Build(true);
-		// The bomb prefab: its fall curve as set in the editor, 0 to 1 over the fall.
 		GameObject bomb = new GameObject("Bomb");
 		bomb.transform.position = new Vector3(0, -100, 0);
 		Add<Rigidbody>(bomb);
@@ -207,6 +204,32 @@ public class Job11And12StrafeBombTests : GameTest
 		s.Player.bombPrefab = bomb;
 		s.Player.bombingLocations = new[] { new GameObject("Bay1").transform, new GameObject("Bay2").transform };
 		foreach (Transform bay in s.Player.bombingLocations) bay.parent = s.Player.transform;
+		return bomb;
+	}
+
+	// E pressed once: the bomb let go falls to the ground under the plane.
+	static BombDropControl DropBomb(GameObject prefab)
+	{
+		Host.SetKey(KeyCode.E, true);
+		Frames(1);
+		Host.SetKey(KeyCode.E, false);
+		BombDropControl falling = null;
+		foreach (BombDropControl b in Object.FindObjectsOfType<BombDropControl>())
+			if (b.transform.parent == null && b.gameObject != prefab) falling = b;
+		Assert.NotNull(falling);
+		Assert.True(falling.transform.position.y > 5f);
+		Frames(70);
+		Assert.Equal(0f, falling.transform.position.y, 3);
+		return falling;
+	}
+
+	[Fact]
+	public void BombingTargetScreenContinuesBombsFallLandOnTargetsAndTheLevelEnds()
+	{
+		Boot();
+		Mission(4);
+		Scene s = Build(true);
+		GameObject bomb = BombBays(s);
 		Collider[] targets = { Target(new Vector3(-6, 0, 20)), Target(new Vector3(6, 0, 30)) };
 
 		Frames(2);
@@ -221,16 +244,7 @@ public class Job11And12StrafeBombTests : GameTest
 
 		foreach (Collider target in targets)
 		{
-			Host.SetKey(KeyCode.E, true);
-			Frames(1);
-			Host.SetKey(KeyCode.E, false);
-			BombDropControl falling = null;
-			foreach (BombDropControl b in Object.FindObjectsOfType<BombDropControl>())
-				if (b.transform.parent == null && b.gameObject != bomb) falling = b;
-			Assert.NotNull(falling);
-			Assert.True(falling.transform.position.y > 5f);
-			Frames(70);
-			Assert.Equal(0f, falling.transform.position.y, 3);
+			BombDropControl falling = DropBomb(bomb);
 			// Its landing on the target: the collision the engine hands to the bomb.
 			ContactPoint contact = new ContactPoint { point = target.transform.position };
 			falling.SendMessage("OnCollisionEnter", new Collision { collider = target, contacts = new[] { contact } });
@@ -243,6 +257,39 @@ public class Job11And12StrafeBombTests : GameTest
 		EndsWith(s, EndingTypes.BombVic);
 		Job15to17AfterMissionTests.ThroughCasualtiesTo("RosterMenu");
 		Assert.Equal(1, Job15to17AfterMissionTests.ReadSlot().characters[0].bombingMissions);
+	}
+
+	// A truck that takes splash damage, 1 unit from where a bomb comes down on the ground: the
+	// nearer the blast the harder the hit (40 of the 50 at 1 of the 5 radius), so it is wrecked.
+	[Fact]
+	public void ABombLandingBesideATruckWrecksIt()
+	{
+		Boot();
+		Mission(4);
+		Scene s = Build(true);
+		GameObject prefab = BombBays(s);
+		Frames(2);
+		Add<StrafeGrainScreenContinueAction>(new GameObject("Continue")).OnAction();
+		Add<TacticalImageButtonAction>(new GameObject("TargetOk")).OnAction();
+		RunUntil(() => s.Manager.gameState == GameState.GAME);
+		GameObject truck = new GameObject("Truck");
+		truck.transform.position = new Vector3(s.Player.transform.position.x + 1, 0, s.Player.transform.position.z);
+		BombingSeondayTargetEnemy enemy = Add<BombingSeondayTargetEnemy>(truck);
+		enemy.bombingEnemyType = BombingEnemyTypes.TRUCK;
+		enemy.health = 40;
+		Add<EnemyDamageReciver>(truck).takesSplashDamage = true;
+		enemy.liveDeathSwitch = Add<EnemyLiveDeadSwitch>(truck);
+		enemy.liveDeathSwitch.aliveMesh = new GameObject("Truck");
+		enemy.liveDeathSwitch.deadMesh = new GameObject("Wreck");
+
+		BombDropControl bomb = DropBomb(prefab);
+		GameObject ground = new GameObject("Ground") { tag = "Ground" };
+		ContactPoint contact = new ContactPoint { point = bomb.transform.position };
+		bomb.SendMessage("OnCollisionEnter", new Collision { collider = Add<BoxCollider>(ground), contacts = new[] { contact } });
+		Frames(1);
+		Assert.True(enemy.liveDeathSwitch.deadMesh.activeSelf);
+		Assert.False(enemy.liveDeathSwitch.aliveMesh.activeSelf);
+		NoScriptErrorsButMissingSounds();
 	}
 
 	// A layout with pieces at z 0, 5 and 30, in the weather given.
