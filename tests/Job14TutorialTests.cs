@@ -70,6 +70,13 @@ public class Job14TutorialTests : GameTest
 	[Fact]
 	public void MenuTutorialSavesProgressAndLoadsTheTrainingMission()
 	{
+		TrainingMissionFromTheMenu();
+		AssertNoScriptErrors();
+	}
+
+	// A new game's menu tutorial, from adding a pilot to the training mission's dogfight scene.
+	static void TrainingMissionFromTheMenu()
+	{
 		Boot();
 		NewGame();
 		Training training = Wired<Training>("Training");
@@ -108,6 +115,39 @@ public class Job14TutorialTests : GameTest
 		Make<LoadingScript>().LoadingText = new GameObject("Text").AddComponent<TextMesh>();
 		Frames(2);
 		Assert.Equal("DogfightPrefabTest", Application.loadedLevelName);
+	}
+
+	// The training dogfight: flying into a wingman sends the plane down; the screen fades to black
+	// and the tutorial's loss screen comes up and stays until a click takes the player on.
+	[Fact]
+	public void CrashInTheTrainingDogfightShowsTheTutorialLossScreen()
+	{
+		TrainingMissionFromTheMenu();
+		bool training = DogfightController.TutorialMission;
+		DogfightController dc = Job10DogfightTests.DogfightScene();
+		DogfightController.TutorialMission = training;	// the scene as built is a campaign one; the menu chose training
+		// the scene's prefabs, under an inactive holder: the target balloon, the crashing plane
+		GameObject assets = new GameObject("Assets");
+		assets.SetActive(false);
+		dc.BalloonPrefab = Wire(Make<Balloon>()).transform;
+		CrashingPlane crashing = Wire(Make<CrashingPlane>());
+		crashing.CrashyOverlayScript.FadeInObject = crashing.CrashyOverlayScript.gameObject.AddComponent<MeshRenderer>();
+		dc.BalloonPrefab.parent = crashing.transform.parent = assets.transform;
+		CorePlayerPlane player = UnityEngine.Object.FindObjectOfType<CorePlayerPlane>();
+		player.CrashingPlane = crashing.transform;
+		Frames(30);
+		Job10DogfightTests.Click();
+		Assert.Equal(OutputStates.GamePlaying, DogfightController.OutputState);
+
+		SpecificPlaneController wingman = Array.Find(UnityEngine.Object.FindObjectsOfType<SpecificPlaneController>(), p => p.AlliesTrueEnemiesFalse);
+		player.SendMessage("OnCollisionEnter", new Collision { collider = wingman.ColliderObject.GetComponent<BoxCollider>() });
+		Frames(120);
+		Assert.Equal("DogfightPrefabTest", Application.loadedLevelName);
+		Assert.Equal(OutputStates.TutorialLoss, DogfightController.OutputState);
+		Assert.Equal(Translator.GetText("#TutFail"), DogfightController.OverlayText);
+		Job10DogfightTests.Click();
+		Assert.Equal("Loading", Application.loadedLevelName);
+		Assert.Equal("ZenraviaScenes", LoadingScript.TargetLVL);
 		AssertNoScriptErrors();
 	}
 
@@ -173,7 +213,8 @@ public class Job14TutorialTests : GameTest
 
 	// Mobile: the page's action shows the stage the save has reached and moves the progress on; a
 	// stage for another page, or one needing a pilot when there is none, starts over at 0; past
-	// the last stage the tutorial is off (-1). Completing a stage gives back what it hid.
+	// the last stage the tutorial is off (-1), also when the screen is opened again after the last
+	// stage was shown. Completing a stage gives back what it hid.
 	[Theory]
 	[InlineData(1, "Flight School", true, "#TutStage2", 2)]
 	[InlineData(1, "Roster", true, "#TutStage1", 1)]
@@ -213,6 +254,9 @@ public class Job14TutorialTests : GameTest
 			Assert.False(pilotList.activeSelf);
 			Make<MobiletutorialStageCompleateAction>().OnAction();
 			Assert.True(pilotList.activeSelf);
+			// the screen opened again, past the last stage: the tutorial is off
+			action.OnAction();
+			Assert.Contains("<TutorialProgress>-1</TutorialProgress>", SlotFile());
 		}
 		AssertNoScriptErrors();
 	}
