@@ -194,6 +194,10 @@ public class Job14TutorialTests : GameTest
 		tutorial.bombStrafeGameManager = manager;
 		tutorial.textManager = textManager;
 		tutorial.tutorialStages = new BaseTutorialStage[] { Stage(1), Stage(2), Stage(3) };
+		// the level's continue prompt, a hidden prefab the pause shows a copy of
+		GameObject prompt = new GameObject("Continue");
+		prompt.SetActive(false);
+		manager.continueObject = prompt.transform;
 		tutorialObject.SetActive(true);
 
 		for (int number = 1; number <= 3; number++)
@@ -201,12 +205,16 @@ public class Job14TutorialTests : GameTest
 			Frames(2);
 			Assert.Equal(GameState.TUTORIAL_PAUSE, manager.gameState);
 			Assert.Equal(Translator.GetText("#TutStage" + number), Shown(tutorial).text);
+			Assert.NotNull(GameObject.Find("Continue(Clone)"));
+			Assert.False(prompt.activeSelf);
 			PressOk();
 			Assert.Equal(Translator.GetText("#TutStage" + number), Shown(tutorial).text);
 			Frames(70);
 			PressOk();
 		}
 		Assert.Null(Shown(tutorial));
+		Assert.Null(GameObject.Find("Continue(Clone)"));
+		Assert.False(prompt.activeSelf);
 		Assert.Equal(GameState.GAME, manager.gameState);
 		AssertNoScriptErrors();
 	}
