@@ -26,6 +26,14 @@ public class Job21EndingCreditsTests : GameTest
 		Assert.Equal(string.Concat(lines.Where((l, i) => i % 2 == 1).Select(l => l + "\n")), credits.BackersListText2.text);
 	}
 
+	// Places t at (x, y), under parent when one is given.
+	static Transform At(Transform t, float x, float y, Transform parent = null)
+	{
+		t.parent = parent;
+		t.position = new Vector3(x, y, 0);
+		return t;
+	}
+
 	[Fact]
 	public void LastMissionEndsInTheCreditsWithTheBackersInTwoColumns()
 	{
@@ -130,6 +138,43 @@ public class Job21EndingCreditsTests : GameTest
 		Assert.False(fade.lovingMemoryObject.activeSelf);
 		Frames(20);
 		AssertColumns(credits);
+		AssertNoScriptErrors();
+	}
+
+	// The credits page, away from the world's origin, scrolls itself up until its last line is
+	// at the bottom of the view, then its end action fades into the menu scene, once.
+	[Fact]
+	public void MobileCreditsScrollToTheirLastLineThenLoadTheMenuScene()
+	{
+		Boot();
+		CreditsHandle page = J7.Page<CreditsHandle>("Credits");
+		CreditsFadeIn fade = page.creditsManager = Make<CreditsFadeIn>();
+		fade.fadeTime = fade.memoryWaitTime = 0.2f;
+		fade.lovingMemoryObject = new GameObject("In Loving Memory");
+		fade.creditsRoot = new GameObject("Credits Root");
+		fade.creditsManager = new GameObject("Credits Manager");
+		fade.creditsManager.SetActive(false);
+		Credits credits = CreditsWithColumns(fade.creditsManager);
+		ScrollerActionCaller scroller = credits.scrollerAction = fade.creditsManager.AddComponent<ScrollerActionCaller>();
+		scroller.autoScrollY = true;
+		scroller.scrollCamera = Make<Camera>();
+		scroller.target = fade.creditsRoot.transform;
+		// The view spans y 45 to 55: the columns start at its top, the last line far below it.
+		scroller.ScrollAreaTopRight = At(new GameObject("View Top Right").transform, 5, 55);
+		scroller.ScrollAreaBottomLeft = At(new GameObject("View Bottom Left").transform, -5, 45);
+		At(credits.BackersListText.transform, -2, 54.5f, scroller.target);
+		At(credits.BackersListText2.transform, 2, 54.5f, scroller.target);
+		Transform last = At(J7.Text("The End").transform, 0, 20.5f, scroller.target);
+		MobileMenuChangeSceneAction end = Make<MobileMenuChangeSceneAction>();
+		end.newSceneName = "Mobile Menu";
+		end.menuManger = J7.Pages(page);
+		scroller.onScrollCompleated.Add(end);
+
+		float lastAt = 0;
+		for (int i = 0; i < 300 && Application.loadedLevelName != "Mobile Menu"; i++) { lastAt = last.position.y; Frames(1); }
+		Assert.Equal("Mobile Menu", Application.loadedLevelName);
+		Assert.Single(Host.Log, l => l == "[level] Mobile Menu");
+		Assert.InRange(lastAt, 44.5f, 46.5f);
 		AssertNoScriptErrors();
 	}
 }
