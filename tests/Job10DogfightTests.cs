@@ -99,6 +99,7 @@ public class Job10DogfightTests : GameTest
 		gunObj.AddComponent<AudioSource>();
 		Guns guns = gunObj.AddComponent<Guns>();
 		guns.BulletFlac = BulletPrefab("PlayerBullet");
+		guns.BulletFlacMobile = BulletPrefab("PlayerMobileBullet");
 		guns.BulletFalloff = Child(gunObj, "Falloff").AddComponent<ParticleSystem>();
 		guns.GunFX = Child(gunObj, "FX").AddComponent<GunFXCont>();
 		guns.GunFX.LeftGun = Child(gunObj, "Left").AddComponent<ParticleSystem>();
@@ -132,13 +133,16 @@ public class Job10DogfightTests : GameTest
 		return dc;
 	}
 
-	// A new pilot's first mission, from the briefing's Continue into its dogfight scene.
-	static DogfightController FirstMissionScene()
+	// A new pilot's first mission, from the briefing's Continue into its dogfight scene (the mobile
+	// one on a mobile build).
+	static DogfightController FirstMissionScene(RuntimePlatform platform = RuntimePlatform.WindowsPlayer)
 	{
+		Application.platform = platform;
 		Boot();
 		Job09DiaryBriefingTests.NewSave(0);
 		Diary.LoadMissionEntry(SaveLoadData.currentSaveData.MissionUpto);
-		Job09DiaryBriefingTests.ContinueIntoMission(Make<MissionBriefing>(), "DogfightPrefabTest");
+		Job09DiaryBriefingTests.ContinueIntoMission(Make<MissionBriefing>(),
+			platform == RuntimePlatform.Android ? "DogfightSceneMobile" : "DogfightPrefabTest");
 		return DogfightScene();
 	}
 
@@ -258,6 +262,50 @@ public class Job10DogfightTests : GameTest
 		Job15to17AfterMissionTests.ThroughCasualtiesTo("RosterMenu");
 		Character pilot = Job15to17AfterMissionTests.ReadSlot().characters[0];
 		Assert.Equal(new[] { 1, 1 }, new[] { pilot.dogfightMissions, pilot.ditches });
+		AssertNoScriptErrors();
+	}
+
+	// A computer plane of the enemy side chases the nearest of the player's side; when the wingman
+	// it chases goes down, it searches again and goes after one still flying.
+	[Fact]
+	public void AnEnemyPlaneWhoseTargetGoesDownGoesAfterAnotherOfThePlayersSide()
+	{
+		FirstMissionScene();
+		Frames(30);
+		Click();
+		SpecificPlaneController wingman = System.Array.Find(
+			Object.FindObjectsOfType<SpecificPlaneController>(), p => p.AlliesTrueEnemiesFalse);
+		GameObject go = new GameObject("EnemyPlane");
+		go.transform.position = wingman.transform.position + new Vector3(0f, 0f, 30f);
+		go.AddComponent<Rigidbody>();
+		EnemyPlaneBaseScript enemy = go.AddComponent<EnemyPlaneBaseScript>();
+		Frames(1);
+		Assert.Same(wingman.ColliderObject.gameObject, enemy.CurrentEnemy);
+
+		ShootDown(wingman, "999");
+		Frames(330);
+		Assert.Contains(enemy.CurrentEnemy, GameObject.FindGameObjectsWithTag("Player"));
+		AssertNoScriptErrors();
+	}
+
+	// On a mobile build an enemy's gun with the player's plane in its firing cone shows its flash
+	// and the mobile shooting object.
+	[Fact]
+	public void OnMobileAnEnemyGunWithThePlayerAheadShowsItsFlashAndMobileShooting()
+	{
+		FirstMissionScene(RuntimePlatform.Android);
+		Frames(30);
+		Click();
+		Transform player = Object.FindObjectOfType<CorePlayerPlane>().transform;
+		GameObject go = new GameObject("Gun");
+		go.transform.position = player.position - player.forward * 30f;
+		go.transform.rotation = player.rotation;
+		DogfightStandardGuns gun = go.AddComponent<DogfightStandardGuns>();
+		gun.GunFlashes = new[] { Child(go, "Flash").transform };
+		gun.mobileShooting = Child(go, "MobileShooting").transform;
+		Frames(10);
+		Assert.True(gun.GunFlashes[0].gameObject.activeSelf);
+		Assert.True(gun.mobileShooting.gameObject.activeSelf);
 		AssertNoScriptErrors();
 	}
 
