@@ -409,6 +409,31 @@ public class Job11And12StrafeBombTests : GameTest
 		}
 	}
 
+	// A soldier group on two nav points 2 apart: the soldier starts on the first, facing away
+	// from the second (90 degrees off its heading), walks over to it and back.
+	[Fact]
+	public void ASoldierWalksToARouteNodeOffItsHeadingAndBackInsteadOfCirclingIt()
+	{
+		GameObject point = new GameObject("Point");
+		Add<SoldierNode>(point);
+		GameObject soldier = new GameObject("Soldier");
+		Add<SoldierAgent>(soldier);
+		SoldierGroupManager group = Make<SoldierGroupManager>();
+		group.pointPrefab = point;
+		group.soldierPrefab = soldier;
+		group.noOfSoldiers = 1;
+		group.forwardRight = new GameObject("ForwardRight").transform;
+		group.forwardRight.position = new Vector3(4, 0, 0);
+		group.rearLeft = new GameObject("RearLeft").transform;
+		group.xStepCount = 2;
+		group.zStepCount = 1;
+		Frames(1);
+		Transform walker = Object.FindObjectOfType<SoldierAgent>().transform;
+		Vector3 start = walker.position;
+		RunUntil(() => walker.position.x < 2.5f, 300);
+		RunUntil(() => Vector3.Distance(walker.position, start) < 0.5f, 600);
+	}
+
 	// No sound clips are shipped: the looped sounds' Update reads the missing clip's length, and
 	// the gun's end sound (line 131) is placed with no clip found.
 	static void NoScriptErrorsButMissingSounds()
