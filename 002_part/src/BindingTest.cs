@@ -866,8 +866,7 @@ public class BindingTest : MonoBehaviour
 		{
 			return;
 		}
-		ControllSettings controllSettings = new ControllSettings();
-		controllSettings = ReciveHitKey();
+		ControllSettings controllSettings = ReciveHitKey();
 		if (!FrameAfter)
 		{
 			// The first phase waits for a frame where neither Return nor Button1 is held, so the

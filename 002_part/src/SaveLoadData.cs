@@ -214,8 +214,7 @@ public class SaveLoadData : MonoBehaviour
 			string input = streamReader.ReadToEnd();
 			streamReader.Close();
 			SaveDataLocation = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(SaveFolder, "SF"), i), ".xml");
-			SaveAccount saveAccount = new SaveAccount();
-			saveAccount = DeserializeFunc(SaveDataLocation, typeof(SaveAccount));
+			SaveAccount saveAccount = DeserializeFunc(SaveDataLocation, typeof(SaveAccount));
 			if (RuntimeServices.EqualityOperator(saveAccount, null))
 			{
 				array[i] = "New Game";
@@ -256,8 +255,7 @@ public class SaveLoadData : MonoBehaviour
 			SetSaveFolder();
 		}
 		SaveDataLocation = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(SaveFolder, "SF"), currentSaveSlot), ".xml");
-		SaveAccount saveAccount = new SaveAccount();
-		saveAccount = DeserializeFunc(SaveDataLocation, typeof(SaveAccount));
+		SaveAccount saveAccount = DeserializeFunc(SaveDataLocation, typeof(SaveAccount));
 		if (!RuntimeServices.EqualityOperator(saveAccount, null))
 		{
 			currentSaveData = saveAccount;
@@ -278,10 +276,9 @@ public class SaveLoadData : MonoBehaviour
 	{
 		GlobalVars.JustSaved = true;
 		currentSaveData.LastSaveDate = System.DateTime.Now.ToString();
-		SaveAccount saveAccount = new SaveAccount();
 		// The file is read only to tell a first save from a later one. On a first save,
 		// currentSaveData is written with the new-game settings applied.
-		saveAccount = DeserializeFunc(SaveDataLocation, typeof(SaveAccount));
+		SaveAccount saveAccount = DeserializeFunc(SaveDataLocation, typeof(SaveAccount));
 		if (!RuntimeServices.EqualityOperator(saveAccount, null))
 		{
 			saveAccount = currentSaveData;
@@ -306,8 +303,7 @@ public class SaveLoadData : MonoBehaviour
 		if (saveAccount.AvaliableTeamNames.Count <= 10)
 		{
 			TextAsset textAsset = Resources.Load("BaseRoster") as TextAsset;
-			UnityScript.Lang.Array array = new UnityScript.Lang.Array();
-			array = (UnityScript.Lang.Array)textAsset.text.Split("|"[0]);
+			UnityScript.Lang.Array array = (UnityScript.Lang.Array)textAsset.text.Split("|"[0]);
 			for (int i = 0; i < array.length; i++)
 			{
 				saveAccount.AvaliableTeamNames.Add(array[i] as string);
@@ -333,8 +329,7 @@ public class SaveLoadData : MonoBehaviour
 		// Deserialization needs SaveDataLocation, so it is pointed at the backup briefly and then
 		// restored to the live SF file.
 		SaveDataLocation = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(SaveFolder, "SFRVT"), currentSaveSlot), ".xml");
-		SaveAccount saveAccount = new SaveAccount();
-		saveAccount = DeserializeFunc(SaveDataLocation, typeof(SaveAccount));
+		SaveAccount saveAccount = DeserializeFunc(SaveDataLocation, typeof(SaveAccount));
 		SaveDataLocation = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(SaveFolder, "SF"), currentSaveSlot), ".xml");
 		return (!RuntimeServices.EqualityOperator(saveAccount, null)) ? saveAccount.LastSaveDate : "No Save";
 	}

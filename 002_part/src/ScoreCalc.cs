@@ -315,14 +315,11 @@ public partial class ScoreCalc : MonoBehaviour
 		CharRec.AddKillsSpecific(GlobalVars.PlayerSellected, PlayerKills01, PlayerKills02, PlayerKills03, PlayerKills04);
 
 		// get data allys
-		UnityScript.Lang.Array PilooArray = new UnityScript.Lang.Array();
-		PilooArray = (UnityScript.Lang.Array)Diary.GetAllyPilotsList().Split('|');
+		UnityScript.Lang.Array PilooArray = (UnityScript.Lang.Array)Diary.GetAllyPilotsList().Split('|');
 		
-		UnityScript.Lang.Array PilooKillsArray = new UnityScript.Lang.Array();
-		PilooKillsArray = (UnityScript.Lang.Array)AllyKills.Split('|');
+		UnityScript.Lang.Array PilooKillsArray = (UnityScript.Lang.Array)AllyKills.Split('|');
 		
-		UnityScript.Lang.Array PilooStateArray = new UnityScript.Lang.Array();
-		PilooStateArray = (UnityScript.Lang.Array)AllyStates.Split('|');
+		UnityScript.Lang.Array PilooStateArray = (UnityScript.Lang.Array)AllyStates.Split('|');
 		
 
 		// an empty ally list splits into one empty entry, which must not be parsed
