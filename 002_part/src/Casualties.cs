@@ -216,7 +216,7 @@ public class Casualties : MonoBehaviour
 
 
                     // A medal scene plays only when ZenraviaState is 0.
-                    if ((ZenraviaScenes.ZenraviaState == 0) && (MedalGet.MedalGotType != 0))
+                    if ((ZenraviaScenes.ZenraviaState == 0) && (MedalGet.MedalGotType != MedalGet.MedalGotTypes.none))
                     {
                         CasualtiesStatics.AcceptAndSet();
                         print("Got medal");

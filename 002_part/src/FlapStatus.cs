@@ -23,11 +23,11 @@ public class FlapStatus : MonoBehaviour
 	{
 		float xCurr = 0;
 		
-		if(NotorUporDown == 0)
+		if(NotorUporDown == WingFlapStatus.NONE)
 			xCurr = Mathf.LerpAngle(transform.localEulerAngles.x, MidRotation, Time.deltaTime * 5);
-		else if(NotorUporDown == 1)
+		else if(NotorUporDown == WingFlapStatus.UPP)
 			xCurr = Mathf.LerpAngle(transform.localEulerAngles.x, UpRotation, Time.deltaTime * 5);
-		else if(NotorUporDown == 2)
+		else if(NotorUporDown == WingFlapStatus.DOWN)
 			xCurr = Mathf.LerpAngle(transform.localEulerAngles.x, DownRotation, Time.deltaTime * 5);
 	
 		Vector3 angles = transform.localEulerAngles;

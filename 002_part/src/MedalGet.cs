@@ -23,7 +23,7 @@ public class MedalGet : UnityEngine.MonoBehaviour {
 		if (!(TimerTillDone > 0))
 		{
 			// Cleared before leaving so the next visit shows no medal.
-			MedalGet.MedalGotType = 0;
+			MedalGet.MedalGotType = MedalGotTypes.none;
 			UnityEngine.Application.LoadLevel("RosterMenu");
 		}
 	}

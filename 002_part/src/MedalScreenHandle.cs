@@ -36,7 +36,7 @@ public class MedalScreenHandle : MobileMenuHandle {
 	/// the PC medal scene does when it leaves.
 	/// </summary>
 	public virtual void DonePressed () {
-		MedalGet.MedalGotType = 0;
+		MedalGet.MedalGotType = MedalGet.MedalGotTypes.none;
 		if(menuManager != null)
 		if(topTenHandle != null && topTenHandle.ShouldShowTop10(SaveLoadData.currentSaveData.MissionUpto) != -1)
 			menuManager.ChangeMenu(topTenName);
