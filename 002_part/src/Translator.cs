@@ -36,33 +36,33 @@ public class Translator : MonoBehaviour
 	/// </summary>
 	public static void SetCurrentLangWithoutLoad(CurrentLanguage SellectedLang)
 	{
-		CurrentLanguage val = SellectedLang;
-		if (val == CurrentLanguage.English)
+		CurrentLanguage language = SellectedLang;
+		if (language == CurrentLanguage.English)
 		{
 			saveLoadSettings.currentSettingsData.language = "Eng";
 			LanguageState = CurrentLanguage.English;
 		}
-		else if (val == CurrentLanguage.French)
+		else if (language == CurrentLanguage.French)
 		{
 			saveLoadSettings.currentSettingsData.language = "Fra";
 			LanguageState = CurrentLanguage.French;
 		}
-		else if (val == CurrentLanguage.Italian)
+		else if (language == CurrentLanguage.Italian)
 		{
 			saveLoadSettings.currentSettingsData.language = "Iti";
 			LanguageState = CurrentLanguage.Italian;
 		}
-		else if (val == CurrentLanguage.German)
+		else if (language == CurrentLanguage.German)
 		{
 			saveLoadSettings.currentSettingsData.language = "Ger";
 			LanguageState = CurrentLanguage.German;
 		}
-		else if (val == CurrentLanguage.Russian)
+		else if (language == CurrentLanguage.Russian)
 		{
 			saveLoadSettings.currentSettingsData.language = "Rus";
 			LanguageState = CurrentLanguage.Russian;
 		}
-		else if (val == CurrentLanguage.Spanish)
+		else if (language == CurrentLanguage.Spanish)
 		{
 			saveLoadSettings.currentSettingsData.language = "Spa";
 			LanguageState = CurrentLanguage.Spanish;
@@ -77,40 +77,40 @@ public class Translator : MonoBehaviour
 	/// </summary>
 	public static void SetCurrentLang(CurrentLanguage SellectedLang)
 	{
-		bool flag = true;
-		CurrentLanguage val = SellectedLang;
-		if (val == CurrentLanguage.English)
+		bool isTrue = true;
+		CurrentLanguage language = SellectedLang;
+		if (language == CurrentLanguage.English)
 		{
 			saveLoadSettings.currentSettingsData.language = "Eng";
 			LanguageState = CurrentLanguage.English;
 		}
-		else if (val == CurrentLanguage.French)
+		else if (language == CurrentLanguage.French)
 		{
 			saveLoadSettings.currentSettingsData.language = "Fra";
 			LanguageState = CurrentLanguage.French;
 		}
-		else if (val == CurrentLanguage.Italian)
+		else if (language == CurrentLanguage.Italian)
 		{
 			saveLoadSettings.currentSettingsData.language = "Iti";
 			LanguageState = CurrentLanguage.Italian;
 		}
-		else if (val == CurrentLanguage.German)
+		else if (language == CurrentLanguage.German)
 		{
 			saveLoadSettings.currentSettingsData.language = "Ger";
 			LanguageState = CurrentLanguage.German;
 		}
-		else if (val == CurrentLanguage.Russian)
+		else if (language == CurrentLanguage.Russian)
 		{
 			saveLoadSettings.currentSettingsData.language = "Rus";
 			LanguageState = CurrentLanguage.Russian;
 		}
-		else if (val == CurrentLanguage.Spanish)
+		else if (language == CurrentLanguage.Spanish)
 		{
 			saveLoadSettings.currentSettingsData.language = "Spa";
 			LanguageState = CurrentLanguage.Spanish;
 		}
 		saveLoadSettings.Serialize();
-		if (SetLanguageInOptions == flag)
+		if (SetLanguageInOptions == isTrue)
 		{
 			SetLanguageInOptions = false;
 			LoadIntoMemoryText();
@@ -203,91 +203,91 @@ public class Translator : MonoBehaviour
 	/// </summary>
 	public static string GetRandomDate()
 	{
-		string[] array = GetText(RuntimeServices.op_Addition("Dat", SaveLoadData.currentSaveData.MissionUpto.ToString())).Split('/');
-		string text = array[0];
-		string text2 = array[1];
-		string[] array2 = GetText(RuntimeServices.op_Addition("Dat", (SaveLoadData.currentSaveData.MissionUpto + 1).ToString())).Split('/');
-		string text3 = array2[0];
-		string text4 = array2[1];
-		UnityScript.Lang.Array array3 = new UnityScript.Lang.Array();
-		if (text2 == text4)
+		string[] startDate = GetText(RuntimeServices.op_Addition("Dat", SaveLoadData.currentSaveData.MissionUpto.ToString())).Split('/');
+		string startDay = startDate[0];
+		string startMonth = startDate[1];
+		string[] endDate = GetText(RuntimeServices.op_Addition("Dat", (SaveLoadData.currentSaveData.MissionUpto + 1).ToString())).Split('/');
+		string endDay = endDate[0];
+		string endMonth = endDate[1];
+		UnityScript.Lang.Array dates = new UnityScript.Lang.Array();
+		if (startMonth == endMonth)
 		{
-			int num = int.Parse(text);
-			int num2 = int.Parse(text3);
-			MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(text2, "|"), text4));
-			for (int i = num; i <= num2; i++)
+			int firstDay = int.Parse(startDay);
+			int lastDay = int.Parse(endDay);
+			MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(startMonth, "|"), endMonth));
+			for (int i = firstDay; i <= lastDay; i++)
 			{
-				array3.Push(ReturnFormatedDate(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(i.ToString(), "/"), text2), "/"), array[2])));
+				dates.Push(ReturnFormatedDate(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(i.ToString(), "/"), startMonth), "/"), startDate[2])));
 			}
 		}
 		// Across a month change it takes the rest of the first month, then day 1 up to the next
 		// date's day. For example, 27/2 to 2/3 gives 27, 28, 1 and 2. Month lengths are fixed,
 		// with February always 28.
-		if (text2 != text4)
+		if (startMonth != endMonth)
 		{
-			int num3 = int.Parse(text);
-			int num4 = 0;
-			if (text2 == "1")
+			int firstDay = int.Parse(startDay);
+			int daysInMonth = 0;
+			if (startMonth == "1")
 			{
-				num4 = 31;
+				daysInMonth = 31;
 			}
-			if (text2 == "2")
+			if (startMonth == "2")
 			{
-				num4 = 28;
+				daysInMonth = 28;
 			}
-			if (text2 == "3")
+			if (startMonth == "3")
 			{
-				num4 = 31;
+				daysInMonth = 31;
 			}
-			if (text2 == "4")
+			if (startMonth == "4")
 			{
-				num4 = 30;
+				daysInMonth = 30;
 			}
-			if (text2 == "5")
+			if (startMonth == "5")
 			{
-				num4 = 31;
+				daysInMonth = 31;
 			}
-			if (text2 == "6")
+			if (startMonth == "6")
 			{
-				num4 = 30;
+				daysInMonth = 30;
 			}
-			if (text2 == "7")
+			if (startMonth == "7")
 			{
-				num4 = 31;
+				daysInMonth = 31;
 			}
-			if (text2 == "8")
+			if (startMonth == "8")
 			{
-				num4 = 31;
+				daysInMonth = 31;
 			}
-			if (text2 == "9")
+			if (startMonth == "9")
 			{
-				num4 = 30;
+				daysInMonth = 30;
 			}
-			if (text2 == "10")
+			if (startMonth == "10")
 			{
-				num4 = 31;
+				daysInMonth = 31;
 			}
-			if (text2 == "11")
+			if (startMonth == "11")
 			{
-				num4 = 30;
+				daysInMonth = 30;
 			}
-			if (text2 == "12")
+			if (startMonth == "12")
 			{
-				num4 = 31;
+				daysInMonth = 31;
 			}
-			for (int j = num3; j <= num4; j++)
+			for (int j = firstDay; j <= daysInMonth; j++)
 			{
-				array3.Push(ReturnFormatedDate(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(j.ToString(), "/"), text2), "/"), array[2])));
+				dates.Push(ReturnFormatedDate(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(j.ToString(), "/"), startMonth), "/"), startDate[2])));
 			}
-			int num5 = int.Parse(text3);
-			for (int k = 1; k <= num5; k++)
+			int lastDay = int.Parse(endDay);
+			for (int k = 1; k <= lastDay; k++)
 			{
-				array3.Push(ReturnFormatedDate(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(k.ToString(), "/"), text4), "/"), array2[2])));
+				dates.Push(ReturnFormatedDate(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(k.ToString(), "/"), endMonth), "/"), endDate[2])));
 			}
 		}
 		// The integer Random.Range excludes its upper bound, so every collected date can be
 		// chosen.
-		return (string)array3[UnityEngine.Random.Range(0, array3.length)];
+		return (string)dates[UnityEngine.Random.Range(0, dates.length)];
 	}
 
 	public static string GetDate(int MissionNo)
@@ -301,59 +301,59 @@ public class Translator : MonoBehaviour
 	/// </summary>
 	public static string ReturnFormatedDate(string UnformatedText)
 	{
-		string[] array = UnformatedText.Split('/');
-		string text = string.Empty;
-		string empty = string.Empty;
-		text = ((int.Parse(array[0]) <= 9) ? array[0].ToString() : array[0].ToString());
-		if (array[1] == "1")
+		string[] dateParts = UnformatedText.Split('/');
+		string day = string.Empty;
+		string monthName = string.Empty;
+		day = ((int.Parse(dateParts[0]) <= 9) ? dateParts[0].ToString() : dateParts[0].ToString());
+		if (dateParts[1] == "1")
 		{
-			empty = GetText("#January");
+			monthName = GetText("#January");
 		}
-		if (array[1] == "2")
+		if (dateParts[1] == "2")
 		{
-			empty = GetText("#February");
+			monthName = GetText("#February");
 		}
-		if (array[1] == "3")
+		if (dateParts[1] == "3")
 		{
-			empty = GetText("#March");
+			monthName = GetText("#March");
 		}
-		if (array[1] == "4")
+		if (dateParts[1] == "4")
 		{
-			empty = GetText("#April");
+			monthName = GetText("#April");
 		}
-		if (array[1] == "5")
+		if (dateParts[1] == "5")
 		{
-			empty = GetText("#May");
+			monthName = GetText("#May");
 		}
-		if (array[1] == "6")
+		if (dateParts[1] == "6")
 		{
-			empty = GetText("#June");
+			monthName = GetText("#June");
 		}
-		if (array[1] == "7")
+		if (dateParts[1] == "7")
 		{
-			empty = GetText("#July");
+			monthName = GetText("#July");
 		}
-		if (array[1] == "8")
+		if (dateParts[1] == "8")
 		{
-			empty = GetText("#August");
+			monthName = GetText("#August");
 		}
-		if (array[1] == "9")
+		if (dateParts[1] == "9")
 		{
-			empty = GetText("#September");
+			monthName = GetText("#September");
 		}
-		if (array[1] == "10")
+		if (dateParts[1] == "10")
 		{
-			empty = GetText("#October");
+			monthName = GetText("#October");
 		}
-		if (array[1] == "11")
+		if (dateParts[1] == "11")
 		{
-			empty = GetText("#November");
+			monthName = GetText("#November");
 		}
-		if (array[1] == "12")
+		if (dateParts[1] == "12")
 		{
-			empty = GetText("#December");
+			monthName = GetText("#December");
 		}
-		return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, " "), empty), " "), array[2]);
+		return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(day, " "), monthName), " "), dateParts[2]);
 	}
 
 	public static string Translate(string TranslationItem)
@@ -441,8 +441,8 @@ public class Translator : MonoBehaviour
 	/// </summary>
 	public static string GetText(string HashFind)
 	{
-		string text = myHashtable[HashFind] as string;
-		return (text != null) ? text : RuntimeServices.op_Addition("MISSINGNO - ", HashFind);
+		string translation = myHashtable[HashFind] as string;
+		return (translation != null) ? translation : RuntimeServices.op_Addition("MISSINGNO - ", HashFind);
 	}
 
 	/// <summary>
@@ -453,22 +453,22 @@ public class Translator : MonoBehaviour
 	public static void LoadIntoMemoryText()
 	{
 		TextAsset textAsset = (TextAsset)Resources.Load("Translations");
-		string text = textAsset.text;
-		string[] array = text.Split('\n');
-		for (int i = 0; i < array.Length; i++)
+		string fileText = textAsset.text;
+		string[] lines = fileText.Split('\n');
+		for (int i = 0; i < lines.Length; i++)
 		{
-			string[] array2 = array[i].Split('|');
-			if (array2.Length == 7)
+			string[] fields = lines[i].Split('|');
+			if (fields.Length == 7)
 			{
 				// Rows with an empty key are ignored so they cannot create a "" entry.
-				if (array2[0] != string.Empty)
+				if (fields[0] != string.Empty)
 				{
-					myHashtable[array2[0]] = array2[(int)LanguageState + 1];
+					myHashtable[fields[0]] = fields[(int)LanguageState + 1];
 				}
 			}
 			else
 			{
-				MonoBehaviour.print("ERROR AT " + i + " - " + array2.Length);
+				MonoBehaviour.print("ERROR AT " + i + " - " + fields.Length);
 			}
 		}
 	}
@@ -479,17 +479,17 @@ public class Translator : MonoBehaviour
 	/// </summary>
 	public static string GetMissionEnding(EndingTypes EndingType)
 	{
-		int num = 0;
+		int variant = 0;
 		string result;
 		if (EndingType == EndingTypes.DogLostNoneWin)
 		{
-			num = UnityEngine.Random.Range(0, 11);
-			result = GetText(RuntimeServices.op_Addition("#DogUnconVic", num.ToString()));
+			variant = UnityEngine.Random.Range(0, 11);
+			result = GetText(RuntimeServices.op_Addition("#DogUnconVic", variant.ToString()));
 		}
 		else if (EndingType == EndingTypes.DogAllWingmenDead)
 		{
-			num = UnityEngine.Random.Range(0, 4);
-			result = GetText(RuntimeServices.op_Addition("#DogVicLosses", num.ToString()));
+			variant = UnityEngine.Random.Range(0, 4);
+			result = GetText(RuntimeServices.op_Addition("#DogVicLosses", variant.ToString()));
 		}
 		else if (EndingType == EndingTypes.DogShotNoneWin)
 		{
@@ -501,8 +501,8 @@ public class Translator : MonoBehaviour
 		}
 		else if (EndingType == EndingTypes.DogKilledAlly)
 		{
-			num = UnityEngine.Random.Range(0, 2);
-			result = GetText(RuntimeServices.op_Addition("#DogRepp", num.ToString()));
+			variant = UnityEngine.Random.Range(0, 2);
+			result = GetText(RuntimeServices.op_Addition("#DogRepp", variant.ToString()));
 		}
 		else if (EndingType == EndingTypes.DogShotDown)
 		{
@@ -510,8 +510,8 @@ public class Translator : MonoBehaviour
 		}
 		else if (EndingType == EndingTypes.DogDitch)
 		{
-			num = UnityEngine.Random.Range(0, 2);
-			result = GetText(RuntimeServices.op_Addition("#DogDitch", num.ToString()));
+			variant = UnityEngine.Random.Range(0, 2);
+			result = GetText(RuntimeServices.op_Addition("#DogDitch", variant.ToString()));
 		}
 		else
 		{
@@ -525,7 +525,7 @@ public class Translator : MonoBehaviour
 	/// </summary>
 	public static string GetRandomMissionEndMsg(int EndConditions)
 	{
-		int num = 0;
+		int variant = 0;
 		MonoBehaviour.print(EndConditions);
 		string result;
 		if (EndConditions == 1)
@@ -535,20 +535,20 @@ public class Translator : MonoBehaviour
 		else if (EndConditions == 2)
 		{
 			// Range(0, 3) yields only 0-2.
-			num = UnityEngine.Random.Range(0, 3);
-			if (num == 0)
+			variant = UnityEngine.Random.Range(0, 3);
+			if (variant == 0)
 			{
 				result = (myHashtable["#Death01"] as string);
 			}
-			else if (num == 1)
+			else if (variant == 1)
 			{
 				result = (myHashtable["#Death02"] as string);
 			}
-			else if (num == 2)
+			else if (variant == 2)
 			{
 				result = (myHashtable["#Death03"] as string);
 			}
-			else if (num == 3)
+			else if (variant == 3)
 			{
 				result = (myHashtable["#Death04"] as string);
 			}
@@ -559,16 +559,16 @@ public class Translator : MonoBehaviour
 		}
 		else if (EndConditions == 3)
 		{
-			num = UnityEngine.Random.Range(0, 2);
-			if (num == 0)
+			variant = UnityEngine.Random.Range(0, 2);
+			if (variant == 0)
 			{
 				result = (myHashtable["#Ditch01"] as string);
 			}
-			else if (num == 1)
+			else if (variant == 1)
 			{
 				result = (myHashtable["#Ditch02"] as string);
 			}
-			else if (num == 2)
+			else if (variant == 2)
 			{
 				result = (myHashtable["#Ditch03"] as string);
 			}
