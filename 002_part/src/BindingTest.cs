@@ -944,20 +944,20 @@ public class BindingTest : MonoBehaviour
 			}
 			if (saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].inputTypeUsed == inputType.joystick)
 			{
-				string text = " +";
+				string sign = " +";
 				if (!saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].postivieIfAxis)
 				{
-					text = " -";
+					sign = " -";
 				}
 				// Takes the digits after "Axis": index 4 is the first digit and a 6-character name
 				// adds the second. Example: "Axis10" gives "10", so the text ends in "10 +" or "10
 				// -".
-				string value = saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].axisIDIf[4].ToString();
+				string axisNumber = saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].axisIDIf[4].ToString();
 				if (UnityScript.Lang.Extensions.get_length(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].axisIDIf) == 6)
 				{
-					value = RuntimeServices.op_Addition(value, saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].axisIDIf[5].ToString());
+					axisNumber = RuntimeServices.op_Addition(axisNumber, saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].axisIDIf[5].ToString());
 				}
-				return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Translator.GetText("#Axis"), " "), value), text);
+				return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Translator.GetText("#Axis"), " "), axisNumber), sign);
 			}
 			// Unset bindings read "N/A".
 			return "N/A";
@@ -972,17 +972,17 @@ public class BindingTest : MonoBehaviour
 		}
 		if (saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].inputTypeUsed == inputType.joystick)
 		{
-			string text2 = " +";
+			string sign = " +";
 			if (!saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].postivieIfAxis)
 			{
-				text2 = " -";
+				sign = " -";
 			}
-			string value2 = saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].axisIDIf[4].ToString();
+			string axisNumber = saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].axisIDIf[4].ToString();
 			if (UnityScript.Lang.Extensions.get_length(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].axisIDIf) == 6)
 			{
-				value2 = RuntimeServices.op_Addition(value2, saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].axisIDIf[5].ToString());
+				axisNumber = RuntimeServices.op_Addition(axisNumber, saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].axisIDIf[5].ToString());
 			}
-			return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Translator.GetText("#Axis"), " "), value2), text2);
+			return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Translator.GetText("#Axis"), " "), axisNumber), sign);
 		}
 		return "N/A";
 	}
@@ -994,18 +994,18 @@ public class BindingTest : MonoBehaviour
 	/// </summary>
 	public static string GetTextIf360(Vector2 InputInput)
 	{
-		bool flag = true;
+		bool isTrue = true;
 		string result = string.Empty;
-		bool flag2 = false;
+		bool xboxPadFound = false;
 		// Every name is checked; the flag is never cleared once a match is found.
 		for (int i = 0; i < UnityScript.Lang.Extensions.get_length((System.Array)(object)CurrentInputs); i++)
 		{
 			if (CurrentInputs[i].Contains("XBOX") || CurrentInputs[i].Contains("360"))
 			{
-				flag2 = true;
+				xboxPadFound = true;
 			}
 		}
-		if (flag2 != flag)
+		if (xboxPadFound != isTrue)
 		{
 			return result;
 		}
@@ -1088,11 +1088,11 @@ public class BindingTest : MonoBehaviour
 				}
 				// Triggers are labelled only for the positive direction; a negative trigger
 				// binding leaves result empty.
-				if (saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].axisIDIf == "Axis9" && saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].postivieIfAxis == flag)
+				if (saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].axisIDIf == "Axis9" && saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].postivieIfAxis == isTrue)
 				{
 					result = "360 LT";
 				}
-				if (saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].axisIDIf == "Axis10" && saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].postivieIfAxis == flag)
+				if (saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].axisIDIf == "Axis10" && saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)(InputInput.y - 1f)].postivieIfAxis == isTrue)
 				{
 					result = "360 RT";
 				}
@@ -1171,11 +1171,11 @@ public class BindingTest : MonoBehaviour
 			{
 				result = ((!saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].postivieIfAxis) ? RuntimeServices.op_Addition("360 D ", Translator.GetText("#Left")) : RuntimeServices.op_Addition("360 D ", Translator.GetText("#Right")));
 			}
-			if (saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].axisIDIf == "Axis9" && saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].postivieIfAxis == flag)
+			if (saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].axisIDIf == "Axis9" && saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].postivieIfAxis == isTrue)
 			{
 				result = "360 LT";
 			}
-			if (saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].axisIDIf == "Axis10" && saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].postivieIfAxis == flag)
+			if (saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].axisIDIf == "Axis10" && saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)(InputInput.y - 1f)].postivieIfAxis == isTrue)
 			{
 				result = "360 RT";
 			}
@@ -1200,27 +1200,27 @@ public class BindingTest : MonoBehaviour
 			{
 				// "Button" is 6 characters, so index 6 is the first digit and an 8-character name
 				// has two. Example: "Button12" gives "BT12".
-				string text = RuntimeServices.op_Addition("BT", saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].buttonIdIf[6].ToString());
+				string buttonCode = RuntimeServices.op_Addition("BT", saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].buttonIdIf[6].ToString());
 				if (UnityScript.Lang.Extensions.get_length(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].buttonIdIf) == 8)
 				{
-					text = RuntimeServices.op_Addition(text, saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].buttonIdIf[7].ToString());
+					buttonCode = RuntimeServices.op_Addition(buttonCode, saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].buttonIdIf[7].ToString());
 				}
-				return text;
+				return buttonCode;
 			}
 			if (saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].inputTypeUsed == inputType.joystick)
 			{
-				bool value = true;
+				bool isPositive = true;
 				if (!saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].postivieIfAxis)
 				{
-					value = false;
+					isPositive = false;
 				}
 				// Same digit extraction as GetText. Example: "Axis3" bound negative gives "AN3".
-				string text2 = saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].axisIDIf[4].ToString();
+				string axisNumber = saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].axisIDIf[4].ToString();
 				if (UnityScript.Lang.Extensions.get_length(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].axisIDIf) == 6)
 				{
-					text2 = RuntimeServices.op_Addition(text2, saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].axisIDIf[5].ToString());
+					axisNumber = RuntimeServices.op_Addition(axisNumber, saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].axisIDIf[5].ToString());
 				}
-				return ((!value) ? RuntimeServices.op_Addition("AN", text2) : RuntimeServices.op_Addition("AP", text2));
+				return ((!isPositive) ? RuntimeServices.op_Addition("AN", axisNumber) : RuntimeServices.op_Addition("AP", axisNumber));
 			}
 			// Unset bindings give an empty string here, not "N/A".
 			return string.Empty;
@@ -1231,26 +1231,26 @@ public class BindingTest : MonoBehaviour
 		}
 		if (saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].inputTypeUsed == inputType.button)
 		{
-			string text3 = RuntimeServices.op_Addition("BT", saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].buttonIdIf[6].ToString());
+			string buttonCode = RuntimeServices.op_Addition("BT", saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].buttonIdIf[6].ToString());
 			if (UnityScript.Lang.Extensions.get_length(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].buttonIdIf) == 8)
 			{
-				text3 = RuntimeServices.op_Addition(text3, saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].buttonIdIf[7].ToString());
+				buttonCode = RuntimeServices.op_Addition(buttonCode, saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].buttonIdIf[7].ToString());
 			}
-			return text3;
+			return buttonCode;
 		}
 		if (saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].inputTypeUsed == inputType.joystick)
 		{
-			bool value2 = true;
+			bool isPositive = true;
 			if (!saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].postivieIfAxis)
 			{
-				value2 = false;
+				isPositive = false;
 			}
-			string text4 = saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].axisIDIf[4].ToString();
+			string axisNumber = saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].axisIDIf[4].ToString();
 			if (UnityScript.Lang.Extensions.get_length(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].axisIDIf) == 6)
 			{
-				text4 = RuntimeServices.op_Addition(text4, saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].axisIDIf[5].ToString());
+				axisNumber = RuntimeServices.op_Addition(axisNumber, saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].axisIDIf[5].ToString());
 			}
-			return ((!value2) ? RuntimeServices.op_Addition("AN", text4) : RuntimeServices.op_Addition("AP", text4));
+			return ((!isPositive) ? RuntimeServices.op_Addition("AN", axisNumber) : RuntimeServices.op_Addition("AP", axisNumber));
 		}
 		return string.Empty;
 	}
