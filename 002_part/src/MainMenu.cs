@@ -228,8 +228,8 @@ public class MainMenu : MainMenuparent
     /// </summary>
     public virtual void QuitorBack(bool QuitorNot)
     {
-        bool flag = true;
-        if (QuitorNot == flag)
+        bool isTrue = true;
+        if (QuitorNot == isTrue)
             Application.Quit();
         else
             GlobalVars.MainMenuState = 0;
@@ -251,10 +251,10 @@ public class MainMenu : MainMenuparent
     /// </summary>
     private void FlightSchoolComponents()
     {
-        bool flag = true;
+        bool isTrue = true;
         MainMenuButtons.gameObject.SetActive(true);
         FlightSchoolButtons.gameObject.SetActive(false);
-        if (Training.TutorialActive == flag && Training.CurrentTutorialState == TutorialStates.JoinSquadronP2)
+        if (Training.TutorialActive == isTrue && Training.CurrentTutorialState == TutorialStates.JoinSquadronP2)
         {
             Training.CurrentTutorialState = TutorialStates.Done;
         }
@@ -326,20 +326,20 @@ public class MainMenu : MainMenuparent
         // With no pilots (count 999), the delete, view, training and join buttons are all hidden.
         if (CharRec.HowManyCharacters() != 999)
         {
-            bool flag = false;
+            bool anyPilotWithoutMissions = false;
             for (int i = 0; i < CharRec.HowManyCharacters(); i++)
             {
                 if (CharRec.TotalMissionsDone(i) == 999)
-                    flag = true;
+                    anyPilotWithoutMissions = true;
             }
 
-            // flag2 becomes true when at least one pilot has a mission count other than 999. Only
+            // anyPilotWithMissions becomes true when at least one pilot has a mission count other than 999. Only
             // such pilots can join a squadron.
-            bool flag2 = false;
+            bool anyPilotWithMissions = false;
             for (int i = 0; i < CharRec.HowManyCharacters(); i++)
             {
                 if (CharRec.TotalMissionsDone(i) != 999)
-                    flag2 = true;
+                    anyPilotWithMissions = true;
             }
 
             if (!Training.TutorialActive)
@@ -398,7 +398,7 @@ public class MainMenu : MainMenuparent
 
             // Join is hidden when no pilot has missions. It is also hidden while tutorial progress
             // is 0 or 1 and fewer than three tutorials (0, 1 or 2) are complete.
-            if (!flag2 || ((SaveLoadData.currentSaveData.TutorialProgress == 0 || SaveLoadData.currentSaveData.TutorialProgress == 1) && (SaveLoadData.currentSaveData.TutorialsComplete == 0 || SaveLoadData.currentSaveData.TutorialsComplete == 1 || SaveLoadData.currentSaveData.TutorialsComplete == 2)))
+            if (!anyPilotWithMissions || ((SaveLoadData.currentSaveData.TutorialProgress == 0 || SaveLoadData.currentSaveData.TutorialProgress == 1) && (SaveLoadData.currentSaveData.TutorialsComplete == 0 || SaveLoadData.currentSaveData.TutorialsComplete == 1 || SaveLoadData.currentSaveData.TutorialsComplete == 2)))
             {
                 JoinSquadromButton.gameObject.SetActive(false);
                 JoinSquadromButtonDown.gameObject.SetActive(false);
@@ -483,7 +483,7 @@ public class MainMenu : MainMenuparent
     /// </summary>
     private void AddNewPilotMenu()
     {
-        bool flag = true;
+        bool isTrue = true;
         CoreMenuButtons.gameObject.SetActive(false);
         ViewPilotButtons.gameObject.SetActive(false);
         AddPilotButtons.gameObject.SetActive(true);
@@ -494,7 +494,7 @@ public class MainMenu : MainMenuparent
             {
                 tutorialBarAddPilotStat.gameObject.SetActive(false);
                 NameEnterBox.Locked = false;
-                if (Training.TutorialActive == flag)
+                if (Training.TutorialActive == isTrue)
                 {
                     tutorialBarAddPilot.gameObject.SetActive(true);
                     Training.TutorialMenuOpen = MenuOpen.AddPilotName;
@@ -534,7 +534,7 @@ public class MainMenu : MainMenuparent
                 // The name box is locked while skill points are spent, so the stored name cannot
                 // change.
                 NameEnterBox.Locked = true;
-                if (Training.TutorialActive == flag)
+                if (Training.TutorialActive == isTrue)
                 {
                     tutorialBarAddPilotStat.gameObject.SetActive(true);
                     DoneAddPilotButtionPhysical.localPosition = new Vector3(1.290902f, DoneAddPilotButtionPhysical.localPosition.y, 3.880441f);
@@ -598,19 +598,19 @@ public class MainMenu : MainMenuparent
     /// </summary>
     public virtual void DoneAddPilotButtion()
     {
-        bool flag = true;
-        int[] array = new int[4];
+        bool isTrue = true;
+        int[] skillPoints = new int[4];
         for (int i = 0; i < skillSliders.Length; i++)
         {
-            if ((UnityEngine.Object)skillSliders[i] != (UnityEngine.Object)null && i < array.Length)
+            if ((UnityEngine.Object)skillSliders[i] != (UnityEngine.Object)null && i < skillPoints.Length)
             {
-                array[i] = skillSliders[i].currentNumberOfPoints;
+                skillPoints[i] = skillSliders[i].currentNumberOfPoints;
                 MonoBehaviour.print(skillSliders[i].currentNumberOfPoints);
             }
         }
 
         // Pilot creation comes before the reset below, because the reset clears the input field.
-        CharRec.CreateNewPilot(EnteredName, array[0], array[1], array[2], array[3]);
+        CharRec.CreateNewPilot(EnteredName, skillPoints[0], skillPoints[1], skillPoints[2], skillPoints[3]);
         MenuState = 0;
         NewPilotState = 0;
         PilotNameTypedIn.text = string.Empty;
@@ -620,7 +620,7 @@ public class MainMenu : MainMenuparent
         Points3 = 0;
         Points4 = 0;
         FreePoints = originalNumberOfPoints;
-        if (Training.TutorialActive == flag)
+        if (Training.TutorialActive == isTrue)
         {
             Training.AddedNewPilot();
             var position = DoneAddPilotButtionPhysical.position;
@@ -704,16 +704,16 @@ public class MainMenu : MainMenuparent
 
         if (ButtonSellected == 3)
         {
-            int num = UnityEngine.Random.Range(1, 4);
+            int missionNumber = UnityEngine.Random.Range(1, 4);
             forceTrainingLevel = false;
             if (forceTrainingLevel)
             {
-                num = forceTutorial;
-                if (num <= 0)
-                    num = 0;
+                missionNumber = forceTutorial;
+                if (missionNumber <= 0)
+                    missionNumber = 0;
                 // The forced mission number is kept within 3.
-                if (num > 3)
-                    num = 3;
+                if (missionNumber > 3)
+                    missionNumber = 3;
             }
 
             SaveLoadData.currentSaveData.MainMenuState = 0;
@@ -724,14 +724,14 @@ public class MainMenu : MainMenuparent
             // The count of completed tutorials picks the mission: 0 leads to mission 1, 1 to
             // mission 2, and 2 to mission 3.
             if (SaveLoadData.currentSaveData.TutorialsComplete == 0)
-                num = 1;
+                missionNumber = 1;
             if (SaveLoadData.currentSaveData.TutorialsComplete == 1)
-                num = 2;
+                missionNumber = 2;
             if (SaveLoadData.currentSaveData.TutorialsComplete == 2)
-                num = 3;
+                missionNumber = 3;
             // Each tutorial mission records its index in FailledTutorialMission (0 to 2) and
             // clears the mode before its scene loads.
-            if (num == 1)
+            if (missionNumber == 1)
             {
                 ZenraviaScenes.FailledTutorialMission = 0;
                 DogfightController.TutorialMission = true;
@@ -747,7 +747,7 @@ public class MainMenu : MainMenuparent
                 for (int i = 0; i < MainMenuButtonsReset.Length; i++)
                     MainMenuButtonsReset[i].Reset();
             }
-            else if (num == 2)
+            else if (missionNumber == 2)
             {
                 ZenraviaScenes.FailledTutorialMission = 1;
                 LoadingScript.LoadLevel("StrafeTest");
@@ -756,7 +756,7 @@ public class MainMenu : MainMenuparent
                 for (int i = 0; i < MainMenuButtonsReset.Length; i++)
                     MainMenuButtonsReset[i].Reset();
             }
-            else if (num == 3)
+            else if (missionNumber == 3)
             {
                 ZenraviaScenes.FailledTutorialMission = 2;
                 LoadingScript.LoadLevel("Bombing");
@@ -841,8 +841,8 @@ public class MainMenu : MainMenuparent
     /// </summary>
     public virtual void AreYouSureDelete(bool YesNoDel)
     {
-        bool flag = true;
-        if (YesNoDel == flag)
+        bool isTrue = true;
+        if (YesNoDel == isTrue)
         {
             CharRec.RemovePilot(Selected);
             CharRec.SaveToPreffs();
