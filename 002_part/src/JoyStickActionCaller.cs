@@ -41,23 +41,23 @@ public class JoyStickActionCaller : BaseCaller
         
         if (this.inputReciver.currentTouches.Count > 0)
         {
-            int key1;
+            int touchIndex;
             if (this.currentTouchID == -1)
             {
-                key1 = 0;
+                touchIndex = 0;
                 // The loop does not break, so when several new touches start on the collider the
                 // last one is tracked.
-                for (; key1 < this.inputReciver.currentTouches.Count; ++key1)
+                for (; touchIndex < this.inputReciver.currentTouches.Count; ++touchIndex)
                 {
-                    if (this.inputReciver.currentTouches[key1].touchStartOnCollider)
+                    if (this.inputReciver.currentTouches[touchIndex].touchStartOnCollider)
                     {
-                        this.currentTouchID = this.inputReciver.currentTouches[key1].touchID;
+                        this.currentTouchID = this.inputReciver.currentTouches[touchIndex].touchID;
                         // A touch that is stationary when picked up is tracked, but the centre and
                         // visibility are not reset until a later frame.
-                        if (this.inputReciver.currentTouches[key1].touchPhase != TouchPhase.Stationary)
+                        if (this.inputReciver.currentTouches[touchIndex].touchPhase != TouchPhase.Stationary)
                         {
-                            this.stickCenter = (Vector2) this.stickCamera.ScreenToWorldPoint((Vector3) this.inputReciver.currentTouches[key1].position);
-                            this.centPointOnScreen = this.inputReciver.currentTouches[key1].position;
+                            this.stickCenter = (Vector2) this.stickCamera.ScreenToWorldPoint((Vector3) this.inputReciver.currentTouches[touchIndex].position);
+                            this.centPointOnScreen = this.inputReciver.currentTouches[touchIndex].position;
                             joyStickActionCaller.SetStickImageAlpha(1);
                         }
                     }
@@ -65,40 +65,40 @@ public class JoyStickActionCaller : BaseCaller
             }
             else
             {
-                bool flag = false;
-                key1 = 0;
-                for (; key1 < this.inputReciver.currentTouches.Count; ++key1)
+                bool touchFound = false;
+                touchIndex = 0;
+                for (; touchIndex < this.inputReciver.currentTouches.Count; ++touchIndex)
                 {
-                    if (this.inputReciver.currentTouches[key1].touchID == this.currentTouchID)
+                    if (this.inputReciver.currentTouches[touchIndex].touchID == this.currentTouchID)
                     {
                         // On the first frame after capture the touch is still at the centre, so
                         // the jump check below measures from there rather than from an old
                         // location.
-                        if (this.centPointOnScreen == this.inputReciver.currentTouches[key1].position)
-                            this.previousJoystickLoc = this.inputReciver.currentTouches[key1].position;
+                        if (this.centPointOnScreen == this.inputReciver.currentTouches[touchIndex].position)
+                            this.previousJoystickLoc = this.inputReciver.currentTouches[touchIndex].position;
                         // A jump of more than 70% of the screen height in one update counts as a
                         // lost touch: tracking is dropped and the touch is removed from the
                         // receiver's list. With height 1080 the limit is 756 pixels.
-                        if (!(Vector2.Distance(this.inputReciver.currentTouches[key1].position, this.previousJoystickLoc) <= Screen.height * 0.7f))
+                        if (!(Vector2.Distance(this.inputReciver.currentTouches[touchIndex].position, this.previousJoystickLoc) <= Screen.height * 0.7f))
                         {
                             this.currentTouchID = -1;
-                            this.inputReciver.currentTouches.RemoveAt(key1);
+                            this.inputReciver.currentTouches.RemoveAt(touchIndex);
                             break;
                         }
-                        this.previousJoystickLoc = this.inputReciver.currentTouches[key1].position;
-                        flag = true;
-                        Vector2 vector2_1 = (Vector2) this.stickCamera.ScreenToWorldPoint((Vector3) this.inputReciver.currentTouches[key1].position);
-                        Vector2 vector2_2 = vector2_1 - this.stickCenter;
-                        vector2_2.Normalize();
-                        float num = Vector2.Distance(vector2_1, this.stickCenter);
+                        this.previousJoystickLoc = this.inputReciver.currentTouches[touchIndex].position;
+                        touchFound = true;
+                        Vector2 touchWorldPoint = (Vector2) this.stickCamera.ScreenToWorldPoint((Vector3) this.inputReciver.currentTouches[touchIndex].position);
+                        Vector2 direction = touchWorldPoint - this.stickCenter;
+                        direction.Normalize();
+                        float distance = Vector2.Distance(touchWorldPoint, this.stickCenter);
                         float stickRadius = this.stickRadius;
                         float min = (float) 0;
                         double max = (double) stickRadius;
                         // Distance is clamped to the radius so the knob stops at the rim. With
                         // radius 2 and the finger 5 units right of centre, stickPosition is (2,0)
                         // and the axis is (1,0).
-                        float f1 = Mathf.Clamp(num, min, (float) max);
-                        this.stickPosition = vector2_2 * f1;
+                        float clampedDistance = Mathf.Clamp(distance, min, (float) max);
+                        this.stickPosition = direction * clampedDistance;
                         // The zero checks keep the result at zero when the offset is zero, because
                         // a zero vector stays zero after Normalize.
                         if ((double) this.stickPosition.x != 0)
@@ -114,7 +114,7 @@ public class JoyStickActionCaller : BaseCaller
                 }
                 // The tracked touch is gone while other touches remain: the stick recentres and
                 // fades out after one second.
-                if (!flag)
+                if (!touchFound)
                 {
                     this.currentTouchID = -1;
                     this.stickPosition = Vector2.zero;
@@ -143,15 +143,15 @@ public class JoyStickActionCaller : BaseCaller
         if ((UnityEngine.Object) this.stickImage == (UnityEngine.Object) null || (UnityEngine.Object) this.backgroundImage == (UnityEngine.Object) null) return;
         // Z is set locally so the knob, at -15, draws in front of the background, at 0.
         this.backgroundImage.position = (Vector3) this.stickCenter;
-        int num1 = 0;
-        Vector3 localPosition1 = this.backgroundImage.localPosition;
-        localPosition1.z = (float) num1;
-        this.backgroundImage.localPosition = localPosition1;
+        int backgroundZ = 0;
+        Vector3 backgroundLocalPosition = this.backgroundImage.localPosition;
+        backgroundLocalPosition.z = (float) backgroundZ;
+        this.backgroundImage.localPosition = backgroundLocalPosition;
         this.stickImage.position = (Vector3) (this.stickPosition + this.stickCenter);
-        int num2 = -15;
-        Vector3 localPosition2 = this.stickImage.localPosition;
-        localPosition2.z = (float) num2;
-        this.stickImage.localPosition = localPosition2;
+        int stickZ = -15;
+        Vector3 stickLocalPosition = this.stickImage.localPosition;
+        stickLocalPosition.z = (float) stickZ;
+        this.stickImage.localPosition = stickLocalPosition;
         // The fade begins once startHideTime passes and drops alpha linearly over one second. Half
         // a second in, alpha is 0.5.
         if (this.currentTouchID != -1 || (double) this.startHideTime >= (double) Time.time)
@@ -172,14 +172,14 @@ public class JoyStickActionCaller : BaseCaller
             }
             else
             {
-                float num1 = val;
-                Color color1 = this.stickImageRenderer.material.color;
-                color1.a = num1;
-                this.stickImageRenderer.material.color = color1;
-                float num2 = val;
-                Color color2 = this.backgroundImageRenderer.material.color;
-                color2.a = num2;
-                this.backgroundImageRenderer.material.color = color2;
+                float stickAlpha = val;
+                Color stickColor = this.stickImageRenderer.material.color;
+                stickColor.a = stickAlpha;
+                this.stickImageRenderer.material.color = stickColor;
+                float backgroundAlpha = val;
+                Color backgroundColor = this.backgroundImageRenderer.material.color;
+                backgroundColor.a = backgroundAlpha;
+                this.backgroundImageRenderer.material.color = backgroundColor;
                 this.stickImageRenderer.active = true;
                 this.backgroundImageRenderer.active = true;
             }
