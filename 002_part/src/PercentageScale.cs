@@ -32,50 +32,50 @@ using UnityEngine;
 		
 		// Equal to background width × CurrentPercent / 100, e.g. width 4 at 50 percent gives 2.
 		// CurrentPercent of 0 divides to infinity, so the result is zero.
-		float f_Temp = BaseBackgroundBar.localScale.x / (100 / CurrentPercent);
+		float barWidth = BaseBackgroundBar.localScale.x / (100 / CurrentPercent);
 		
-		Vector3 V3Temp;
+		Vector3 barScale;
 		
 	
-	       V3Temp = transform.localScale;
-		V3Temp.x = f_Temp;
-		transform.localScale = V3Temp;
+	       barScale = transform.localScale;
+		barScale.x = barWidth;
+		transform.localScale = barScale;
 		
 		
 		// Moves the bar's centre left by half the unused width so its left edge lines up with the
 		// background's left edge.
-		float f_Temp2 = (BaseBackgroundBar.position.x-(((BaseBackgroundBar.renderer.bounds.size.x-transform.renderer.bounds.size.x) / 2))) ;
-		Vector3 V32Temp2;
-		V32Temp2 = transform.position;
-		V32Temp2.x = f_Temp2;
-		transform.position = V32Temp2;
+		float barX = (BaseBackgroundBar.position.x-(((BaseBackgroundBar.renderer.bounds.size.x-transform.renderer.bounds.size.x) / 2))) ;
+		Vector3 barPosition;
+		barPosition = transform.position;
+		barPosition.x = barX;
+		transform.position = barPosition;
 		
-		float f_Temp3 = (BaseBackgroundBar.position.x-(((BaseBackgroundBar.renderer.bounds.size.x-transform.renderer.bounds.size.x) / 2))) ;
-		Vector3 V3Temp3;
-		V3Temp3 = ButtonLeftSide.position;
-		V3Temp3.x = f_Temp3;
-		ButtonLeftSide.position = V3Temp3;
+		float leftButtonX = (BaseBackgroundBar.position.x-(((BaseBackgroundBar.renderer.bounds.size.x-transform.renderer.bounds.size.x) / 2))) ;
+		Vector3 leftButtonPosition;
+		leftButtonPosition = ButtonLeftSide.position;
+		leftButtonPosition.x = leftButtonX;
+		ButtonLeftSide.position = leftButtonPosition;
 		
-		float f_Temp4 = BaseBackgroundBar.localScale.x / (100 / CurrentPercent);
-		Vector3 V3Temp4;
-		V3Temp4 = ButtonLeftSide.localScale;
-		V3Temp4.x = f_Temp4;
-		ButtonLeftSide.localScale = V3Temp4;
+		float leftButtonWidth = BaseBackgroundBar.localScale.x / (100 / CurrentPercent);
+		Vector3 leftButtonScale;
+		leftButtonScale = ButtonLeftSide.localScale;
+		leftButtonScale.x = leftButtonWidth;
+		ButtonLeftSide.localScale = leftButtonScale;
 		
 		// The right button takes the remaining width, so both buttons together span the
 		// background.
-		float f_Temp5 = (BaseBackgroundBar.localScale.x - ButtonLeftSide.localScale.x);
-		Vector3 V3Temp5;
-		V3Temp5 = ButtonRightSide.localScale;
-		V3Temp5.x = f_Temp5;
-		ButtonRightSide.localScale = V3Temp5;
+		float rightButtonWidth = (BaseBackgroundBar.localScale.x - ButtonLeftSide.localScale.x);
+		Vector3 rightButtonScale;
+		rightButtonScale = ButtonRightSide.localScale;
+		rightButtonScale.x = rightButtonWidth;
+		ButtonRightSide.localScale = rightButtonScale;
 		
 		// Places the right button so it starts where the left button ends.
-		float f_Temp6 = (ButtonLeftSide.position.x+ButtonLeftSide.renderer.bounds.size.x/2 + ButtonRightSide.renderer.bounds.size.x / 2) ;
-		Vector3 V3Temp6;
-		V3Temp6 = ButtonRightSide.position;
-		V3Temp6.x = f_Temp6;
-		ButtonRightSide.position = V3Temp6;
+		float rightButtonX = (ButtonLeftSide.position.x+ButtonLeftSide.renderer.bounds.size.x/2 + ButtonRightSide.renderer.bounds.size.x / 2) ;
+		Vector3 rightButtonPosition;
+		rightButtonPosition = ButtonRightSide.position;
+		rightButtonPosition.x = rightButtonX;
+		ButtonRightSide.position = rightButtonPosition;
 		
 	}
 	
