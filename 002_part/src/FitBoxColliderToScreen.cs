@@ -46,17 +46,17 @@ public class FitBoxColliderToScreen : MonoBehaviour
 		}
 		if (!(targetCamera == null) && !(targetCollider == null))
 		{
-			Vector2 val = (Vector2)targetCamera.ViewportToWorldPoint(new Vector3(0f, 0f, 0f));
-			Vector2 val2 = (Vector2)targetCamera.ViewportToWorldPoint(new Vector3(1f, 1f, 0f));
+			Vector2 bottomLeft = (Vector2)targetCamera.ViewportToWorldPoint(new Vector3(0f, 0f, 0f));
+			Vector2 topRight = (Vector2)targetCamera.ViewportToWorldPoint(new Vector3(1f, 1f, 0f));
 			// Size is a fraction of the camera's world-space view width. A view 10 units wide with
 			// targetSize.x 0.5 gives 5.
-			float num = Vector2.Distance(new Vector2(val.x, 0f), new Vector2(val2.x, 0f)) * targetSize.x;
+			float width = Vector2.Distance(new Vector2(bottomLeft.x, 0f), new Vector2(topRight.x, 0f)) * targetSize.x;
 			Vector3 size = targetCollider.size;
-			size.x = num;
+			size.x = width;
 			targetCollider.size = size;
-			float num3 = Vector2.Distance(new Vector2(0f, val.y), new Vector2(0f, val2.y)) * targetSize.y;
+			float height = Vector2.Distance(new Vector2(0f, bottomLeft.y), new Vector2(0f, topRight.y)) * targetSize.y;
 			size = targetCollider.size;
-			size.y = num3;
+			size.y = height;
 			targetCollider.size = size;
 			lastTargetSize = targetSize;
 		}
