@@ -43,13 +43,13 @@ public class AncherUsingMesh : MonoBehaviour
 		{
 			return;
 		}
-		float num = parentTrans.position.x - ((Renderer)targetMesh).bounds.extents.x + ((Renderer)targetMesh).bounds.size.x * ancherPos.x;
+		float anchoredX = parentTrans.position.x - ((Renderer)targetMesh).bounds.extents.x + ((Renderer)targetMesh).bounds.size.x * ancherPos.x;
 		Vector3 position = ((Component)this).transform.position;
-		position.x = num;
+		position.x = anchoredX;
 		((Component)this).transform.position = position;
-		float num3 = parentTrans.position.y - ((Renderer)targetMesh).bounds.extents.y + ((Renderer)targetMesh).bounds.size.y * ancherPos.y;
+		float anchoredY = parentTrans.position.y - ((Renderer)targetMesh).bounds.extents.y + ((Renderer)targetMesh).bounds.size.y * ancherPos.y;
 		Vector3 position2 = ((Component)this).transform.position;
-		position2.y = num3;
+		position2.y = anchoredY;
 		((Component)this).transform.position = position2;
 		lastAncherPos = ancherPos;
 	}
