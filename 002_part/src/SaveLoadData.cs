@@ -278,14 +278,9 @@ public class SaveLoadData : MonoBehaviour
 		currentSaveData.LastSaveDate = System.DateTime.Now.ToString();
 		// The file is read only to tell a first save from a later one. On a first save,
 		// currentSaveData is written with the new-game settings applied.
-		SaveAccount saveAccount = DeserializeFunc(SaveDataLocation, typeof(SaveAccount));
-		if (!RuntimeServices.EqualityOperator(saveAccount, null))
+		SaveAccount saveAccount = currentSaveData;
+		if (RuntimeServices.EqualityOperator(DeserializeFunc(SaveDataLocation, typeof(SaveAccount)), null))
 		{
-			saveAccount = currentSaveData;
-		}
-		else
-		{
-			saveAccount = currentSaveData;
 			saveAccount.Difficulty = NewGameDifficulty;
 			saveAccount.lowestDifficulty = NewGameDifficulty;
 			saveAccount.Targets = NewGameTargets;
