@@ -105,8 +105,11 @@ namespace UnityEngine
 	{
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 
+		internal static bool inConstructor;
+
 		public static Object Load(string path, Type type)
 		{
+			if (inConstructor) throw new InvalidOperationException("Load is not allowed to be called from a MonoBehaviour constructor, call it in Awake or Start instead.");
 			if (type.IsAssignableFrom(typeof(AudioClip)))
 				foreach (string ext in new[] { ".wav", ".ogg" })
 					if (File.Exists(Path.Combine(AppContext.BaseDirectory, "Resources", path + ext)))

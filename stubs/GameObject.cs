@@ -65,7 +65,11 @@ namespace UnityEngine
 
 		public Component AddComponent(Type type)
 		{
-			Component c = (Component)Activator.CreateInstance(type, true);
+			Component c;
+			// The engine refuses resource loading while a component's constructor runs.
+			Resources.inConstructor = true;
+			try { c = (Component)Activator.CreateInstance(type, true); }
+			finally { Resources.inConstructor = false; }
 			c.go = this;
 			components.Add(c);
 			Scene.ComponentAdded(c);

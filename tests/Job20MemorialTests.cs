@@ -92,4 +92,21 @@ public class Job20MemorialTests : GameTest
 		Assert.Equal("30", rows[0].killsTextMesh.text);
 		AssertNoScriptErrors();
 	}
+
+	// The page's background sizing: with aspect keeping off, each side takes its share of the
+	// orthographic view (10.1 units high with the padding).
+	[Fact]
+	public void ABackgroundWithoutAspectKeepingTakesItsShareOfTheView()
+	{
+		Camera cam = Make<Camera>("Camera");
+		cam.orthographic = true;
+		ScaleUsingCamera scale = Make<ScaleUsingCamera>("Background");
+		scale.transform.parent = cam.transform;
+		scale.maintainTextureAspectRatio = false;
+		scale.percentOfScreenSpace = new Vector2(0.5f, 0.25f);
+		Frames(1);
+		Assert.Equal(10.1f * Screen.width / Screen.height * 0.5f, scale.transform.localScale.x, 3);
+		Assert.Equal(10.1f * 0.25f, scale.transform.localScale.y, 3);
+		AssertNoScriptErrors();
+	}
 }

@@ -21,19 +21,18 @@ public class BuildNameList : MonoBehaviour
 
 	public BuildNameList()
 	{
-		// Loaded in the constructor rather than Start, so a missing "firstnames" or "secondnames"
-		// resource fails as soon as the component is created.
+		NamesOut = string.Empty;
+	}
+
+	public virtual void Start()
+	{
+		// Loaded here, as the engine allows no resource loading in a component's constructor.
 		FirstNames = Resources.Load("firstnames") as TextAsset;
 		// Splitting on '\n' alone leaves any '\r' from CRLF text on each name, and a trailing
 		// newline adds an empty last entry.
 		SeperatedNames = FirstNames.text.Split('\n');
 		SecondNames = Resources.Load("secondnames") as TextAsset;
 		SeperatedNames2 = SecondNames.text.Split('\n');
-		NamesOut = string.Empty;
-	}
-
-	public virtual void Start()
-	{
 		for (int i = 0; i < 500; i++)
 		{
 			// Random.Range with int arguments excludes the upper bound, so every index stays below

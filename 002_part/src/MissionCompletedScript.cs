@@ -25,10 +25,6 @@ using UnityEngine;
 			public virtual void OnGUI ()
 			{
 			
-				// Rects are fractions of screen size, so the layout scales. At 1920 wide this
-				// starts 384 px in and is 1152 px wide.
-				GUI.DrawTexture(new Rect(Screen.width*0.2f,Screen.height*0.1f,Screen.width * 0.6f ,Screen.height*0.2f),Completemisstext);
-
 				// A skin applies only to the labels after it. The first label uses mySkin, the
 				// rest use mySkin2.
 				GUI.skin = mySkin ;
@@ -38,6 +34,10 @@ using UnityEngine;
 			
 
 				GUI.DrawTexture(new Rect(Screen.width*0.1f,Screen.height*0.1f,Screen.width * 0.8f ,Screen.height*0.8f),CompletePage);
+
+				// Rects are fractions of screen size, so the layout scales. At 1920 wide this
+				// starts 384 px in and is 1152 px wide.
+				GUI.DrawTexture(new Rect(Screen.width*0.2f,Screen.height*0.1f,Screen.width * 0.6f ,Screen.height*0.2f),Completemisstext);
 			
 
 				// All label values are fixed strings, and nothing here substitutes into them.

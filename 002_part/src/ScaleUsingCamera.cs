@@ -72,8 +72,12 @@ public class ScaleUsingCamera : MonoBehaviour{
 		
 		
 		Vector3 newScale = new Vector3(1,1,1);
-		// With a zero texture dimension, or with aspect keeping off, the new scale stays 1,1.
-		if(maintainTextureAspectRatio && originalTextureSize.y != 0 && originalTextureSize.x != 0){
+		// With aspect keeping off each side takes its share of the view; with a zero texture
+		// dimension the new scale stays 1,1.
+		if(!maintainTextureAspectRatio){
+			newScale.x = width* percentOfScreenSpace.x;
+			newScale.y = height* percentOfScreenSpace.y;
+		}else if(originalTextureSize.y != 0 && originalTextureSize.x != 0){
 		
 			if(setUsingX){
 				newScale.x = width* percentOfScreenSpace.x;
